@@ -1,0 +1,481 @@
+namespace AlroVik
+{
+    using DevExpress.XtraGrid.Columns;
+    using DevExpress.XtraGrid.Views.Grid;
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    public partial class CalleLioBranchManage : PluginInterface.FormPlugin
+    {
+        private DataSet ds = new DataSet();
+        private string cityTableName = "Сум_дүүрэг";
+        private string stateTableName = "Салбар_дансууд";
+        private string branchAccTableName = "Хуулийн_хэлбэр";
+        private string printSchemeTableName = "Төрлийн_зураглал";
+
+        private string CopyToClipboard(GridView gv)
+        {
+            string separator = "\t";
+            string newLine = Environment.NewLine;
+            string result = string.Empty;
+            for (int i = 0; i < gv.SelectedRowsCount; i++)
+            {
+                int selectedRow = gv.GetSelectedRows()[i];
+                string line = string.Empty;
+                foreach (GridColumn column in gv.GetSelectedCells(selectedRow))
+                {
+                    line = line + ((line != string.Empty) ? separator : string.Empty) + gv.GetRowCellDisplayText(selectedRow, column);
+                }
+                result = result + ((result != string.Empty) ? newLine : string.Empty) + line;
+            }
+            return result;
+        }
+
+        private static string EscapeSqlText(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+        private void CalleLioBranchManage_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if ((base.DialogResult != DialogResult.OK) && (this.branch_code == string.Empty))
+            {
+                SqlCommand command = new SqlCommand("sp_deleteWTD001M", base.Conn);
+                command.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
+                command.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+                try
+                {
+                    command.ExecuteNonQuery();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void CalleLioBranchManage_Load(object sender, EventArgs e)
+        {
+            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getStates", this.cityTableName);
+            luCity.Properties.DataSource = this.ds.Tables[this.cityTableName];
+            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "SP_getMerchantJurTypes", this.stateTableName);
+            luState.Properties.DataSource = this.ds.Tables[this.stateTableName];
+            DataTable table = new DataTable();
+            table.Columns.Add("value", typeof(string));
+            table.Columns.Add("name", typeof(bool));
+            table.Rows.Add(new object[] { "Идэвхгүй", false });
+            table.Rows.Add(new object[] { "Идэвхтэй", true });
+            luActive.Properties.DataSource = table;
+            luActive.EditValue = false;
+            if (this.branch_code == string.Empty)
+            {
+                base.Text = "Бүртгүүлж байна ...";
+                luState.EditValue = "УБ";
+                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getMerchantName", "temptable");
+                if (ds.Tables["temptable"].Rows.Count>0 && !PluginInterface.FormPlugin.NULL.Contains(ds.Tables["temptable"].Rows[0][0]))
+                {
+                    tbBranchCode.Text = ds.Tables["temptable"].Rows[0][0].ToString();
+                }
+                else
+                {
+                    MessageBox.Show("Алдаа гарлаа.\n" + "Системийн урт нэр оруулаагүй байна!\nМерчантын удирдлагад нэрийг оруулаагүй бол ( ХХОЯ, ЯАМ ) ашиглах боломжгүй болохыг анхаарна уу!");
+                    DialogResult = DialogResult.Cancel;
+                    return;
+                }
+
+                if (!AlreRenStaffs.is_supplier_online_zahialga)
+                {
+                    this.luActive.Properties.ReadOnly = true;
+                }
+            }
+            else
+            {
+                base.Text = "Засварлаж байна ...";
+                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "SP_getWTD001M" + EscapeSqlText(this.branch_code) + "'", "temptable");
+                DataRow row = this.ds.Tables["temptable"].Rows[0];
+                luCity.EditValue = row["state_code"];
+                tbBranchCode.EditValue = row["branch_code"];
+                tbOrderPoint.EditValue = row["order_тооцоолоогүй_дарааллын_цэг"];
+                luState.EditValue = row["account_type"];
+                tbAddress.EditValue = row["address"];
+                luActive.EditValue = row["active"];
+                this.tbBranchCode.Properties.ReadOnly = true;
+                this.luActive.Properties.ReadOnly = true;
+            }
+
+            if (PluginInterface.FormPlugin.DefaultSettings.is_OF_DB)
+            {
+                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select id, name from pos_terminal_type union all select -1, N'Бүгд'", this.printSchemeTableName);
+                luPrintScheme.Properties.DataSource = this.ds.Tables[this.printSchemeTableName];
+                labelControl10.Visible = true;
+                luPrintScheme.Visible = true;
+                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select * from WTD001M where code = N'" + EscapeSqlText(this.branch_code) + "'", "temptable");
+
+                if ((ds.Tables["temptable"].Rows.Count > 0) && !PluginInterface.FormPlugin.NULL.Contains(ds.Tables["temptable"].Rows[0]["pos_terminal_type_id"]))
+                {
+                    luPrintScheme.EditValue = ds.Tables["temptable"].Rows[0]["pos_terminal_type_id"];
+                }
+                else if (ds.Tables[this.printSchemeTableName].Select("id = 13").Length > 0)
+                {
+                    luPrintScheme.EditValue = ds.Tables[this.printSchemeTableName].Select("id = 13")[0]["id"];
+                }
+            }
+
+            this.ShowAcc();
+
+            if (!base.isEditable)
+            {
+                this.bOK.Enabled = false;
+                this.btAddAccount.Enabled = false;
+                this.btRemoveAcc.Enabled = false;
+            }
+            base.isLoading = false;
+        }
+
+        private void gridView2_RowCellStyle(object sender, RowCellStyleEventArgs e)
+        {
+            bool isSelected = (sender as GridView).IsCellSelected(e.RowHandle, e.Column);
+            if (isSelected)
+            {
+                e.Appearance.BackColor = Color.Blue;
+                e.Appearance.ForeColor = Color.White;
+            }
+            else
+            {
+                bool isMain = !PluginInterface.FormPlugin.NULL.Contains(((GridView) sender).GetRowCellValue(e.RowHandle, "Үндсэн_эсэх")) && Convert.ToBoolean(((GridView) sender).GetRowCellValue(e.RowHandle, "Үндсэн_эсэх"));
+                if (isMain && (e.Column.FieldName == "Үндсэн_эсэх"))
+                {
+                    e.Appearance.BackColor = Color.LightGreen;
+                }
+            }
+        }
+
+        private void Form_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                base.DialogResult = DialogResult.Cancel;
+            }
+            else
+            {
+                GridView gridView = sender as GridView;
+                if ((e.Control && ((e.KeyCode == Keys.C) || (e.KeyCode == Keys.Insert))) && !gridView.IsEditing)
+                {
+                    string text = this.CopyToClipboard(gridView);
+                    Clipboard.SetDataObject(text);
+                    e.Handled = true;
+                }
+            }
+        }
+
+        public DateTime systemdate;
+        public string branch_code = string.Empty;
+        public int merchant_id = -1;
+        private void ShowAcc()
+        {
+            int focusedRowHandle = this.gvAcc.FocusedRowHandle;
+            if (this.branch_code != string.Empty)
+            {
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = this.branch_code;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", AlroVik.DateTime)).Value = DBNull.Value;
+            }
+            else
+            {
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = DBNull.Value;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", AlroVik.DateTime)).Value = this.systemdate;
+            }
+            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("iUser", AlroVik.Int)).Value = PluginInterface.FormPlugin.UserID;
+            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getAccs", this.branchAccTableName);
+            this.gcAcc.DataSource = this.ds.Tables[this.branchAccTableName];
+            if (focusedRowHandle >= 0)
+            {
+                if (this.gvAcc.RowCount > focusedRowHandle)
+                {
+                    this.gvAcc.FocusedRowHandle = focusedRowHandle;
+                }
+                else
+                {
+                    this.gvAcc.FocusedRowHandle = this.gvAcc.RowCount - 1;
+                }
+            }
+        }
+
+        private void bOK_Click(object sender, EventArgs e)
+        {
+            string message = string.Empty;
+            if (this.ds.Tables[this.branchAccTableName].Rows.Count == 0)
+            {
+                message = message + "\n-Бүртгэлтэй данс байхгүй байна.";
+            }
+            if ((this.ds.Tables[this.branchAccTableName].Rows.Count > 0) && (this.ds.Tables[this.branchAccTableName].Select("main_yn = 1").Length == 0))
+            {
+                message = message + "\n-Үндсэн данс тодорхойлогдоогүй байна.";
+            }
+            if (PluginInterface.FormPlugin.NULL.Contains(this.luState.EditValue))
+            {
+                message = message + "\n-Хуулийн хэлбэр оруулна уу.";
+            }
+
+            int mainCount = 0;
+            foreach (DataRow row in this.ds.Tables[this.branchAccTableName].Rows)
+            {
+                if (!PluginInterface.FormPlugin.NULL.Contains(row["main_yn"]) && Convert.ToBoolean(row["main_yn"]))
+                {
+                    mainCount++;
+                }
+            }
+            if (mainCount > 1)
+            {
+                message = message + "\n-Үндсэн данс 1 аас олон байна.";
+            }
+            if (message != string.Empty)
+            {
+                PluginInterface.FormPlugin.SetOrShowErrMsg(message);
+            }
+            else
+            {
+                PluginInterface.FormPlugin.ShowLoading(new PluginInterface.FLoadingForm.TheProcess(this.SaveBranch), new PluginInterface.FLoadingForm.TheActionIfSucceed(this.SyncToOrion), "Түр хүлээнэ үү ...");
+            }
+        }
+
+        private void btAddAcc_Click(object sender, EventArgs e)
+        {
+            using (CalleLioBranchManageAcc acc = new CalleLioBranchManageAcc())
+            {
+                acc.Conn = base.Conn;
+                acc.branch_code = this.branch_code;
+                acc.systemdate = this.systemdate;
+                acc.isEditable = base.isEditable;
+                if (acc.ShowDialog() == DialogResult.OK)
+                {
+                    base.IsDBChanged = true;
+                    ShowAcc();
+                    base.SetFocusNewRow_OnGrid(this.gvAcc, this.ds.Tables[this.branchAccTableName], acc.BranchId, "id");
+                }
+            }
+        }
+
+        private void btEditAcc_Click(object sender, EventArgs e)
+        {
+            int id = -1;
+            try
+            {
+                id = Convert.ToInt32(this.gvAcc.GetFocusedDataRow()["id"]);
+            }
+            catch
+            {
+                return;
+            }
+            using (CalleLioBranchManageAcc acc = new CalleLioBranchManageAcc())
+            {
+                acc.Conn = base.Conn;
+                acc.BranchId = id;
+                acc.branch_code = this.branch_code;
+                acc.systemdate = this.systemdate;
+                acc.isEditable = base.isEditable;
+                if (acc.ShowDialog() == DialogResult.OK)
+                {
+                    base.IsDBChanged = true;
+                    ShowAcc();
+                }
+            }
+        }
+
+        private void btRemoveAcc_Click(object sender, EventArgs e)
+        {
+            int id = -1;
+            try
+            {
+                id = Convert.ToInt32(this.gvAcc.GetFocusedDataRow()["id"]);
+            }
+            catch
+            {
+                return;
+            }
+            if (MessageBox.Show("Устгахдаа итгэлтэй байна уу?", "Анхаар", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            {
+                return;
+            }
+            SqlCommand command = new SqlCommand("delete from WTD002D where i_ID = " + id.ToString(), base.Conn);
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            catch (SqlException exception)
+            {
+                PluginInterface.FormPlugin.SetOrShowErrMsg("Алдаа гарлаа:" + exception.Message);
+                command.Dispose();
+                return;
+            }
+            base.IsDBChanged = true;
+            ShowAcc();
+        }
+
+        private void gvAcc_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            if (PluginInterface._static._MouseCheck(e, this.gvAcc))
+            {
+                this.btEditAcc_Click(null, null);
+            }
+        }
+
+        private void btAddCity_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, "Сангийн сайдын 2009 оны А/200 дугаар тушаалаар баталсан\n«Төсвийн ерөнхийлөн захирагчдын төсвийн байгууллагатай холбоотой дансны ангиллын лавлах»\n«Хэсэг 6 - Орон нутаг, сумын код»-т бүртгэлтэй нэрээр бичнэ.");
+        }
+
+        private void btEditCity_Click(object sender, EventArgs e)
+        {
+            MessageBox.Show(this, "Сангийн сайдын 2009 оны А/200 дугаар тушаалаар баталсан\n«Төсвийн ерөнхийлөн захирагчдын төсвийн байгууллагатай холбоотой дансны ангиллын лавлах»\n«Хэсэг 6 - Орон нутаг, сумын код»-т бүртгэлтэй нэрээр бичнэ.");
+        }
+
+        private void SaveBranch()
+        {
+            SqlCommand comm = new SqlCommand(string.Empty, base.Conn);
+            SqlTransaction tran = PluginInterface.FormPlugin.StartTransactionWithConnCheck(base.Conn, true, true);
+            comm.Transaction = tran;
+            if (this.branch_code == string.Empty)
+            {
+                comm.CommandText = "sp_insertWTD001M";
+                if (this.merchant_id > -1)
+                {
+                    comm.Parameters.Add(TextCatalog.ca(975682190), AlroVik.Int).Value = this.merchant_id;
+                }
+                else
+                {
+                    comm.Parameters.Add(TextCatalog.ca(975682190), AlroVik.Int).Value = DBNull.Value;
+                }
+                comm.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
+                comm.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+            }
+            else
+            {
+                comm.CommandText = "sp_updateWTD001M";
+            }
+            comm.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = this.tbBranchCode.Text;
+            comm.Parameters.Add("order_тооцоолоогүй_дарааллын_цэг", AlroVik.NVarChar, 50).Value = base.ConvertAsciiToUnicode(this.tbOrderPoint.Text.Trim());
+            comm.Parameters.Add("account_type", AlroVik.NVarChar, 50).Value = this.luState.EditValue;
+            comm.Parameters.Add("active", AlroVik.Bit).Value = this.luActive.EditValue;
+            if (PluginInterface.FormPlugin.DefaultSettings.is_OF_DB && !PluginInterface.FormPlugin.NULL.Contains(this.luPrintScheme.EditValue))
+            {
+                comm.Parameters.Add("pos_terminal_type_id", AlroVik.Int).Value = this.luPrintScheme.EditValue;
+            }
+            else
+            {
+                comm.Parameters.Add("pos_terminal_type_id", AlroVik.Int).Value = DBNull.Value;
+            }
+            try
+            {
+                comm.ExecuteNonQuery();
+                if (this.branch_code == string.Empty)
+                {
+                    this.branch_code = this.tbBranchCode.Text;
+                }
+            }
+            catch (SqlException exception)
+            {
+                try
+                {
+                    tran.Rollback();
+                }
+                catch
+                {
+                }
+                comm.Parameters.Clear();
+                comm.Dispose();
+                PluginInterface.FormPlugin.SetOrShowErrMsg("Алдаа гарлаа:" + exception.Message);
+                return;
+            }
+            comm.Parameters.Clear();
+            comm.Dispose();
+            tran.Commit();
+        }
+
+        private void SyncToOrion()
+        {
+            base.IsDBChanged = true;
+            if ((this.merchant_id > -1) && !AlreRenStaffs.SendBranchToOrion(this.merchant_id, base.Conn.Database, this.tbBranchCode.Text, this.tbAddress.Text, this.luState.EditValue.ToString(), this.luCity.EditValue, Convert.ToBoolean(this.luActive.EditValue)))
+            {
+                return;
+            }
+            if (AlreRenStaffs.DeleteBranchAccsFromOrion(this.branch_code, base.Conn.Database))
+            {
+                foreach (DataRow row in this.ds.Tables[this.branchAccTableName].Rows)
+                {
+                    if (!AlreRenStaffs.AddBranchAccToOrion(row["account_number"].ToString(), row["Данс_дугаар"].ToString(), row["account_name"].ToString(), row["Дансны_нэр"].ToString(), Convert.ToBoolean(row["main_yn"]), this.branch_code, base.Conn.Database))
+                    {
+                        return;
+                    }
+                }
+                base.DialogResult = DialogResult.OK;
+            }
+        }
+
+        private void btActiveSwitch_Click(object sender, EventArgs e)
+        {
+            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = this.branch_code;
+            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select i_id, dtsNested from WTD001M where len(isnull(ltrim(rtrim(dtsNested)), '')) > 0  and active = 1 and i_id in (select id from GetAllChildSchemes(@sCode))", "temptable");
+            foreach (DataRow row in this.ds.Tables["temptable"].Rows)
+            {
+                SqlCommand command = new SqlCommand(string.Empty, base.Conn);
+                command.CommandText = "declare @data_xml xml = @sValue\n" +
+                    "SELECT\n" +
+                    "	r.value('i_id[1]', 'int') as [i_id]\n" +
+                    "	,r.value('active[1]', 'bit') as [active]\n" +
+                    "FROM\n" +
+                    "	@data_xml.nodes('/table_data/row') as a(r)\n" +
+                    "declare i_ID INT;\n" +
+                    "declare active bit\n" +
+                    "\n" +
+                    "declare Cur_WTD001M cursor for \n" +
+                    "(\n" +
+                    "	SELECT\n" +
+                    "		r.value('i_id[1]', 'int') as [i_id]\n" +
+                    "		,r.value('active[1]', 'bit') as [active]\n" +
+                    "	FROM\n" +
+                    "		@data_xml.nodes('/table_data/row') as a(r)" +
+                    "\n" +
+                    ")\n" +
+                    "open Cur_WTD001M;\n" +
+                    "fetch next from Cur_WTD001M into @iID, @active;\n" +
+                    "while @@FETCH_STATUS = 0\n" +
+                    "begin\n" +
+                    "	update WTD001M set active = @active where i_id = @iID;\n" +
+                    "fetch next from Cur_WTD001M into @iID, @active;\n" +
+                    "end;\n" +
+                    "close Cur_WTD001M;\n" +
+                    "deallocate Cur_WTD001M;\n" +
+                    string.Empty;
+                if (this.branch_code != string.Empty)
+                {
+                    command.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = this.branch_code;
+                }
+                else
+                {
+                    command.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                }
+                command.Parameters.Add(TextCatalog.ca(975682850), AlroVik.Int).Value = row["id"];
+                command.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
+                command.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+                command.Parameters.Add("active", AlroVik.Bit).Value = row["dtsNested"];
+                try
+                {
+                    command.ExecuteNonQuery();
+                }
+                catch (SqlException exception)
+                {
+                    command.Parameters.Clear();
+                    command.Dispose();
+                    PluginInterface.FormPlugin.SetOrShowErrMsg(row["Данс_дугаар"].ToString() + " - Алдаа гарлаа\n" + exception.Message);
+                    return;
+                }
+                command.Parameters.Clear();
+                command.Dispose();
+                base.IsDBChanged = true;
+            }
+            this.ShowAcc();
+        }
+    }
+}
