@@ -15,7 +15,7 @@ public class AlreRenObjectsTests
         Assert.Equal("M1", (string)sent["merchant_id"]);
         Assert.Equal(1500m, (decimal)sent["amount"]);
         Assert.Equal("050000", (string)sent["bank_accounts"][0]["account_bank_code"]);
-        Assert.True(sent["bank_accounts"][0]["default"] != null);
+        Assert.NotNull(sent["bank_accounts"][0]["default"]);
 
         var status = JsonConvert.DeserializeObject<AlreRen_Invoice_Status>(
             "{\"id\":\"INV1\",\"invoice_status\":\"PAID\",\"payments\":[{\"id\":\"P1\",\"amount\":\"1500.00\",\"transactions\":[{\"status\":\"SUCCESS\"}]}]}");
