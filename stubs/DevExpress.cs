@@ -54,18 +54,14 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
         public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
     }
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string fieldName) : this(fieldName, fieldName) { }
         public LookUpColumnInfo(string fieldName, string caption) { FieldName = fieldName; Caption = caption; }
-        public LookUpColumnInfo(string fieldName, string caption, int width) : this(fieldName, caption) { Width = width; }
+        public LookUpColumnInfo(string fieldName, int width, string caption) : this(fieldName, caption) { Width = width; }
         public string FieldName { get; set; }
         public string Caption { get; set; }
         public int Width { get; set; }
-        public bool Visible { get; set; } = true;
     }
     public class ButtonPressedEventArgs : EventArgs
     {
@@ -130,10 +126,10 @@ namespace DevExpress.XtraEditors
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public LabelAutoSizeMode AutoSizeMode { get; set; }
         public BorderStyles BorderStyle { get; set; }
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void OnCreateControl()
         {
+            base.OnCreateControl();
             if (!Appearance.ForeColor.IsEmpty) ForeColor = Appearance.ForeColor;
-            base.OnPaint(e);
         }
     }
 
@@ -152,7 +148,7 @@ namespace DevExpress.XtraEditors
     {
         public TextEdit() { Properties.Changed = () => { ReadOnly = Properties.ReadOnly; if (Properties.PasswordChar != '\0') PasswordChar = Properties.PasswordChar; }; }
         public RepositoryItemTextEdit Properties { get; } = new RepositoryItemTextEdit();
-        public virtual object EditValue { get => Text; set => Text = value == null || value == DBNull.Value ? string.Empty : value.ToString(); }
+        public object EditValue { get => Text; set => Text = value == null || value == DBNull.Value ? string.Empty : value.ToString(); }
         public event EventHandler EditValueChanged;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); EditValueChanged?.Invoke(this, e); }
     }
@@ -197,8 +193,7 @@ namespace DevExpress.XtraEditors
             combo.DisplayMember = Properties.DisplayMember ?? string.Empty;
             combo.ValueMember = Properties.ValueMember ?? string.Empty;
             combo.DataSource = table == null ? Properties.DataSource : table.DefaultView;
-            if (IsHandleCreated || combo.BindingContext != null) EditValue = keep;
-            else pending = keep;
+            EditValue = keep;
         }
 
         internal void MakeButtons()
@@ -256,7 +251,6 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get; set; } = 75;
         public RepositoryItem ColumnEdit { get; set; }
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public List<GridSummaryItem> Summary { get; } = new List<GridSummaryItem>();
     }
 }
@@ -310,8 +304,7 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prev, int focused) { PrevFocusedRowHandle = prev; FocusedRowHandle = focused; }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focused) { FocusedRowHandle = focused; }
         public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -339,7 +332,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : BaseView
     {
         GridControl grid;
-        public ColumnCollection Columns { get; } = new ColumnCollection();
+        public List<GridColumn> Columns { get; } = new List<GridColumn>();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -368,9 +361,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     int now = FocusedRowHandle;
                     if (now == lastFocused) return;
-                    int prev = lastFocused;
                     lastFocused = now;
-                    FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now));
+                    FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(now));
                 };
                 grid.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
             }
@@ -415,7 +407,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public DataRow GetFocusedDataRow() => RowView(FocusedRowHandle)?.Row;
-        public DataRow GetDataRow(int rowHandle) => RowView(rowHandle)?.Row;
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
@@ -423,7 +414,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return row == null || !row.Row.Table.Columns.Contains(fieldName) ? null : row[fieldName];
         }
         public object GetRowCellValue(int rowHandle, GridColumn column) => GetRowCellValue(rowHandle, column.FieldName);
-        public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => GetRowCellValue(rowHandle, column)?.ToString() ?? string.Empty;
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellValue(rowHandle, fieldName)?.ToString() ?? string.Empty;
@@ -443,9 +433,4 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void SelectAll() => grid?.SelectAll();
     }
 
-    public class ColumnCollection : List<GridColumn>
-    {
-        public GridColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
-        public GridColumn ColumnByFieldName(string fieldName) => this[fieldName];
-    }
 }

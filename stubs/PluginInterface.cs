@@ -26,7 +26,7 @@ namespace PluginInterface
     {
         public delegate void TheProcess();
         public delegate void TheActionIfSucceed();
-        public delegate void TheActionIfError(Exception ex);
+        public delegate void TheActionIfError();
     }
 
     public static class _static
@@ -100,7 +100,7 @@ namespace PluginInterface
 
         public static void SetProcessMsg(string msg) => Console.Error.WriteLine("[host] " + msg);
 
-        /// <summary>Runs the process; on success runs the follow-up, on an exception shows it or hands it on.</summary>
+        /// <summary>Runs the process; on success runs the follow-up, on an exception shows it and runs onError.</summary>
         public static void ShowLoading(FLoadingForm.TheProcess process, FLoadingForm.TheActionIfSucceed ifSucceed = null, string msg = null)
             => ShowLoading(process, ifSucceed, (FLoadingForm.TheActionIfError)null);
 
@@ -109,7 +109,8 @@ namespace PluginInterface
             try { process(); }
             catch (Exception ex)
             {
-                if (onError != null) onError(ex); else SetOrShowErrMsg(ex.Message);
+                SetOrShowErrMsg(ex.Message);
+                onError?.Invoke();
                 return;
             }
             ifSucceed?.Invoke();
@@ -247,7 +248,11 @@ namespace PluginInterface
                 if (conn == null) { own = new SqlConnection(FormPlugin.ConnectionString); own.Open(); conn = own; }
                 using (var cmd = new SqlCommand(sql, conn, tran) { CommandType = type })
                 {
-                    foreach (var p in ps) cmd.Parameters.Add(p.ParameterName.StartsWith("@") ? p : new SqlParameter("@" + p.ParameterName, p.SqlDbType, p.Size) { Value = p.Value });
+                    foreach (var p in ps)
+                    {
+                        if (!p.ParameterName.StartsWith("@")) p.ParameterName = "@" + p.ParameterName;
+                        cmd.Parameters.Add(p);
+                    }
                     if (ds.Tables.Contains(table)) ds.Tables[table].Clear();
                     new SqlDataAdapter(cmd).Fill(ds, table);
                     cmd.Parameters.Clear();
