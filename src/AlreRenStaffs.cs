@@ -103,6 +103,27 @@ namespace AlroVik
 
         private static HttpClient Orion_Web_Client = null;
 
+        #region ---=== Branch activation (CalleLioActivateForSuulgats) ===---
+        // Each SQL is a procedure of the same name, read by DBRes.Fill into the table that its partner
+        // names; the two that depend on this computer queue its hdd_id as @hdd_id first.
+        public const string sp_load_storages = "EXEC AlreRen.dbo.sp_load_storages", sp_load_storages_query = "sp_load_storages";
+        public const string sp_load_branches_for_of = "EXEC AlreRen.dbo.sp_load_branches_for_of", GIT = "GIT";
+        public const string sp_get_all_accesses_logs_for_three_permission = "EXEC AlreRen.dbo.sp_get_all_accesses_logs_for_three_permission", zar_cla = "zar_cla";
+        public const string sp_load_ofs = "EXEC AlreRen.dbo.sp_load_ofs", QS = "QS";
+        public static string sp_load_users_by_hdd_id => WithHddId("EXEC AlreRen.dbo.sp_load_users_by_hdd_id @hdd_id");
+        public const string sp_load_users_by_hdd_id_query = "sp_load_users_by_hdd_id";
+        public static string check_from_db_sp => WithHddId("EXEC AlreRen.dbo.check_from_db_sp @hdd_id");
+        public const string check_not = "EXEC AlreRen.dbo.check_not", check_from_db_query = "check_from_db";
+        public const string no_need_to_check_query = "Энэ компьютер салбараар идэвхжсэн байна!", need_to_check_query = "Идэвхжүүлэх салбар нэгээс олон байна!";
+        public const string sp_get_all_branch_accs_of_branch = "EXEC AlreRen.dbo.sp_get_all_branch_accs_of_branch @branch_code = N'", sp_get_all_branch_accs_of_branch_params = "'", QUL = "QUL";
+
+        private static string WithHddId(string sql)
+        {
+            FormPlugin.DBRes.AddParam(new SqlParameter("@hdd_id", AlroVik.NVarChar, 100)).Value = FormPlugin.com_hdd_id.ToString();
+            return sql;
+        }
+        #endregion
+
         #region ---=== AlreRen ===---
 
         public static bool AlreRen_Get_Token(string terminal_id, bool is_silent = true)

@@ -216,7 +216,7 @@ namespace AlroVik
             {
                 base.IsDBChanged = true;
                 this.loadData();
-                base.SetFocusNewRow_OnGrid(this.gridView1, this.dataSet.Tables[this.tableName], CalleLioAccountManage.AccountId, TextCatalog.ca(975673480));
+                base.SetFocusNewRow_OnGrid(this.gridView1, this.dataSet.Tables[this.tableName], CalleLioAccountManage.i_ID, TextCatalog.ca(975673480));
             }
             CalleLioAccountManage.Dispose();
         }
@@ -234,7 +234,7 @@ namespace AlroVik
             }
             CalleLioAccountManage CalleLioAccountManage = new CalleLioAccountManage();
             CalleLioAccountManage.Conn = base.Conn;
-            CalleLioAccountManage.AccountId = id;
+            CalleLioAccountManage.i_ID = id;
             CalleLioAccountManage.isEditable = base.isEditable;
             bool flag = CalleLioAccountManage.ShowDialog() == DialogResult.OK;
             if (flag)

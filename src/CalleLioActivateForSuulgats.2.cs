@@ -9,15 +9,6 @@ namespace AlroVik
 {
     public partial class CalleLioActivateForSuulgats : FormPlugin
     {
-        public int designed_warehouse_id = -1; //-1,0,1,2,3,4,...
-        public string branch_code = string.Empty;
-
-        public CalleLioActivateForSuulgats()
-        {
-            InitializeComponent();
-            btnSave.Image = (System.Drawing.Image)_static.rm.GetObject(TextCatalog.Get(975672744));
-        }
-
         private void CalleLioForAgaLogUser_Load(object sender, EventArgs e)
         {
             DBRes.Fill(dsParam, TextCatalog.Get(975674152), TextCatalog.Get(975668407));

@@ -18,7 +18,7 @@ using System.Drawing;
 using System.Windows.Forms;
 namespace AlroVik
 {
-	public class CalleLioActivateForSuulgats : FormPlugin
+	public partial class CalleLioActivateForSuulgats : FormPlugin
 	{
 		private IContainer components;
 		private Panel panel1;

@@ -10,128 +10,15 @@ namespace AlroVik
 
     public partial class CalleLioBranchManage : PluginInterface.FormPlugin
     {
-        private DataSet ds = new DataSet();
         private string cityTableName = "Сум_дүүрэг";
         private string stateTableName = "Салбар_дансууд";
         private string branchAccTableName = "Хуулийн_хэлбэр";
         private string printSchemeTableName = "Төрлийн_зураглал";
 
-        private string CopyToClipboard(GridView gv)
-        {
-            string separator = "\t";
-            string newLine = Environment.NewLine;
-            string result = string.Empty;
-            for (int i = 0; i < gv.SelectedRowsCount; i++)
-            {
-                int selectedRow = gv.GetSelectedRows()[i];
-                string line = string.Empty;
-                foreach (GridColumn column in gv.GetSelectedCells(selectedRow))
-                {
-                    line = line + ((line != string.Empty) ? separator : string.Empty) + gv.GetRowCellDisplayText(selectedRow, column);
-                }
-                result = result + ((result != string.Empty) ? newLine : string.Empty) + line;
-            }
-            return result;
-        }
 
         private static string EscapeSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
-        }
-
-        private void CalleLioBranchManage_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            if ((base.DialogResult != DialogResult.OK) && (this.branch_code == string.Empty))
-            {
-                SqlCommand command = new SqlCommand("sp_deleteWTD001M", base.Conn);
-                command.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
-                command.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
-                try
-                {
-                    command.ExecuteNonQuery();
-                }
-                catch
-                {
-                }
-            }
-        }
-
-        private void CalleLioBranchManage_Load(object sender, EventArgs e)
-        {
-            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getStates", this.cityTableName);
-            luCity.Properties.DataSource = this.ds.Tables[this.cityTableName];
-            PluginInterface.FormPlugin.DBRes.Fill(this.ds, "SP_getMerchantJurTypes", this.stateTableName);
-            luState.Properties.DataSource = this.ds.Tables[this.stateTableName];
-            DataTable table = new DataTable();
-            table.Columns.Add("value", typeof(string));
-            table.Columns.Add("name", typeof(bool));
-            table.Rows.Add(new object[] { "Идэвхгүй", false });
-            table.Rows.Add(new object[] { "Идэвхтэй", true });
-            luActive.Properties.DataSource = table;
-            luActive.EditValue = false;
-            if (this.branch_code == string.Empty)
-            {
-                base.Text = "Бүртгүүлж байна ...";
-                luState.EditValue = "УБ";
-                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getMerchantName", "temptable");
-                if (ds.Tables["temptable"].Rows.Count>0 && !PluginInterface.FormPlugin.NULL.Contains(ds.Tables["temptable"].Rows[0][0]))
-                {
-                    tbBranchCode.Text = ds.Tables["temptable"].Rows[0][0].ToString();
-                }
-                else
-                {
-                    MessageBox.Show("Алдаа гарлаа.\n" + "Системийн урт нэр оруулаагүй байна!\nМерчантын удирдлагад нэрийг оруулаагүй бол ( ХХОЯ, ЯАМ ) ашиглах боломжгүй болохыг анхаарна уу!");
-                    DialogResult = DialogResult.Cancel;
-                    return;
-                }
-
-                if (!AlreRenStaffs.is_supplier_online_zahialga)
-                {
-                    this.luActive.Properties.ReadOnly = true;
-                }
-            }
-            else
-            {
-                base.Text = "Засварлаж байна ...";
-                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "SP_getWTD001M" + EscapeSqlText(this.branch_code) + "'", "temptable");
-                DataRow row = this.ds.Tables["temptable"].Rows[0];
-                luCity.EditValue = row["state_code"];
-                tbBranchCode.EditValue = row["branch_code"];
-                tbOrderPoint.EditValue = row["order_тооцоолоогүй_дарааллын_цэг"];
-                luState.EditValue = row["account_type"];
-                tbAddress.EditValue = row["address"];
-                luActive.EditValue = row["active"];
-                this.tbBranchCode.Properties.ReadOnly = true;
-                this.luActive.Properties.ReadOnly = true;
-            }
-
-            if (PluginInterface.FormPlugin.DefaultSettings.is_OF_DB)
-            {
-                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select id, name from pos_terminal_type union all select -1, N'Бүгд'", this.printSchemeTableName);
-                luPrintScheme.Properties.DataSource = this.ds.Tables[this.printSchemeTableName];
-                labelControl10.Visible = true;
-                luPrintScheme.Visible = true;
-                PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select * from WTD001M where code = N'" + EscapeSqlText(this.branch_code) + "'", "temptable");
-
-                if ((ds.Tables["temptable"].Rows.Count > 0) && !PluginInterface.FormPlugin.NULL.Contains(ds.Tables["temptable"].Rows[0]["pos_terminal_type_id"]))
-                {
-                    luPrintScheme.EditValue = ds.Tables["temptable"].Rows[0]["pos_terminal_type_id"];
-                }
-                else if (ds.Tables[this.printSchemeTableName].Select("id = 13").Length > 0)
-                {
-                    luPrintScheme.EditValue = ds.Tables[this.printSchemeTableName].Select("id = 13")[0]["id"];
-                }
-            }
-
-            this.ShowAcc();
-
-            if (!base.isEditable)
-            {
-                this.bOK.Enabled = false;
-                this.btAddAccount.Enabled = false;
-                this.btRemoveAcc.Enabled = false;
-            }
-            base.isLoading = false;
         }
 
         private void gridView2_RowCellStyle(object sender, RowCellStyleEventArgs e)
@@ -170,9 +57,6 @@ namespace AlroVik
             }
         }
 
-        public DateTime systemdate;
-        public string branch_code = string.Empty;
-        public int merchant_id = -1;
         private void ShowAcc()
         {
             int focusedRowHandle = this.gvAcc.FocusedRowHandle;

@@ -64,6 +64,23 @@ namespace AlroVik
         /// </summary>
         string paymentTypeId = string.Empty;
 
+        /// <summary>
+        /// The region's payment types come from the Orion web API; the stored request is read with
+        /// this organisation's code, database and host, the same three that KILL_FORM sends.
+        /// </summary>
+        string WEBADDRESS => orion_webapi_url;
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        string loginString => JsonConvert.SerializeObject(new { XCODE = com_regno, DBNAME = Conn.Database, HOST_NAME = com_server });
+        string SQL_WAREHOUSE_SELECT = "SELECT [address] AS other_information FROM [dbo].[warehouses] WHERE [id] = ";
+        string SQL_CLIENT_BANK_SELECT = "SELECT * FROM [dbo].[client_bank_accounts] WHERE [register_number] = @XCODE";
+        string TABLE_BANK = "Bank";
+        string TABLE_SEND_REQUEST_INSERT = "SendRequestDB";
+
+        void WriteInFile(string name, string stackTrace, string message, string time)
+        {
+            System.IO.File.AppendAllText(name + ".log", time + "\t" + message + Environment.NewLine + stackTrace + Environment.NewLine);
+        }
+
         public CalleLioHolbuulahHuselt()
         {
             InitializeComponent();

@@ -652,6 +652,35 @@ namespace AlroVik
             return true;
         }
 
+        /// <summary>
+        /// A merchant without an AlreRen id is registered there first, and Save_ToAlreRenService
+        /// then saves it; one that has its ids is saved in a transaction (Save_DB rolls it back on
+        /// error).
+        /// </summary>
+        bool Save_Process()
+        {
+            if (te_merchant_id.Text.Trim() == string.Empty)
+            {
+                return Save_ToAlreRenService();
+            }
+
+            SqlTransaction tr = StartTransactionWithConnCheck(Conn, true, true);
+
+            if (!(Save_DB(tr)))
+            {
+                return false;
+            }
+
+            tr.Commit();
+
+            return true;
+        }
+
+        void Save_Completed()
+        {
+            IsDBChanged = true;
+        }
+
         bool Save_BranchOrionService()
         {
             foreach (DataRow b in __ds.Tables[branch_table].Rows)

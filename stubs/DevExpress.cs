@@ -73,12 +73,13 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItem : System.ComponentModel.Component
+    public class RepositoryItem : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
         public bool ReadOnly { get => readOnly; set { readOnly = value; Changed?.Invoke(); } }
         bool readOnly;
         internal Action Changed;
         public bool AutoHeight { get; set; }
+        public string Name { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -133,9 +134,12 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    static class Tips { internal static readonly System.Windows.Forms.ToolTip Shared = new System.Windows.Forms.ToolTip(); }
+
     public class SimpleButton : Button
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public string ToolTip { get => Tips.Shared.GetToolTip(this); set => Tips.Shared.SetToolTip(this, value); }
         public BorderStyles ButtonStyle { get => FlatStyle == FlatStyle.Flat ? BorderStyles.NoBorder : BorderStyles.Default; set => FlatStyle = value == BorderStyles.NoBorder ? FlatStyle.Flat : FlatStyle.Standard; }
         protected override void OnCreateControl()
         {
@@ -148,6 +152,7 @@ namespace DevExpress.XtraEditors
     {
         public TextEdit() { Properties.Changed = () => { ReadOnly = Properties.ReadOnly; if (Properties.PasswordChar != '\0') PasswordChar = Properties.PasswordChar; }; }
         public RepositoryItemTextEdit Properties { get; } = new RepositoryItemTextEdit();
+        public string ToolTip { get => Tips.Shared.GetToolTip(this); set => Tips.Shared.SetToolTip(this, value); }
         public object EditValue { get => Text; set => Text = value == null || value == DBNull.Value ? string.Empty : value.ToString(); }
         public event EventHandler EditValueChanged;
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); EditValueChanged?.Invoke(this, e); }
@@ -297,8 +302,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { public class GridHitInfo { }
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public class BaseView : System.ComponentModel.Component
+    public class BaseView : System.ComponentModel.Component, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public string Name { get; set; }
         public virtual GridControl GridControl { get; set; }
     }
@@ -429,6 +436,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int[] GetSelectedRows() =>
             grid == null ? new int[0] : grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)
                 .Concat(grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index)).Distinct().OrderBy(i => i).ToArray();
+        public GridColumn[] GetSelectedCells(int rowHandle) =>
+            grid == null ? new GridColumn[0] : grid.SelectedCells.Cast<DataGridViewCell>().Where(c => c.RowIndex == rowHandle)
+                .OrderBy(c => c.ColumnIndex).Select(c => ColumnOf(c.ColumnIndex)).ToArray();
+        public bool IsEditing => grid != null && grid.IsCurrentCellInEditMode;
         public int SelectedRowsCount => GetSelectedRows().Length;
         public void SelectAll() => grid?.SelectAll();
     }

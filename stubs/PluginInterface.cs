@@ -88,7 +88,8 @@ namespace PluginInterface
         public bool isEditable = true;
         public bool isLoading;
         public bool IsDBChanged;
-        public new Appearance Appearance { get; } = new Appearance();
+        public new DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        protected override void OnLoad(EventArgs e) { if (Appearance.Options.UseBackColor) BackColor = Appearance.BackColor; base.OnLoad(e); }
         readonly List<sql_param> webapi_params = new List<sql_param>();
 
         public static void SetOrShowErrMsg(string msg)
@@ -226,8 +227,6 @@ namespace PluginInterface
             return webapi_dbres_fill_full(null, proc, false, null, "res", a);
         }
     }
-
-    public class Appearance { public Color BackColor { get; set; } }
 
     /// <summary>SQL on the host's connection string: parameters are added, then Fill runs the command with them.</summary>
     public class DBResource
