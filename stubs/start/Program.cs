@@ -77,7 +77,7 @@ namespace PluginInterface
                 screen.Conn = conn;
                 form = screen;
             }
-            if (close) form.Shown += (s, e) => form.BeginInvoke(new Action(form.Close));
+            if (close) form.Shown += (s, e) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(form.Close)); };
             Application.Run(form);
             Console.WriteLine(name + " closed: " + form.DialogResult);
             return 0;
