@@ -3,10 +3,11 @@
 log in, run batches, procedure calls and transactions, records each statement with its parameters,
 and answers a SELECT or EXEC with an empty result set (columns from the select list where it names
 them, else one "id" column), SCOPE_IDENTITY() with the next number, anything else with no rows."""
-import re, socket, socketserver, struct, sys, threading, datetime, decimal
+import json, re, socket, socketserver, struct, sys, threading, datetime, decimal
 
 PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 14330
 RECORD = sys.argv[2] if len(sys.argv) > 2 else 'sql.log'
+SEEDS = json.load(open(sys.argv[3], encoding='utf-8')) if len(sys.argv) > 3 else {}
 COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
 lock = threading.Lock()
 identity = [0]
@@ -31,13 +32,26 @@ def envchange(kind, new, old=b''):
 def result(columns, rows):
     out = bytes([0x81]) + struct.pack('<H', len(columns))
     for name, kind in columns:
-        ti = bytes([0x26, 4]) if kind == 'int' else bytes([0xE7]) + struct.pack('<H', 8000) + COLLATION
+        ti = bytes([0x26, 4]) if kind == 'int' else bytes([0x68, 1]) if kind == 'bit' else bytes([0xE7]) + struct.pack('<H', 8000) + COLLATION
         out += struct.pack('<IH', 0, 1) + ti + bvar(name)
     for row in rows:
         out += bytes([0xD1])
         for (name, kind), v in zip(columns, row):
-            out += bytes([4]) + struct.pack('<i', v) if kind == 'int' else struct.pack('<H', len(str(v)) * 2) + str(v).encode('utf-16-le')
+            if v is None: out += b'\xff\xff' if kind == 'str' else b'\x00'
+            elif kind == 'int': out += bytes([4]) + struct.pack('<i', v)
+            elif kind == 'bit': out += bytes([1, int(v)])
+            else: out += struct.pack('<H', len(str(v)) * 2) + str(v).encode('utf-16-le')
     return out
+
+def seeded(sql, proc):
+    """Rows of the seed file for the procedure called or the first table read, with their columns."""
+    m = re.fullmatch(r'\s*(?:\[?\w+\]?\.)*\[?(\w+)\]?\s*', sql) if proc else None
+    m = m or re.search(r'\bexec(?:ute)?\s+(?:\[?\w+\]?\.)*\[?(\w+)|\bfrom\s+(?:\[?\w+\]?\.)*\[?(\w+)', sql, re.I)
+    rows = SEEDS.get(next((g for g in m.groups() if g), '') if m else '', [])
+    names = list(dict.fromkeys([k for r in rows for k in r] + [c for c, _ in columns_of(sql) if rows and c != 'id']))
+    kind = lambda c: next(('bit' if isinstance(r[c], bool) else 'int' if isinstance(r[c], int) else 'str'
+                           for r in rows if r.get(c) is not None), 'str')
+    return [(c, kind(c)) for c in names], [[r.get(c) for c in names] for r in rows]
 
 def columns_of(sql):
     m = re.search(r'\bselect\s+(?:distinct\s+)?(?:top\s*\(?\d+\)?\s+)?(.*?)\s+from\b', sql, re.I | re.S)
@@ -60,7 +74,8 @@ def answer(sql, proc=False):
             n = identity[0]
         return result([('id', 'int')], [[n]])[:] + (done(0xFF, 0x11, 1) if proc else done(0xFD, 0x10, 1)) + (tail if proc else b'')
     if re.search(r'\b(select|exec)\b', sql, re.I) or proc:
-        return result(columns_of(sql), []) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
+        cols, rows = seeded(sql, proc)
+        return result(cols or columns_of(sql), rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
     return tail
 
 class Reader:
