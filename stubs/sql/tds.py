@@ -1,8 +1,9 @@
 #!/usr/bin/env python3
 """Stand-in for SQL Server: no SQL engine. It speaks just enough TDS for the screens' SqlClient to
 log in, run batches, procedure calls and transactions, records each statement with its parameters,
-and answers a SELECT or EXEC with an empty result set (columns from the select list where it names
-them, else one "id" column), SCOPE_IDENTITY() with the next number, anything else with no rows."""
+and answers a SELECT or EXEC with the rows of the seed file (3rd argument, JSON) for the table or
+procedure named, else no rows (columns from the seed and the select list where it names them, else one
+"id" column), SCOPE_IDENTITY() with the next number, anything else with no rows."""
 import json, re, socket, socketserver, struct, sys, threading, datetime, decimal
 
 PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 14330
@@ -48,7 +49,7 @@ def seeded(sql, proc):
     m = re.fullmatch(r'\s*(?:\[?\w+\]?\.)*\[?(\w+)\]?\s*', sql) if proc else None
     m = m or re.search(r'\bexec(?:ute)?\s+(?:\[?\w+\]?\.)*\[?(\w+)|\bfrom\s+(?:\[?\w+\]?\.)*\[?(\w+)', sql, re.I)
     rows = SEEDS.get(next((g for g in m.groups() if g), '') if m else '', [])
-    names = list(dict.fromkeys([k for r in rows for k in r] + [c for c, _ in columns_of(sql) if rows and c != 'id']))
+    names = list(dict.fromkeys([k for r in rows for k in r] + [c for c, _ in columns_of(sql)]))
     kind = lambda c: next(('bit' if isinstance(r[c], bool) else 'int' if isinstance(r[c], int) else 'str'
                            for r in rows if r.get(c) is not None), 'str')
     return [(c, kind(c)) for c in names], [[r.get(c) for c in names] for r in rows]
@@ -64,7 +65,7 @@ def columns_of(sql):
             cur = ''
         else:
             cur += ch
-    return cols or [('id', 'str')]
+    return cols
 
 def answer(sql, proc=False):
     tail = (b'\x79' + struct.pack('<i', 0) + done(0xFE)) if proc else done()
@@ -75,7 +76,7 @@ def answer(sql, proc=False):
         return result([('id', 'int')], [[n]])[:] + (done(0xFF, 0x11, 1) if proc else done(0xFD, 0x10, 1)) + (tail if proc else b'')
     if re.search(r'\b(select|exec)\b', sql, re.I) or proc:
         cols, rows = seeded(sql, proc)
-        return result(cols or columns_of(sql), rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
+        return result(cols or [('id', 'str')], rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
     return tail
 
 class Reader:
