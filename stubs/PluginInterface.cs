@@ -211,7 +211,8 @@ namespace PluginInterface
                     if (!string.IsNullOrEmpty(db) && db.IndexOfAny("/ ".ToCharArray()) < 0) conn.ChangeDatabase(db);
                     foreach (var p in webapi_params) DBRes.AddParam(new SqlParameter(p.name, p.value ?? DBNull.Value));
                     webapi_params.Clear();
-                    DBRes.Fill(ds ?? new DataSet(), command, table, Regex.IsMatch(command, @"^[\w.]+$") ? CommandType.StoredProcedure : CommandType.Text, false, conn, null);
+                    DBRes.Fill(ds = ds ?? new DataSet(), command, table, Regex.IsMatch(command, @"^[\w.]+$") ? CommandType.StoredProcedure : CommandType.Text, false, conn, null);
+                    if (!ds.Tables.Contains(table)) ds.Tables.Add(table); // the web API answers with the table, rows or none
                     ret.is_succeeded = true;
                 }
             }

@@ -75,6 +75,7 @@ namespace PluginInterface
                 }
                 var screen = (FormPlugin)Activator.CreateInstance(type);
                 screen.Conn = conn;
+                type.GetField("systemdate")?.SetValue(screen, DateTime.Today); // the host's working date, as the merchant screen hands it on
                 form = screen;
             }
             if (close) form.Shown += (s, e) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(form.Close)); };
