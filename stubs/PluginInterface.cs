@@ -220,12 +220,14 @@ namespace PluginInterface
             return ret;
         }
 
-        /// <summary>Runs the procedure among the three names (the one written as an identifier with '_') with the parameters added before.</summary>
-        public Common_Output webapi_dbres_fill_full(string a, string b, string c)
+        /// <summary>Sends the call (its name, database, description and the parameters added before) to the Orion web API.</summary>
+        public Common_Output webapi_dbres_fill_full(string command, string db, string description)
         {
-            string proc = new[] { a, b, c }.FirstOrDefault(s => s != null && s.Contains("_") && Regex.IsMatch(s, @"^\w+$"));
-            if (proc == null) { webapi_params.Clear(); return new Common_Output { is_succeeded = true }; }
-            return webapi_dbres_fill_full(null, proc, false, null, "res", a);
+            var ret = string.IsNullOrEmpty(orion_token) ? GetOrionSuulgatsToken() : new Common_Output { is_succeeded = true };
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(new { command, db, description, @params = webapi_params.ToDictionary(p => p.name, p => p.value) });
+            webapi_params.Clear();
+            if (ret.is_succeeded) ret.is_succeeded = GetResultFromWebapi("webapi", json, description, false) != "{}";
+            return ret;
         }
     }
 

@@ -1,0 +1,48 @@
+using System.Linq;
+using AlroVik;
+using PluginInterface;
+using Xunit;
+
+[Collection("services")]
+public class AlreRenServiceTests
+{
+    [Fact]
+    public void TokenMerchantsPlacesAndAnInvoiceFromNewToPaid()
+    {
+        Services.Login("merchant01", "alreren-pass");
+        Assert.True(AlreRenStaffs.AlreRen_Get_Token("T1", false));
+
+        Assert.True(AlreRenStaffs.AlreRenCreateMerchant(new AlreRen_Merchant_Class { type = "person", register_number = "УБ90010101", first_name = "Бат" }, out var person, false));
+        Assert.True(AlreRenStaffs.AlreRenCreateMerchant(new AlreRen_Merchant_Class { type = "company", register_number = "1234567", company_name = "ХХК" }, out var company, false));
+        Assert.NotEqual("", person.id);
+        Assert.NotEqual(person.vendor_id, company.vendor_id);
+
+        Assert.Contains(AlreRenStaffs.AlreRenGetCityProvince(false), c => c.code == "11");
+        Assert.Equal(new[] { "1101", "1102" }, AlreRenStaffs.AlreRenGetDistrictSoum("11", false).Select(d => d.code));
+
+        Assert.True(AlreRenStaffs.AlreRenCreateInvoie(new AlreRen_Invoice_Class { merchant_id = company.id, amount = 1500m, currency = "MNT" }, out var invoice, false));
+        Assert.NotNull(AlreRenStaffs.ShowQRCode(invoice.qr_code));
+        Assert.True(AlreRenStaffs.AlreRenCheckInvoieStatus(invoice.id, out var status, false));
+        Assert.Equal("NEW", status.invoice_status);
+        Services.Pay(invoice.id);
+        Assert.True(AlreRenStaffs.AlreRenCheckInvoieStatus(invoice.id, out status, false));
+        Assert.Equal("PAID", status.invoice_status);
+        Assert.Equal("1500", status.payments[0].amount.ToString());
+    }
+
+    [Fact]
+    public void AZeroAmountOrAWrongLoginComesBackAsTheCodesMessage()
+    {
+        Services.Login("merchant01", "alreren-pass");
+        Assert.True(AlreRenStaffs.AlreRen_Get_Token("T1", false));
+        FormPlugin.Messages.Clear();
+        Assert.False(AlreRenStaffs.AlreRenCreateInvoie(new AlreRen_Invoice_Class { merchant_id = "M1", amount = 0m }, out _, false));
+        Assert.Contains(FormPlugin.Messages, m => m.StartsWith("AlreRenCreateInvoie: Систем дотоод алдаа. Статус: 400") && m.Contains("INVALID_AMOUNT"));
+
+        Services.Login("merchant01", "wrong");
+        AlreRenStaffs.AlreRen_Client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "expired");
+        FormPlugin.Messages.Clear();
+        Assert.False(AlreRenStaffs.AlreRenCheckInvoieStatus("X", out _, false));
+        Assert.Contains(FormPlugin.Messages, m => m.StartsWith("401: "));
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using AlroVik;
+using PluginInterface;
+
+/// <summary>Starts the SQL stand-in and the AlreRen/Orion replacement on test ports and points the host's settings at them.</summary>
+public class Services : IDisposable
+{
+    public static readonly string Root = FindRoot();
+    public const string AlreRen = "http://localhost:18181/alreren";
+    readonly Process sql;
+    public readonly Web.Server Web;
+
+    public Services()
+    {
+        sql = Process.Start(new ProcessStartInfo("python3", "stubs/sql/tds.py 14331 /tmp/alrovik-test-sql.log stubs/sql/rows.json")
+            { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
+        sql.BeginOutputReadLine();
+        Web = new Web.Server(18181, Path.Combine(Root, "stubs/web/data.json"));
+        Web.Start();
+        FormPlugin.Quiet = true;
+        FormPlugin.ConnectionString = "Data Source=localhost,14331;Initial Catalog=AlroVik;User ID=sa;Password=stand-in;Connect Timeout=5";
+        FormPlugin.orion_webapi_url = "http://localhost:18181/orion";
+        FormPlugin.orion_username = FormPlugin.orion_password = "orion";
+        AlreRenStaffs.AlreRen_Base_URL = AlreRen;
+        for (int i = 0; AlreRenStaffs.connInner == null; i++)
+        {
+            try { var conn = new SqlConnection(FormPlugin.ConnectionString); conn.Open(); AlreRenStaffs.connInner = conn; }
+            catch when (i < 50) { System.Threading.Thread.Sleep(200); }
+        }
+    }
+
+    /// <summary>The AlreRen login that the stored supplier profile holds encrypted (with a key this project can't have).</summary>
+    public static void Login(string username, string password)
+    {
+        typeof(AlreRenStaffs).GetField("alreren_username", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, username);
+        typeof(AlreRenStaffs).GetField("alreren_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, password);
+    }
+
+    /// <summary>Pays the invoice at the replacement, as a customer scanning its QR would.</summary>
+    public static void Pay(string invoice_id) =>
+        new HttpClient().PostAsync(AlreRen + "/pay", new StringContent("{\"invoice_id\":\"" + invoice_id + "\"}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
+
+    static string FindRoot()
+    {
+        var dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "stubs/web/data.json"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+        return dir;
+    }
+
+    public void Dispose()
+    {
+        Web.Stop();
+        try { sql.Kill(); } catch { }
+    }
+}
+
+[Xunit.CollectionDefinition("services")]
+public class ServicesCollection : Xunit.ICollectionFixture<Services> { }
