@@ -44,5 +44,6 @@ public class AlreRenServiceTests
         FormPlugin.Messages.Clear();
         Assert.False(AlreRenStaffs.AlreRenCheckInvoieStatus("X", out _, false));
         Assert.Contains(FormPlugin.Messages, m => m.StartsWith("401: "));
+        Assert.Contains(FormPlugin.Messages, m => m.StartsWith("AlreRenCheckInvoieStatus> Системд алдаа гарлаа. 010"));
     }
 }

@@ -27,6 +27,7 @@ public class Services : IDisposable
         FormPlugin.orion_webapi_url = "http://localhost:18181/orion";
         FormPlugin.orion_username = FormPlugin.orion_password = "orion";
         AlreRenStaffs.AlreRen_Base_URL = AlreRen;
+        AlreRenStaffs.onWriteLog += (msg, level, color, a, b, c, d, e, f) => { };
         for (int i = 0; AlreRenStaffs.connInner == null; i++)
         {
             try { var conn = new SqlConnection(FormPlugin.ConnectionString); conn.Open(); AlreRenStaffs.connInner = conn; }
