@@ -607,6 +607,8 @@ namespace AlroVik
             SqlCommand cmd = new SqlCommand("UPDATE ALREREN_INVOICE SET FULL_ID = @FULL_ID, INVOICE_ID = @INVOICE_ID, INVOICE_STATUS = @INVOICE_STATUS, INVOICE_STATUS_DATE = @INVOICE_STATUS_DATE, XUSER_ID1 = @XUSER_ID1, BANK_CODE = @BANK_CODE, ACCOUNT_BANK_CODE = @ACCOUNT_BANK_CODE, ACCOUNT_BANK_NAME = @ACCOUNT_BANK_NAME, ACCOUNT_NUMBER = @ACCOUNT_NUMBER, TRAN_AMOUNT = @AMOUNT, TRANSACTION_ID = @TRANSACTION_ID, TRAN_DESCRIPTION = @TRAN_DESCRIPTION WHERE ID = @ID", this.Conn);
             try
             {
+                cmd.Parameters.Add("@ID", AlroVik.Int).Value = alreren_row_id;
+                cmd.Parameters.Add("@FULL_ID", AlroVik.VarChar, 20).Value = full_id != string.Empty ? (object)full_id : DBNull.Value;
                 cmd.Parameters.Add("@INVOICE_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_status.id;
                 cmd.Parameters.Add("@INVOICE_STATUS", AlroVik.NVarChar, 50).Value = this.alreren_invoice_status.invoice_status;
                 cmd.Parameters.Add("@INVOICE_STATUS_DATE", AlroVik.DateTime).Value = this.alreren_invoice_status.invoice_status_date;

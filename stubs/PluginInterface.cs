@@ -2,7 +2,7 @@
  * Stand-in for the host program's plug-in interface (namespace PluginInterface). The host can't be
  * had here; this does the host's part that the screens call: the connection, the user and company,
  * SQL through DBRes on the connection string of the settings, the Orion web API at its setting's
- * URL, messages (written to the console, and shown unless Quiet) and the loading runner, which runs
+ * URL (the host's web-API calls, webapi_*, go there too), messages (written to the console, and shown unless Quiet) and the loading runner, which runs
  * the process and then its follow-up on the calling thread.
  */
 using System;
@@ -199,36 +199,27 @@ namespace PluginInterface
             return p;
         }
 
-        /// <summary>Fills the table from the command (a procedure name or SQL) on the database, with the parameters added before.</summary>
+        /// <summary>The host's web API: sends the call (its name, database, table, description and the parameters added
+        /// before) to the Orion web API, and fills the table with the rows that it answers.</summary>
         public Common_Output webapi_dbres_fill_full(DataSet ds, string command, bool isText, string db, string table, string description)
         {
-            var ret = new Common_Output();
-            try
-            {
-                using (var conn = new SqlConnection(ConnectionString))
-                {
-                    conn.Open();
-                    if (!string.IsNullOrEmpty(db) && db.IndexOfAny("/ ".ToCharArray()) < 0) conn.ChangeDatabase(db);
-                    foreach (var p in webapi_params) DBRes.AddParam(new SqlParameter(p.name, p.value ?? DBNull.Value));
-                    webapi_params.Clear();
-                    DBRes.Fill(ds = ds ?? new DataSet(), command, table, Regex.IsMatch(command, @"^[\w.]+$") ? CommandType.StoredProcedure : CommandType.Text, false, conn, null);
-                    if (!ds.Tables.Contains(table)) ds.Tables.Add(table); // the web API answers with the table, rows or none
-                    ret.is_succeeded = true;
-                }
-            }
-            catch (Exception ex) { ret.msg = description + ": " + ex.Message; }
+            var ret = string.IsNullOrEmpty(orion_token) ? GetOrionSuulgatsToken() : new Common_Output { is_succeeded = true };
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(new { command, db, table, description, @params = webapi_params.ToDictionary(p => p.name, p => p.value) });
+            webapi_params.Clear();
+            if (!ret.is_succeeded) return ret;
+            string answer = GetResultFromWebapi("webapi", json, description, false);
+            var rows = Newtonsoft.Json.Linq.JObject.Parse(answer)["rows"];
+            if (rows == null) return new Common_Output { msg = description + ": " + answer };
+            if (ds.Tables.Contains(table)) ds.Tables.Remove(table);
+            var answered = rows.ToObject<DataTable>();
+            answered.TableName = table;
+            ds.Tables.Add(answered);
             return ret;
         }
 
-        /// <summary>Sends the call (its name, database, description and the parameters added before) to the Orion web API.</summary>
-        public Common_Output webapi_dbres_fill_full(string command, string db, string description)
-        {
-            var ret = string.IsNullOrEmpty(orion_token) ? GetOrionSuulgatsToken() : new Common_Output { is_succeeded = true };
-            string json = Newtonsoft.Json.JsonConvert.SerializeObject(new { command, db, description, @params = webapi_params.ToDictionary(p => p.name, p => p.value) });
-            webapi_params.Clear();
-            if (ret.is_succeeded) ret.is_succeeded = GetResultFromWebapi("webapi", json, description, false) != "{}";
-            return ret;
-        }
+        /// <summary>The host's web API call that only sends: its rows, if any, are dropped.</summary>
+        public Common_Output webapi_dbres_fill_full(string command, string db, string description) =>
+            webapi_dbres_fill_full(new DataSet(), command, false, db, "res", description);
     }
 
     /// <summary>SQL on the host's connection string: parameters are added, then Fill runs the command with them.</summary>

@@ -14,9 +14,23 @@ public class Services : IDisposable
     public const string AlreRen = "http://localhost:18181/alreren";
     readonly Process sql;
     public readonly Web.Server Web;
+    /// <summary>The one UI thread with its message loop, as in the host (Mono posts every BackgroundWorker completion to the first).</summary>
+    public static System.Windows.Forms.Control UI;
 
     public Services()
     {
+        var ready = new System.Threading.ManualResetEvent(false);
+        var ui = new System.Threading.Thread(() =>
+        {
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            UI = new System.Windows.Forms.Control();
+            UI.CreateControl();
+            ready.Set();
+            System.Windows.Forms.Application.Run();
+        }) { IsBackground = true };
+        ui.SetApartmentState(System.Threading.ApartmentState.STA);
+        ui.Start();
+        ready.WaitOne();
         sql = Process.Start(new ProcessStartInfo("python3", "stubs/sql/tds.py 14331 /tmp/alrovik-test-sql.log stubs/sql/rows.json")
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardOutput = true });
         sql.BeginOutputReadLine();

@@ -50,8 +50,8 @@ namespace PluginInterface
                 var pay = new UQPay { Conn = conn, UserID = FormPlugin.UserID, guid = Guid.NewGuid().ToString(), Dock = DockStyle.Fill };
                 pay.alreren_amount = decimal.Parse(args.Where(a => !a.StartsWith("--")).Skip(1).FirstOrDefault() ?? set["Amount"]);
                 DataTable merchant = pay.ds.Tables.Add(pay.tMerchant);
-                foreach (var c in new[] { "merchant_id", "branch_code", "name" }) merchant.Columns.Add(c);
-                merchant.Rows.Add(set["MerchantId"], set["BranchCode"], set["MerchantName"]);
+                foreach (var c in new[] { "merchant_id", "local_merchant_id", "branch_code", "name" }) merchant.Columns.Add(c);
+                merchant.Rows.Add(set["MerchantId"], set["LocalMerchantId"], set["BranchCode"], set["MerchantName"]);
                 DataTable accounts = pay.ds.Tables.Add(pay.tMerchantAccounts);
                 foreach (var c in new[] { "account_bank_code", "account_number", "iban_number", "account_name" }) accounts.Columns.Add(c);
                 accounts.Columns.Add("is_default", typeof(bool));

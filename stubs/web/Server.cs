@@ -2,7 +2,8 @@
  * Replacement for the AlreRen QR payment service (/alreren) and the Orion web API (/orion), which
  * can't be had here. It keeps in memory what it is sent (tokens, merchants, invoices, branch and
  * merchant records) and answers from it; users, cities, districts and bank accounts come from
- * data.json. POST /alreren/pay {"invoice_id"} pays an invoice, as a customer scanning its QR would.
+ * data.json. POST /alreren/pay {"invoice_id"} pays an invoice, as a customer scanning its QR would, and
+ * Orion then holds that invoice's callback.
  * Usage: mono Web.exe [port] [data.json]
  */
 using System;
@@ -24,6 +25,7 @@ namespace Web
         readonly JObject data;
         readonly HashSet<string> alreren_tokens = new HashSet<string>(), orion_tokens = new HashSet<string>();
         readonly Dictionary<string, JObject> invoices = new Dictionary<string, JObject>();
+        readonly Dictionary<string, string> received = new Dictionary<string, string>(); // invoice id -> callback that Orion got
         public readonly List<JObject> Merchants = new List<JObject>(), Sent = new List<JObject>();
 
         public Server(int port, string dataFile)
@@ -105,6 +107,7 @@ namespace Web
                     paid["invoice_status"] = "PAID";
                     paid["invoice_status_date"] = DateTime.Now;
                     paid["payments"] = new JArray(new JObject { ["id"] = NewId(), ["amount"] = paid["amount"], ["currency"] = paid["currency"], ["payment_status"] = "PAID", ["payment_status_date"] = DateTime.Now, ["transactions"] = new JArray() });
+                    received[(string)paid["id"]] = (string)paid["callback_url"]; // AlreRen calls the invoice's callback on Orion
                     return paid;
                 case "/orion/token":
                     if ((string)data["orion_users"][(string)body["username"] ?? ""] != (string)body["password"]) { status = 401; return Error("UNAUTHORIZED", "Wrong username or password"); }
@@ -152,9 +155,12 @@ namespace Web
                     if (account == null) { status = 404; return new JObject { ["code"] = "404", ["message"] = "No such account" }; }
                     return new JObject { ["iban"] = account["iban"], ["name"] = account["name"], ["code"] = "0", ["message"] = "OK" };
                 case "/orion/webapi":
-                    // The host's web-API calls that send or delete a merchant, branch or account: each is kept.
+                    // The host's web-API calls: each is kept. A check that Orion got an invoice's payment
+                    // callback answers with that invoice's row; every other call with no rows.
                     Sent.Add(body);
-                    return new JObject { ["is_succeeded"] = true };
+                    string invoice_id = (string)body["params"]?["invoice_id"] ?? "";
+                    bool got = (string)body["command"] == "api_alreren_checkIsTheTimestampReceived" && received.ContainsKey(invoice_id);
+                    return new JObject { ["rows"] = got ? new JArray(new JObject { ["invoice_id"] = invoice_id, ["callback_url"] = received[invoice_id] }) : new JArray() };
             }
             status = 404;
             return Error("NOT_FOUND", path);
