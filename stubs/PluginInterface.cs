@@ -168,6 +168,7 @@ namespace PluginInterface
         {
             try
             {
+                if (string.IsNullOrEmpty(orion_token)) GetOrionSuulgatsToken();
                 var request = new HttpRequestMessage(HttpMethod.Post, orion_webapi_url + "/" + route) { Content = new StringContent(json, Encoding.UTF8, "application/json") };
                 request.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", orion_token);
                 var response = web.SendAsync(request).Result;

@@ -25,6 +25,7 @@ namespace Web
         readonly JObject data;
         readonly HashSet<string> alreren_tokens = new HashSet<string>(), orion_tokens = new HashSet<string>();
         readonly Dictionary<string, JObject> invoices = new Dictionary<string, JObject>();
+        readonly Dictionary<string, JObject> requests = new Dictionary<string, JObject>(); // organisation -> its stored request form
         readonly Dictionary<string, string> received = new Dictionary<string, string>(); // invoice id -> callback that Orion got
         public readonly List<JObject> Merchants = new List<JObject>(), Sent = new List<JObject>();
 
@@ -109,6 +110,8 @@ namespace Web
                     paid["payments"] = new JArray(new JObject { ["id"] = NewId(), ["amount"] = paid["amount"], ["currency"] = paid["currency"], ["payment_status"] = "PAID", ["payment_status_date"] = DateTime.Now, ["transactions"] = new JArray() });
                     received[(string)paid["id"]] = (string)paid["callback_url"]; // AlreRen calls the invoice's callback on Orion
                     return paid;
+                case "/orion/Baiguullaga/GetBaigulagaByID": // a public list: the request screen asks with no token
+                    return new JObject { ["Response"] = new JObject { ["Data"] = data["payment_types"][query["id"] ?? ""] ?? new JArray() } };
                 case "/orion/token":
                     if ((string)data["orion_users"][(string)body["username"] ?? ""] != (string)body["password"]) { status = 401; return Error("UNAUTHORIZED", "Wrong username or password"); }
                     string orion_token = NewId();
@@ -154,10 +157,28 @@ namespace Web
                     var account = data["accounts"].FirstOrDefault(a => (string)a["bank"] == query["supplierBankCode"] && (string)a["number"] == query["qrPayerAccountNumber"]);
                     if (account == null) { status = 404; return new JObject { ["code"] = "404", ["message"] = "No such account" }; }
                     return new JObject { ["iban"] = account["iban"], ["name"] = account["name"], ["code"] = "0", ["message"] = "OK" };
+                case "/orion/general/send_form":
+                    requests.TryGetValue((string)body["XCODE"] + "|" + body["DBNAME"] + "|" + body["HOST_NAME"], out JObject stored);
+                    return new JObject
+                    {
+                        ["SELECT_SEND_REQUEST_FORM"] = stored == null ? new JArray() : new JArray(stored),
+                        ["ProvinceCity"] = new JArray(data["cities"].Select(c => new JObject { ["ARG01"] = c["code"], ["ARG02"] = c["name"] })),
+                    };
                 case "/orion/webapi":
                     // The host's web-API calls: each is kept. A check that Orion got an invoice's payment
                     // callback answers with that invoice's row; every other call with no rows.
                     Sent.Add(body);
+                    string org = (string)body["params"]?["XCODE"] + "|" + body["params"]?["DBNAME"] + "|" + body["params"]?["HOST_NAME"];
+                    if ((string)body["command"] == "FORM_SEND_INSERT_EMD_SYSTEM")
+                    {
+                        var form = (JObject)body["params"].DeepClone();
+                        form["ARG02"] = form["XNAME"];
+                        form["description"] = form["textbox2"];
+                        form["changed_org_servcie"] = requests.ContainsKey(org);
+                        form["file_content"] = "";
+                        requests[org] = form;
+                    }
+                    if ((string)body["command"] == "FORM_DELETE_EMD_SYSTEM") requests.Remove(org);
                     string invoice_id = (string)body["params"]?["invoice_id"] ?? "";
                     bool got = (string)body["command"] == "api_alreren_checkIsTheTimestampReceived" && received.ContainsKey(invoice_id);
                     return new JObject { ["rows"] = got ? new JArray(new JObject { ["invoice_id"] = invoice_id, ["callback_url"] = received[invoice_id] }) : new JArray() };
