@@ -608,7 +608,7 @@ namespace AlroVik
             }
 
             AlreRen_Merchant_Class merchant = new AlreRen_Merchant_Class();
-            merchant.type = ((string)le_type.EditValue);
+            merchant.type = ((string)le_type.EditValue) == "individual" ? "person" : "company"; // the service's person/ and company/
             merchant.register_number = ConvertAsciiToUnicode(te_register_no.Text.Trim());
             merchant.company_name = ConvertAsciiToUnicode(te_name.Text.Trim());
             merchant.owner_first_name = ConvertAsciiToUnicode(te_name.Text.Trim());

@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using AlroVik;
+using PluginInterface;
+using Xunit;
+
+[Collection("services")]
+public class MerchantManageTests
+{
+    readonly Services services;
+    public MerchantManageTests(Services services) { this.services = services; }
+
+    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }
+
+    [Fact]
+    public void ANewPersonMerchantIsRegisteredAtAlreRenAndSavedAndABadRegisterNumberIsRefused()
+    {
+        Services.Login("merchant01", "alreren-pass");
+        CalleLioMerchantManage screen = null;
+        Services.UI.Invoke(new Action(() =>
+        {
+            screen = new CalleLioMerchantManage { Conn = AlreRenStaffs.connInner };
+            screen.Show();
+            Set(screen, "te_code", "Text", "MC000001");
+            Set(screen, "te_register_no", "Text", "1234567");
+            Set(screen, "te_name", "Text", "Дэлгүүр");
+            Set(screen, "te_phone", "Text", "99112233");
+            Set(screen, "le_city", "EditValue", "11");
+            Set(screen, "le_district_code", "EditValue", "1101");
+            Set(screen, "me_address", "Text", "1-р хороо");
+            Set(screen, "te_email", "Text", "shop@example.mn");
+            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+        }));
+        var registered = services.Web.Merchants.Last();
+        Assert.Equal("1234567", (string)registered["register_number"]);
+        Assert.Equal("person", (string)registered["type"]);
+        Assert.Equal((string)registered["id"], ((System.Windows.Forms.Control)Field(screen, "te_merchant_id")).Text);
+
+        FormPlugin.Messages.Clear();
+        Services.UI.Invoke(new Action(() =>
+        {
+            Set(screen, "te_register_no", "Text", "12A4567");
+            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            screen.Close();
+        }));
+        Assert.Contains(FormPlugin.Messages, m => m.Contains("Регистер дундаа үсэггүй бүтэн тоо байх ёстой"));
+    }
+}
