@@ -69,7 +69,7 @@ namespace Web
             object answer;
             try
             {
-                lock (this) answer = Route(req.HttpMethod, req.Url.AbsolutePath.TrimEnd('/'), req.QueryString, req.Headers["Authorization"] ?? "",
+                lock (this) answer = Route(req.Url.AbsolutePath.TrimEnd('/'), req.QueryString, req.Headers["Authorization"] ?? "",
                     body.Trim().StartsWith("{") ? JObject.Parse(body) : new JObject(), out status);
             }
             catch (Exception ex) { status = 400; answer = Error("BAD_REQUEST", ex.Message); }
@@ -91,7 +91,10 @@ namespace Web
 
         static string NewId() => Guid.NewGuid().ToString("N");
 
-        object Route(string method, string path, System.Collections.Specialized.NameValueCollection query, string auth, JObject body, out int status)
+        /// <summary>The organisation that a request form belongs to: its code, database and host.</summary>
+        static string Org(JToken o) => o?["XCODE"] + "|" + o?["DBNAME"] + "|" + o?["HOST_NAME"];
+
+        object Route(string path, System.Collections.Specialized.NameValueCollection query, string auth, JObject body, out int status)
         {
             status = 200;
             string bearer = auth.StartsWith("Bearer ") ? auth.Substring(7) : "";
@@ -158,7 +161,7 @@ namespace Web
                     if (account == null) { status = 404; return new JObject { ["code"] = "404", ["message"] = "No such account" }; }
                     return new JObject { ["iban"] = account["iban"], ["name"] = account["name"], ["code"] = "0", ["message"] = "OK" };
                 case "/orion/general/send_form":
-                    requests.TryGetValue((string)body["XCODE"] + "|" + body["DBNAME"] + "|" + body["HOST_NAME"], out JObject stored);
+                    requests.TryGetValue(Org(body), out JObject stored);
                     return new JObject
                     {
                         ["SELECT_SEND_REQUEST_FORM"] = stored == null ? new JArray() : new JArray(stored),
@@ -168,7 +171,7 @@ namespace Web
                     // The host's web-API calls: each is kept. A check that Orion got an invoice's payment
                     // callback answers with that invoice's row; every other call with no rows.
                     Sent.Add(body);
-                    string org = (string)body["params"]?["XCODE"] + "|" + body["params"]?["DBNAME"] + "|" + body["params"]?["HOST_NAME"];
+                    string org = Org(body["params"]);
                     if ((string)body["command"] == "FORM_SEND_INSERT_EMD_SYSTEM")
                     {
                         var form = (JObject)body["params"].DeepClone();
