@@ -335,7 +335,7 @@ namespace AlroVik
             if (NULL.Contains(sleEdt_Cure.EditValue))
                 return;
 
-            List<AlreRen_DistrictSoum> zuragguud = null;
+            DataTable zuragguud = null;
             ShowLoading(() =>
             {
                 HttpResponseMessage responseMsg;
@@ -366,7 +366,7 @@ namespace AlroVik
 
                 if (ResponseToken.HasValues)
                 {
-                    zuragguud = JsonConvert.DeserializeObject<List<AlreRen_DistrictSoum>>(ResponseToken.First.First.ToString());
+                    zuragguud = JsonConvert.DeserializeObject<DataTable>(ResponseToken.First.First.ToString());
                 }
             }, () =>
             {

@@ -1,0 +1,66 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlroVik;
+using PluginInterface;
+using Xunit;
+
+[Collection("services")]
+public class RequestScreenTests
+{
+    readonly Services services;
+    public RequestScreenTests(Services services) { this.services = services; }
+
+    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+    static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }
+    static void Click(object o, string handler) => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+
+    /// <summary>Opens the screen as the host does, answering each of its message boxes with <paramref name="answer"/>.</summary>
+    static CalleLioHolbuulahHuselt Open(DialogResult answer)
+    {
+        CalleLioHolbuulahHuselt screen = null;
+        FormPlugin.com_regno = "1234567";
+        FormPlugin.com_server = "localhost";
+        Services.UI.Invoke(new Action(() =>
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.DialogResult = answer; };
+            timer.Start();
+            screen = new CalleLioHolbuulahHuselt { Conn = AlreRenStaffs.connInner };
+            screen.FormClosed += (s, e) => timer.Dispose();
+            screen.Show();
+        }));
+        return screen;
+    }
+
+    [Fact]
+    public void ARequestWithAnEmptyFieldIsRefusedAFullOneIsSentToOrionAndThenDeleted()
+    {
+        var screen = Open(DialogResult.OK);
+        FormPlugin.Messages.Clear();
+        Services.UI.Invoke(new Action(() => Click(screen, "EDOk")));
+        Assert.Contains(FormPlugin.Messages, m => m.Contains("E-mail хаяг бичээгүй байна!"));
+
+        Services.UI.Invoke(new Action(() =>
+        {
+            Assert.Equal("Тест ХХК", ((Control)Field(screen, "txt2")).Text);
+            Set(screen, "txt4", "Text", "org@mail.mn");
+            Set(screen, "sleEdt_Cure", "EditValue", "11");
+            Set(screen, "luePendingStatus", "EditValue", "1");
+            Set(screen, "txtStateRegister", "Text", "99112233");
+            Set(screen, "txtEMail", "Text", "pay@mail.mn");
+        }));
+        Services.UI.Invoke(new Action(() => { Set(screen, "sleEdt_PaymentType", "EditValue", "1"); Click(screen, "EDOk"); }));
+        Assert.Equal(DialogResult.OK, screen.DialogResult);
+        var sent = services.Web.Sent.Last();
+        Assert.Equal("FORM_SEND_INSERT_EMD_SYSTEM", (string)sent["command"]);
+
+        Services.UI.Invoke(new Action(() => screen.Close()));
+
+        screen = Open(DialogResult.Yes);
+        Assert.Equal("Холбогдох байгууллагын мэдээлэл засварлах", screen.Text);
+        Services.UI.Invoke(new Action(() => { Click(screen, "EDYou"); screen.Close(); }));
+        Assert.Equal("FORM_DELETE_EMD_SYSTEM", (string)services.Web.Sent.Last()["command"]);
+    }
+}
