@@ -363,6 +363,8 @@ namespace AlroVik
                 {
                     __ds.Tables[district_name].Rows.Add(new object[] { x.code, x.name });
                 }
+                le_district_code.EditValue = current_district_code; // a saved merchant's district, once; another city starts empty
+                current_district_code = string.Empty;
             });
         }
 

@@ -177,13 +177,16 @@ namespace DevExpress.XtraEditors
     {
         readonly ComboBox combo = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDownList };
         object pending;
+        string last;
+        bool quiet;
         public LookUpEdit()
         {
             Height = 20;
             Properties.Owner = this;
             Properties.Changed = () => combo.Enabled = !Properties.ReadOnly;
             Controls.Add(combo);
-            combo.SelectedIndexChanged += (s, e) => EditValueChanged?.Invoke(this, e);
+            // a pick of the user's changes the value; the list's own moves (rows filled in) keep it
+            combo.SelectedIndexChanged += (s, e) => { if (quiet) return; if (combo.Focused || combo.DroppedDown) Changed(); else EditValue = last; };
         }
         public RepositoryItemLookUpEdit Properties { get; } = new RepositoryItemLookUpEdit();
         public event EventHandler EditValueChanged;
@@ -193,11 +196,13 @@ namespace DevExpress.XtraEditors
         internal void Bind()
         {
             object keep = EditValue ?? pending;
+            quiet = true;
             var table = Properties.DataSource as DataTable ?? (Properties.DataSource as DataView)?.Table;
             combo.DataSource = null;
             combo.DisplayMember = Properties.DisplayMember ?? string.Empty;
             combo.ValueMember = Properties.ValueMember ?? string.Empty;
             combo.DataSource = table == null ? Properties.DataSource : table.DefaultView;
+            quiet = false;
             EditValue = keep;
         }
 
@@ -235,9 +240,20 @@ namespace DevExpress.XtraEditors
                 if (value != null && value != DBNull.Value && combo.DataSource is DataView view && !string.IsNullOrEmpty(Properties.ValueMember))
                     for (int i = 0; i < view.Count; i++)
                         if (Equals(view[i][Properties.ValueMember]?.ToString(), value.ToString())) { index = i; break; }
+                quiet = true;
                 combo.SelectedIndex = -1;
                 combo.SelectedIndex = index;
+                quiet = false;
+                Changed();
             }
+        }
+
+        /// <summary>Raises EditValueChanged once for each new value, as the editor does.</summary>
+        void Changed()
+        {
+            if (quiet || EditValue?.ToString() == last) return;
+            last = EditValue?.ToString();
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public object GetColumnValue(string fieldName) => Current == null ? null : Current[fieldName];

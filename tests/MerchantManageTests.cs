@@ -47,4 +47,43 @@ public class MerchantManageTests
         }));
         Assert.Contains(FormPlugin.Messages, m => m.Contains("Регистер дундаа үсэггүй бүтэн тоо байх ёстой"));
     }
+
+    [Fact]
+    public void ASavedMerchantIsEditedAndSentWithItsBranchesToOrionAndAnEmptyNameIsRefused()
+    {
+        Services.Login("merchant01", "alreren-pass");
+        CalleLioMerchantManage screen = null;
+        FormPlugin.Messages.Clear();
+        Services.UI.Invoke(new Action(() =>
+        {
+            screen = new CalleLioMerchantManage { Conn = AlreRenStaffs.connInner, i_ID = 5 };
+            screen.Show();
+            Set(screen, "te_name", "Text", string.Empty);
+            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+        }));
+        Assert.Equal("Нэрийг бөглөнө үү. \n", FormPlugin.Messages.Single()); // the saved city and district are kept
+
+        int sent = services.Web.Sent.Count;
+        Services.UI.Invoke(new Action(() =>
+        {
+            Set(screen, "te_name", "Text", "Хүнсний дэлгүүр");
+            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+        }));
+        Assert.Equal(System.Windows.Forms.DialogResult.OK, screen.DialogResult);
+        Assert.Contains("@company_name = 'Хүнсний дэлгүүр'", System.IO.File.ReadAllText("/tmp/alrovik-test-sql.log").Split(new[] { "UPDATE t_e_sales_merchants" }, StringSplitOptions.None).Last());
+
+        Services.UI.Invoke(new Action(() =>
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
+            timer.Start();
+            screen.GetType().GetMethod("btn_send_to_orion_merchant_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            timer.Dispose();
+            screen.Close();
+        }));
+        var orion = services.Web.Sent.Skip(sent).ToList();
+        Assert.Equal("MC000005", (string)orion[0]["params"]["terminal_id"]);
+        Assert.Equal("Хүнсний дэлгүүр", (string)orion[0]["params"]["merchant_name"]);
+        Assert.Equal("B0005", (string)orion[1]["params"]["branch_code"]);
+    }
 }

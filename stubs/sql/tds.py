@@ -2,7 +2,8 @@
 """Stand-in for SQL Server: no SQL engine. It speaks just enough TDS for the screens' SqlClient to
 log in, run batches, procedure calls and transactions, records each statement with its parameters,
 and answers a SELECT or EXEC with the rows of the seed file (3rd argument, JSON) for the table or
-procedure named, else no rows (columns from the seed and the select list where it names them, else one
+procedure named (those whose column equals the value of a first `WHERE column = value` that names
+a seeded column), else no rows (columns from the seed and the select list where it names them, else one
 "id" column), SCOPE_IDENTITY() with the next number, anything else with no rows."""
 import json, re, socket, socketserver, struct, sys, threading, datetime, decimal
 
@@ -44,11 +45,15 @@ def result(columns, rows):
             else: out += struct.pack('<H', len(str(v)) * 2) + str(v).encode('utf-16-le')
     return out
 
-def seeded(sql, proc):
+def seeded(sql, proc, params=()):
     """Rows of the seed file for the procedure called or the first table read, with their columns."""
     m = re.fullmatch(r'\s*(?:\[?\w+\]?\.)*\[?(\w+)\]?\s*', sql) if proc else None
     m = m or re.search(r'\bexec(?:ute)?\s+(?:\[?\w+\]?\.)*\[?(\w+)|\bfrom\s+(?:\[?\w+\]?\.)*\[?(\w+)', sql, re.I)
     rows = SEEDS.get(next((g for g in m.groups() if g), '') if m else '', [])
+    w = re.search(r"\bwhere\s+\[?(\w+)\]?\s*=\s*(@\w+|N?'[^']*'|-?\d+)", sql, re.I)
+    if w and any(w.group(1) in r for r in rows):
+        v = dict(params).get(w.group(2), w.group(2).lstrip('N').strip("'"))
+        rows = [r for r in rows if str(r.get(w.group(1))) == str(v)]
     names = list(dict.fromkeys([k for r in rows for k in r] + [c for c, _ in columns_of(sql)]))
     kind = lambda c: next(('bit' if isinstance(r[c], bool) else 'int' if isinstance(r[c], int) else 'str'
                            for r in rows if r.get(c) is not None), 'str')
@@ -67,7 +72,7 @@ def columns_of(sql):
             cur += ch
     return cols
 
-def answer(sql, proc=False):
+def answer(sql, proc=False, params=()):
     tail = (b'\x79' + struct.pack('<i', 0) + done(0xFE)) if proc else done()
     if re.search(r'scope_identity|@@identity', sql, re.I):
         with lock:
@@ -75,7 +80,7 @@ def answer(sql, proc=False):
             n = identity[0]
         return result([('id', 'int')], [[n]])[:] + (done(0xFF, 0x11, 1) if proc else done(0xFD, 0x10, 1)) + (tail if proc else b'')
     if re.search(r'\b(select|exec)\b', sql, re.I) or proc:
-        cols, rows = seeded(sql, proc)
+        cols, rows = seeded(sql, proc, params)
         return result(cols or [('id', 'str')], rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
     return tail
 
@@ -198,7 +203,7 @@ class Session(socketserver.BaseRequestHandler):
                 stmt = params.pop(0)[1] if name == 'sp_executesql' and params else name
                 if name == 'sp_executesql' and params: params.pop(0)
                 record('CALL [%s] %s%s' % (db, stmt.strip(), ''.join('\n    %s = %r' % p for p in params)))
-                self.send(4, answer(stmt, True))
+                self.send(4, answer(stmt, True, params))
             elif kind == 0x0E:
                 r = Reader(data); r.i = struct.unpack('<I', data[:4])[0]
                 req = r.u16()

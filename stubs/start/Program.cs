@@ -2,7 +2,8 @@
  * Stand-in for the host program's start. It reads settings.ini, does the host's part (the
  * connection, the user and company, the AlreRen and Orion addresses and the log) and shows the
  * screen named first on the command line. UQPay, a control, is put on a form with the merchant
- * of the settings and started for the amount given second (or the settings' Amount).
+ * of the settings and started for the amount given second (or the settings' Amount); a screen
+ * opens the saved record whose id is given second.
  * --close closes the screen once it is shown, so that a run checks that it opens.
  */
 using System;
@@ -76,6 +77,8 @@ namespace PluginInterface
                 var screen = (FormPlugin)Activator.CreateInstance(type);
                 screen.Conn = conn;
                 type.GetField("systemdate")?.SetValue(screen, DateTime.Today); // the host's working date, as the merchant screen hands it on
+                string id = args.Where(a => !a.StartsWith("--")).Skip(1).FirstOrDefault();
+                if (id != null) type.GetField("i_ID")?.SetValue(screen, int.Parse(id)); // a saved record, as the host opens one
                 form = screen;
             }
             if (close) form.Shown += (s, e) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(form.Close)); };
