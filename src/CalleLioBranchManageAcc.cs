@@ -57,7 +57,7 @@ namespace AlroVik
                 // query returned that record.
                 PluginInterface.FormPlugin.DBRes.Fill(this.ds, "Select t1.acc_id,t1.acc_name,t1.approve_status,t1.bank_code,t1.acc_type,t1.Branch_Code,t1.HQ_Approver,t2.Branch_Name,t3.HQCode,t1.RefNo,t1.OriginalAccountNo,t1.VendorName,t1.CommitNum,t1.LastUpdate,t1.CertificateType,t1.IDCard,t1.RefNo,t1.VendorName,t1.OriginalAccountNo,t1.DataSource From FQAccount t1 Left Join FQBranch t2 On t1.Branch_code = t2.Branch_code Left Join HQ t3 On t2.HQID = t3.HQID Where acc_id = " + i_ID.ToString(), "ds");
                 DataRow ToEditRow = ds.Tables["ds"].Rows[0];
-                this.lueAccount.EditValue = ToEditRow["acc_name"];
+                this.lueAccount.EditValue = ToEditRow["acc_id"]; // the lookup's value member
                 // Setting the lookup above raises EditValueChanged, which copies the list's
                 // approve_status into the box, so the stored status is set after it.
                 this.chkstatus.EditValue = ToEditRow["approve_status"];
