@@ -251,7 +251,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Raises EditValueChanged once for each new value, as the editor does.</summary>
         void Changed()
         {
-            if (quiet || EditValue?.ToString() == last) return;
+            if (EditValue?.ToString() == last) return;
             last = EditValue?.ToString();
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }

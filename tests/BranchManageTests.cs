@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AlroVik;
 using PluginInterface;
 using Xunit;
+using static Services;
 
 [Collection("services")]
 public class BranchManageTests
@@ -13,8 +13,6 @@ public class BranchManageTests
     readonly Services services;
     public BranchManageTests(Services services) { this.services = services; }
 
-    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-    static void Click(object o, string handler) => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
     static string SqlSince(long from) { var all = File.ReadAllText("/tmp/alrovik-test-sql.log"); return all.Substring((int)from); }
 
     /// <summary>Runs <paramref name="action"/> on the UI thread while a timer answers message boxes Yes and saves each account dialog with the second account.</summary>
@@ -22,19 +20,15 @@ public class BranchManageTests
     {
         Services.UI.Invoke(new Action(() =>
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            var timer = Answering(DialogResult.Yes, f =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.Yes;
-                    else if (f is CalleLioBranchManageAcc acc && acc.Visible && acc.DialogResult == DialogResult.None)
-                    {
-                        if (acc.i_ID == -1) ((DevExpress.XtraEditors.LookUpEdit)Field(acc, "lueAccount")).EditValue = 12;
-                        Click(acc, "btnSave_Click");
-                        if (acc.DialogResult == DialogResult.None) acc.DialogResult = DialogResult.Cancel; // refused: once only
-                    }
-            };
-            timer.Start();
+                if (f is CalleLioBranchManageAcc acc && acc.Visible && acc.DialogResult == DialogResult.None)
+                {
+                    if (acc.i_ID == -1) Set(acc, "lueAccount", "EditValue", 12);
+                    Click(acc, "btnSave_Click");
+                    if (acc.DialogResult == DialogResult.None) acc.DialogResult = DialogResult.Cancel; // refused: once only
+                }
+            });
             try { action(); } finally { timer.Dispose(); }
         }));
     }
@@ -53,7 +47,7 @@ public class BranchManageTests
             Click(screen, "bt_Edit_Click");
             Click(screen, "bt_Add_Click");
             Click(screen, "bt_Del_Click");
-            ((DevExpress.XtraEditors.LookUpEdit)Field(screen, "lue_Merchant")).EditValue = "W01";
+            Set(screen, "lue_Merchant", "EditValue", "W01");
             Click(screen, "bt_Save_Click");
         });
         var sql = SqlSince(from);

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using AlroVik;
 using PluginInterface;
 using Xunit;
+using static Services;
 
 [Collection("services")]
 public class MerchantManageTests
@@ -11,8 +11,6 @@ public class MerchantManageTests
     readonly Services services;
     public MerchantManageTests(Services services) { this.services = services; }
 
-    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
-    static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }
 
     [Fact]
     public void ANewPersonMerchantIsRegisteredAtAlreRenAndSavedAndABadRegisterNumberIsRefused()
@@ -31,7 +29,7 @@ public class MerchantManageTests
             Set(screen, "le_district_code", "EditValue", "1101");
             Set(screen, "me_address", "Text", "1-р хороо");
             Set(screen, "te_email", "Text", "shop@example.mn");
-            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            Click(screen, "saveBtn_Click");
         }));
         var registered = services.Web.Merchants.Last();
         Assert.Equal("1234567", (string)registered["register_number"]);
@@ -42,7 +40,7 @@ public class MerchantManageTests
         Services.UI.Invoke(new Action(() =>
         {
             Set(screen, "te_register_no", "Text", "12A4567");
-            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            Click(screen, "saveBtn_Click");
             screen.Close();
         }));
         Assert.Contains(FormPlugin.Messages, m => m.Contains("Регистер дундаа үсэггүй бүтэн тоо байх ёстой"));
@@ -59,7 +57,7 @@ public class MerchantManageTests
             screen = new CalleLioMerchantManage { Conn = AlreRenStaffs.connInner, i_ID = 5 };
             screen.Show();
             Set(screen, "te_name", "Text", string.Empty);
-            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            Click(screen, "saveBtn_Click");
         }));
         Assert.Equal("Нэрийг бөглөнө үү. \n", FormPlugin.Messages.Single()); // the saved city and district are kept
 
@@ -67,17 +65,15 @@ public class MerchantManageTests
         Services.UI.Invoke(new Action(() =>
         {
             Set(screen, "te_name", "Text", "Хүнсний дэлгүүр");
-            screen.GetType().GetMethod("saveBtn_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            Click(screen, "saveBtn_Click");
         }));
         Assert.Equal(System.Windows.Forms.DialogResult.OK, screen.DialogResult);
         Assert.Contains("@company_name = 'Хүнсний дэлгүүр'", System.IO.File.ReadAllText("/tmp/alrovik-test-sql.log").Split(new[] { "UPDATE t_e_sales_merchants" }, StringSplitOptions.None).Last());
 
         Services.UI.Invoke(new Action(() =>
         {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
-            timer.Start();
-            screen.GetType().GetMethod("btn_send_to_orion_merchant_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { null, EventArgs.Empty });
+            var timer = Answering(System.Windows.Forms.DialogResult.OK);
+            Click(screen, "btn_send_to_orion_merchant_Click");
             timer.Dispose();
             screen.Close();
         }));

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AlroVik;
 using PluginInterface;
 using Xunit;
+using static Services;
 
 [Collection("services")]
 public class RequestScreenTests
@@ -12,9 +12,6 @@ public class RequestScreenTests
     readonly Services services;
     public RequestScreenTests(Services services) { this.services = services; }
 
-    static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-    static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }
-    static void Click(object o, string handler) => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
 
     /// <summary>Opens the screen as the host does, answering each of its message boxes with <paramref name="answer"/>.</summary>
     static CalleLioHolbuulahHuselt Open(DialogResult answer)
@@ -24,9 +21,7 @@ public class RequestScreenTests
         FormPlugin.com_server = "localhost";
         Services.UI.Invoke(new Action(() =>
         {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList()) f.DialogResult = answer; };
-            timer.Start();
+            var timer = Answering(answer);
             screen = new CalleLioHolbuulahHuselt { Conn = AlreRenStaffs.connInner };
             screen.FormClosed += (s, e) => timer.Dispose();
             screen.Show();

@@ -2,8 +2,11 @@ using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using AlroVik;
 using PluginInterface;
 
@@ -54,6 +57,25 @@ public class Services : IDisposable
     {
         typeof(AlreRenStaffs).GetField("alreren_username", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, username);
         typeof(AlreRenStaffs).GetField("alreren_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, password);
+    }
+
+    /// <summary>A screen's designer field, set or clicked as the user does.</summary>
+    public static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+    public static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }
+    public static void Click(object o, string handler) => o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty });
+
+    /// <summary>A UI-thread timer that answers each open message box with <paramref name="answer"/> and hands every other open form to <paramref name="other"/>; dispose it to stop.</summary>
+    public static Timer Answering(DialogResult answer, Action<Form> other = null)
+    {
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = answer;
+                else other?.Invoke(f);
+        };
+        timer.Start();
+        return timer;
     }
 
     /// <summary>Pays the invoice at the replacement, as a customer scanning its QR would.</summary>

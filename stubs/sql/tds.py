@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for SQL Server: no SQL engine. It speaks just enough TDS for the screens' SqlClient to
 log in, run batches, procedure calls and transactions, records each statement with its parameters,
-and answers a SELECT or EXEC (or a batch that is a procedure's bare name) with the rows of the seed file (3rd argument, JSON) for the table or
-procedure named (those whose column equals the value of a first `WHERE column = value` that names
+and answers a SELECT or EXEC (or a batch that is a procedure's bare name) with the rows of the seed
+file (3rd argument, JSON) for the table or procedure named (those whose column equals the value of a first `WHERE column = value` that names
 a seeded column), else no rows (columns from the seed and the select list where it names them, else one
 "id" column), SCOPE_IDENTITY() with the next number, anything else with no rows."""
 import json, re, socket, socketserver, struct, sys, threading, datetime, decimal
@@ -11,6 +11,7 @@ PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 14330
 RECORD = sys.argv[2] if len(sys.argv) > 2 else 'sql.log'
 SEEDS = json.load(open(sys.argv[3], encoding='utf-8')) if len(sys.argv) > 3 else {}
 COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
+BARE_NAME = re.compile(r'\s*(?:\[?\w+\]?\.)*\[?(\w+)\]?\s*')  # a procedure's name alone, e.g. AlreRen.dbo.sp_x
 lock = threading.Lock()
 identity = [0]
 
@@ -47,7 +48,7 @@ def result(columns, rows):
 
 def seeded(sql, proc, params=()):
     """Rows of the seed file for the procedure called or the first table read, with their columns."""
-    m = re.fullmatch(r'\s*(?:\[?\w+\]?\.)*\[?(\w+)\]?\s*', sql)
+    m = BARE_NAME.fullmatch(sql)
     m = m or re.search(r'\bexec(?:ute)?\s+(?:\[?\w+\]?\.)*\[?(\w+)|\bfrom\s+(?:\[?\w+\]?\.)*\[?(\w+)', sql, re.I)
     rows = SEEDS.get(next((g for g in m.groups() if g), '') if m else '', [])
     w = re.search(r"\bwhere\s+\[?(\w+)\]?\s*=\s*(@\w+|N?'[^']*'|-?\d+)", sql, re.I)
@@ -79,7 +80,7 @@ def answer(sql, proc=False, params=()):
             identity[0] += 1
             n = identity[0]
         return result([('id', 'int')], [[n]])[:] + (done(0xFF, 0x11, 1) if proc else done(0xFD, 0x10, 1)) + (tail if proc else b'')
-    if re.search(r'\b(select|exec)\b', sql, re.I) or proc or re.fullmatch(r'\s*[\w.\[\]]+\s*', sql):
+    if re.search(r'\b(select|exec)\b', sql, re.I) or proc or BARE_NAME.fullmatch(sql):
         cols, rows = seeded(sql, proc, params)
         return result(cols or [('id', 'str')], rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
     return tail

@@ -25,6 +25,7 @@ namespace PluginInterface
                 .Where(l => l.Contains('=') && !l.TrimStart().StartsWith("#"))
                 .ToDictionary(l => l.Substring(0, l.IndexOf('=')).Trim(), l => l.Substring(l.IndexOf('=') + 1).Trim());
             string name = args.FirstOrDefault(a => !a.StartsWith("--")) ?? "CalleLioMerchantManage";
+            string second = args.Where(a => !a.StartsWith("--")).Skip(1).FirstOrDefault(); // UQPay's amount, a screen's saved record
             bool close = args.Contains("--close");
 
             FormPlugin.ConnectionString = set["ConnectionString"];
@@ -49,7 +50,7 @@ namespace PluginInterface
             if (name == "UQPay")
             {
                 var pay = new UQPay { Conn = conn, UserID = FormPlugin.UserID, guid = Guid.NewGuid().ToString(), Dock = DockStyle.Fill };
-                pay.alreren_amount = decimal.Parse(args.Where(a => !a.StartsWith("--")).Skip(1).FirstOrDefault() ?? set["Amount"]);
+                pay.alreren_amount = decimal.Parse(second ?? set["Amount"]);
                 DataTable merchant = pay.ds.Tables.Add(pay.tMerchant);
                 foreach (var c in new[] { "merchant_id", "local_merchant_id", "branch_code", "name" }) merchant.Columns.Add(c);
                 merchant.Rows.Add(set["MerchantId"], set["LocalMerchantId"], set["BranchCode"], set["MerchantName"]);
@@ -77,8 +78,7 @@ namespace PluginInterface
                 var screen = (FormPlugin)Activator.CreateInstance(type);
                 screen.Conn = conn;
                 type.GetField("systemdate")?.SetValue(screen, DateTime.Today); // the host's working date, as the merchant screen hands it on
-                string id = args.Where(a => !a.StartsWith("--")).Skip(1).FirstOrDefault();
-                if (id != null) type.GetField("i_ID")?.SetValue(screen, int.Parse(id)); // a saved record, as the host opens one
+                if (second != null) type.GetField("i_ID")?.SetValue(screen, int.Parse(second)); // a saved record, as the host opens one
                 form = screen;
             }
             if (close) form.Shown += (s, e) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(form.Close)); };
