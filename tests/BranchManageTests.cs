@@ -13,8 +13,6 @@ public class BranchManageTests
     readonly Services services;
     public BranchManageTests(Services services) { this.services = services; }
 
-    static string SqlSince(long from) { var all = File.ReadAllBytes("/tmp/alrovik-test-sql.log"); return System.Text.Encoding.UTF8.GetString(all, (int)from, all.Length - (int)from); }
-
     /// <summary>Runs <paramref name="action"/> on the UI thread while a timer answers message boxes Yes and saves each account dialog with the second account.</summary>
     static void WithDialogs(Action action)
     {

@@ -78,6 +78,9 @@ public class Services : IDisposable
         return timer;
     }
 
+    /// <summary>The SQL stand-in's record from byte offset <paramref name="from"/> on.</summary>
+    public static string SqlSince(long from) { var all = File.ReadAllBytes("/tmp/alrovik-test-sql.log"); return Encoding.UTF8.GetString(all, (int)from, all.Length - (int)from); }
+
     /// <summary>Pays the invoice at the replacement, as a customer scanning its QR would.</summary>
     public static void Pay(string invoice_id) =>
         new HttpClient().PostAsync(AlreRen + "/pay", new StringContent("{\"invoice_id\":\"" + invoice_id + "\"}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
