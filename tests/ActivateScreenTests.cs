@@ -37,7 +37,7 @@ public class ActivateScreenTests
             Click(screen, "btnYes_Click");
         }));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
-        Assert.Contains("@local_merchant_id = 1", SqlSince(from).Split(new[] { "api_alreren_branch_insert_on_local" }, StringSplitOptions.None).Last());
+        Assert.Contains("@local_merchant_id = 1", After(SqlSince(from), "api_alreren_branch_insert_on_local"));
         var orion = services.Web.Sent.Skip(sent).ToList();
         Assert.Equal(3, orion.Count);
         Assert.All(orion, o => Assert.Equal("B002", (string)o["params"]["branch_code"]));

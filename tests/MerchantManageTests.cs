@@ -11,7 +11,6 @@ public class MerchantManageTests
     readonly Services services;
     public MerchantManageTests(Services services) { this.services = services; }
 
-
     /// <summary>A new merchant of the type, filled in and saved as the user does.</summary>
     static CalleLioMerchantManage SaveNew(string type, string register_no)
     {
@@ -46,20 +45,13 @@ public class MerchantManageTests
             Assert.Equal(register_no, (string)registered["register_number"]);
             Assert.Equal(at, (string)registered["type"]);
             Assert.Equal((string)registered["id"], ((System.Windows.Forms.Control)Field(screen, "te_merchant_id")).Text);
-            Assert.Contains("@vendor_id = '" + (string)registered["vendor_id"] + "'", SqlSince(from).Split(new[] { "INSERT INTO t_e_sales_merchants" }, StringSplitOptions.None).Last());
-            if (type == "company") Services.UI.Invoke(new Action(screen.Close));
-            else
-            {
-                FormPlugin.Messages.Clear();
-                Services.UI.Invoke(new Action(() =>
-                {
-                    Set(screen, "te_register_no", "Text", "12A4567");
-                    Click(screen, "saveBtn_Click");
-                    screen.Close();
-                }));
-                Assert.Contains(FormPlugin.Messages, m => m.Contains("Регистер дундаа үсэггүй бүтэн тоо байх ёстой"));
-            }
+            Assert.Contains("@vendor_id = '" + (string)registered["vendor_id"] + "'", After(SqlSince(from), "INSERT INTO t_e_sales_merchants"));
+            Services.UI.Invoke(new Action(screen.Close));
         }
+
+        FormPlugin.Messages.Clear();
+        Services.UI.Invoke(new Action(SaveNew("individual", "12A4567").Close));
+        Assert.Contains(FormPlugin.Messages, m => m.Contains("Регистер дундаа үсэггүй бүтэн тоо байх ёстой"));
     }
 
     [Fact]
@@ -84,7 +76,7 @@ public class MerchantManageTests
             Click(screen, "saveBtn_Click");
         }));
         Assert.Equal(System.Windows.Forms.DialogResult.OK, screen.DialogResult);
-        Assert.Contains("@company_name = 'Хүнсний дэлгүүр'", System.IO.File.ReadAllText("/tmp/alrovik-test-sql.log").Split(new[] { "UPDATE t_e_sales_merchants" }, StringSplitOptions.None).Last());
+        Assert.Contains("@company_name = 'Хүнсний дэлгүүр'", After(SqlSince(0), "UPDATE t_e_sales_merchants"));
 
         Services.UI.Invoke(new Action(() =>
         {
@@ -135,10 +127,10 @@ public class MerchantManageTests
             screen.Close();
         }));
         var sql = SqlSince(from);
-        Assert.Contains("@account_number = '5000654321'", sql.Split(new[] { "INSERT INTO [t_mcc_attendee]" }, StringSplitOptions.None).Last());
-        Assert.Contains("@merchant_id = 5", sql.Split(new[] { "INSERT INTO CalleLioBranchSetting" }, StringSplitOptions.None).Last());
-        Assert.Contains("@branch_code = 'B0005'", sql.Split(new[] { "UPDATE CalleLioBranchSetting" }, StringSplitOptions.None).Last());
-        Assert.Contains("@code = 'B0005'", sql.Split(new[] { "DELETE FROM t_e_sales_merchant_branches" }, StringSplitOptions.None).Last());
+        Assert.Contains("@account_number = '5000654321'", After(sql, "INSERT INTO [t_mcc_attendee]"));
+        Assert.Contains("@merchant_id = 5", After(sql, "INSERT INTO CalleLioBranchSetting"));
+        Assert.Contains("@branch_code = 'B0005'", After(sql, "UPDATE CalleLioBranchSetting"));
+        Assert.Contains("@code = 'B0005'", After(sql, "DELETE FROM t_e_sales_merchant_branches"));
         var orion = services.Web.Sent.Skip(sent).Select(o => (string)o["params"]["branch_code"]).ToList();
         Assert.Equal(new[] { "B001", "B001", "B001", "B0005", "B0005", "B0005", "B0005" }, orion);
     }

@@ -81,6 +81,9 @@ public class Services : IDisposable
     /// <summary>The SQL stand-in's record from byte offset <paramref name="from"/> on.</summary>
     public static string SqlSince(long from) { var all = File.ReadAllBytes("/tmp/alrovik-test-sql.log"); return Encoding.UTF8.GetString(all, (int)from, all.Length - (int)from); }
 
+    /// <summary>What the record holds after the last <paramref name="statement"/>: that statement's parameters and what came after it.</summary>
+    public static string After(string record, string statement) => record.Split(new[] { statement }, StringSplitOptions.None).Last();
+
     /// <summary>Pays the invoice at the replacement, as a customer scanning its QR would.</summary>
     public static void Pay(string invoice_id) =>
         new HttpClient().PostAsync(AlreRen + "/pay", new StringContent("{\"invoice_id\":\"" + invoice_id + "\"}", Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();

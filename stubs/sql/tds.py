@@ -46,7 +46,7 @@ def result(columns, rows):
             else: out += struct.pack('<H', len(str(v)) * 2) + str(v).encode('utf-16-le')
     return out
 
-def seeded(sql, proc, params=()):
+def seeded(sql, params=()):
     """Rows of the seed file for the procedure called or the first table read, with their columns."""
     m = BARE_NAME.fullmatch(sql)
     m = m or re.search(r'\bexec(?:ute)?\s+(?:\[?\w+\]?\.)*\[?(\w+)|\bfrom\s+(?:\[?\w+\]?\.)*\[?(\w+)', sql, re.I)
@@ -81,7 +81,7 @@ def answer(sql, proc=False, params=()):
             n = identity[0]
         return result([('id', 'int')], [[n]])[:] + (done(0xFF, 0x11, 1) if proc else done(0xFD, 0x10, 1)) + (tail if proc else b'')
     if re.search(r'\b(select|exec)\b', sql, re.I) or proc or BARE_NAME.fullmatch(sql):
-        cols, rows = seeded(sql, proc, params)
+        cols, rows = seeded(sql, params)
         return result(cols or [('id', 'str')], rows) + (done(0xFF, 0x10) + tail if proc else done(0xFD, 0x10))
     return tail
 
