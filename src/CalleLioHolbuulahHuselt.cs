@@ -160,9 +160,9 @@ namespace AlroVik
                 this.txtDescription.Text = dr["description"].ToString();
                 txt5.Text = dr["telephone_number1"].ToString();
                 // Setting this value raises sleEdt_Cure_EditValueChanged, which requests the
-                // payment types for the chosen region.
-                sleEdt_Cure.EditValue = dr["province_city_id"].ToString();
+                // payment types for the chosen region and then chooses the stored one.
                 paymentTypeId = dr["payment_type_id"].ToString();
+                sleEdt_Cure.EditValue = dr["province_city_id"].ToString();
                 this.memoEdit2.Text = dr["other_information"].ToString();
                 this.txt4.Text = dr["address"].ToString();
                 luePendingStatus.EditValue = dr["person_type_id"].ToString();
@@ -378,6 +378,8 @@ namespace AlroVik
                     sleEdt_PaymentType.Properties.DisplayMember = "DESC";
                     sleEdt_PaymentType.Properties.ValueMember = "ID";
                     sleEdt_PaymentType.Properties.DataSource = zuragguud;
+                    sleEdt_PaymentType.EditValue = paymentTypeId; // a stored request's payment type, once; another region starts empty
+                    paymentTypeId = string.Empty;
                 }
                 #endregion
             });

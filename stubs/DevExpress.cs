@@ -201,7 +201,7 @@ namespace DevExpress.XtraEditors
             combo.DataSource = null;
             combo.DisplayMember = Properties.DisplayMember ?? string.Empty;
             combo.ValueMember = Properties.ValueMember ?? string.Empty;
-            combo.DataSource = table == null ? Properties.DataSource : table.DefaultView;
+            combo.DataSource = table == null ? Properties.DataSource : new DataView(table); // its own position: lookups on one table choose apart
             quiet = false;
             EditValue = keep;
         }

@@ -96,7 +96,7 @@ namespace PluginInterface
         {
             Messages.Add(msg);
             Console.Error.WriteLine("[host] " + msg);
-            if (!Quiet) MessageBox.Show(msg);
+            if (!Quiet) MessageBox.Show(msg.Replace("/br/", Environment.NewLine)); // the screens join their checks with /br/
         }
 
         public static void SetProcessMsg(string msg) => Console.Error.WriteLine("[host] " + msg);

@@ -6,11 +6,18 @@ using Xunit;
 [Collection("services")]
 public class AlreRenServiceTests
 {
+    readonly Services services;
+    public AlreRenServiceTests(Services services) { this.services = services; }
+
     [Fact]
-    public void TokenMerchantsPlacesAndAnInvoiceFromNewToPaid()
+    public void TokenThroughTheSupplierProfileMerchantsPlacesAndAnInvoiceFromNewToPaid()
     {
-        Services.Login("merchant01", "alreren-pass");
+        AlreRenStaffs.is_for_online_zahialga = true; // and back: the login is read from the supplier profile again
+        AlreRenStaffs.is_for_online_zahialga = false;
+        AlreRenStaffs.AlreRen_Base_URL = "http://localhost:1/alreren";
         Assert.True(AlreRenStaffs.AlreRen_Get_Token("T1", false));
+        Assert.Equal(Services.AlreRen, AlreRenStaffs.AlreRen_Base_URL);
+        Assert.NotEqual("", AlreRenStaffs.AlreRen_Token.access_token);
 
         Assert.True(AlreRenStaffs.AlreRenCreateMerchant(new AlreRen_Merchant_Class { type = "person", register_number = "УБ90010101", first_name = "Бат" }, out var person, false));
         Assert.True(AlreRenStaffs.AlreRenCreateMerchant(new AlreRen_Merchant_Class { type = "company", register_number = "1234567", company_name = "ХХК" }, out var company, false));
@@ -33,16 +40,16 @@ public class AlreRenServiceTests
     [Fact]
     public void AZeroAmountOrAWrongLoginComesBackAsTheCodesMessage()
     {
-        Services.Login("merchant01", "alreren-pass");
         Assert.True(AlreRenStaffs.AlreRen_Get_Token("T1", false));
         FormPlugin.Messages.Clear();
         Assert.False(AlreRenStaffs.AlreRenCreateInvoie(new AlreRen_Invoice_Class { merchant_id = "M1", amount = 0m }, out _, false));
         Assert.Contains(FormPlugin.Messages, m => m.StartsWith("AlreRenCreateInvoie: Систем дотоод алдаа. Статус: 400") && m.Contains("INVALID_AMOUNT"));
 
-        Services.Login("merchant01", "wrong");
+        services.Web.Data["alreren_users"]["merchant01"] = "changed"; // the stored profile's password is out of date
         AlreRenStaffs.AlreRen_Client.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", "expired");
         FormPlugin.Messages.Clear();
-        Assert.False(AlreRenStaffs.AlreRenCheckInvoieStatus("X", out _, false));
+        try { Assert.False(AlreRenStaffs.AlreRenCheckInvoieStatus("X", out _, false)); }
+        finally { services.Web.Data["alreren_users"]["merchant01"] = "alreren-pass"; }
         Assert.Contains(FormPlugin.Messages, m => m.StartsWith("401: "));
         Assert.Contains(FormPlugin.Messages, m => m.StartsWith("AlreRenCheckInvoieStatus> Системд алдаа гарлаа. 010"));
     }

@@ -36,7 +36,6 @@ public class MerchantManageTests
     [Fact]
     public void NewPersonAndCompanyMerchantsAreRegisteredAtAlreRenAndSavedAndABadRegisterNumberIsRefused()
     {
-        Services.Login("merchant01", "alreren-pass");
         foreach (var (type, register_no, at) in new[] { ("company", "УБ12345678", "company"), ("individual", "1234567", "person") })
         {
             long from = new System.IO.FileInfo("/tmp/alrovik-test-sql.log").Length;
@@ -57,7 +56,6 @@ public class MerchantManageTests
     [Fact]
     public void ASavedMerchantIsEditedAndSentWithItsBranchesToOrionAndAnEmptyNameIsRefused()
     {
-        Services.Login("merchant01", "alreren-pass");
         CalleLioMerchantManage screen = null;
         FormPlugin.Messages.Clear();
         Services.UI.Invoke(new Action(() =>
@@ -94,7 +92,6 @@ public class MerchantManageTests
     [Fact]
     public void FromASavedMerchantAnAccountIsAddedAndABranchIsAddedEditedAndDeleted()
     {
-        Services.Login("merchant01", "alreren-pass");
         long from = new System.IO.FileInfo("/tmp/alrovik-test-sql.log").Length;
         int sent = services.Web.Sent.Count;
         Services.UI.Invoke(new Action(() =>

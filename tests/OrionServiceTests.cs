@@ -23,4 +23,13 @@ public class OrionServiceTests
         Assert.Equal("B0001", (string)sent["params"]["branch_code"]);
         Assert.Equal(7, (int)sent["params"]["local_merchant_id"]);
     }
+
+    [Fact]
+    public void AHeldMerchantsPayIdComesWithItsCardNumberAndAnUnknownOneIsEmpty()
+    {
+        string pay_id = AlreRenStaffs.GetMerchantPayIDFromOrion("1234567");
+        Assert.StartsWith("M0001; ", pay_id);
+        Assert.EndsWith(": 9496000011112222", pay_id);
+        Assert.Equal("", AlreRenStaffs.GetMerchantPayIDFromOrion("7654321"));
+    }
 }

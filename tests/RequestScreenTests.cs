@@ -45,12 +45,29 @@ public class RequestScreenTests
             Set(screen, "luePendingStatus", "EditValue", "1");
             Set(screen, "txtStateRegister", "Text", "99112233");
             Set(screen, "txtEMail", "Text", "pay@mail.mn");
+            Set(screen, "lblPaymentOrg", "EditValue", "2");
+            Set(screen, "txtMobilePhone", "Text", "88001122");
+            Set(screen, "txtMobilePhone2", "Text", "Дорж");
         }));
-        Services.UI.Invoke(new Action(() => { Set(screen, "sleEdt_PaymentType", "EditValue", "1"); Click(screen, "EDOk"); }));
+        Services.UI.Invoke(new Action(() => { Set(screen, "sleEdt_PaymentType", "EditValue", "2"); Click(screen, "EDOk"); }));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
         var sent = services.Web.Sent.Last();
         Assert.Equal("FORM_SEND_INSERT_EMD_SYSTEM", (string)sent["command"]);
+        Services.UI.Invoke(new Action(() => screen.Close()));
 
+        // The stored request reopens with its payment type and each box's value in its own box, and saves again as it was.
+        screen = Open(DialogResult.OK);
+        Services.UI.Invoke(new Action(() =>
+        {
+            Assert.Equal("2", Field(screen, "sleEdt_PaymentType").GetType().GetProperty("EditValue").GetValue(Field(screen, "sleEdt_PaymentType")));
+            Assert.Equal(new[] { "99112233", "pay@mail.mn", "88001122", "Дорж" },
+                new[] { "txtStateRegister", "txtEMail", "txtMobilePhone", "txtMobilePhone2" }.Select(box => ((Control)Field(screen, box)).Text));
+            Click(screen, "EDOk");
+        }));
+        Assert.Equal(DialogResult.OK, screen.DialogResult);
+        var again = services.Web.Sent.Last();
+        foreach (var name in new[] { "command", "payment_type_id", "mobile_phone", "email", "mobile_phone1", "mobile_phone2", "paymentee_person_type_id" })
+            Assert.Equal((string)sent["params"][name] ?? (string)sent[name], (string)again["params"][name] ?? (string)again[name]);
         Services.UI.Invoke(new Action(() => screen.Close()));
 
         screen = Open(DialogResult.Yes);

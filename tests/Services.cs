@@ -52,13 +52,6 @@ public class Services : IDisposable
         }
     }
 
-    /// <summary>The AlreRen login that the stored supplier profile holds encrypted (with a key this project can't have).</summary>
-    public static void Login(string username, string password)
-    {
-        typeof(AlreRenStaffs).GetField("alreren_username", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, username);
-        typeof(AlreRenStaffs).GetField("alreren_password", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, password);
-    }
-
     /// <summary>A screen's designer field, set or clicked as the user does.</summary>
     public static object Field(object o, string name) => o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
     public static void Set(object o, string name, string property, object value) { var f = Field(o, name); f.GetType().GetProperty(property).SetValue(f, value); }

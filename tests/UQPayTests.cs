@@ -35,7 +35,6 @@ public class UQPayTests
     [Fact]
     public void AnInvoiceShowsItsQrStaysUnpaidWhileNewAndFinishesPaid()
     {
-        Services.Login("merchant01", "alreren-pass");
         var finished = new ManualResetEvent(false);
         bool paid = false;
         var (pay, form) = Show(2500m, finished, (is_paid, msg) => paid = is_paid);
@@ -53,7 +52,6 @@ public class UQPayTests
     [Fact]
     public void AZeroAmountEndsWithTheControlsOwnMessage()
     {
-        Services.Login("merchant01", "alreren-pass");
         var finished = new ManualResetEvent(false);
         string message = null;
         var (pay, form) = Show(0m, finished, (is_paid, msg) => message = msg);

@@ -82,7 +82,7 @@ namespace PluginInterface
                 form = screen;
             }
             if (close) form.Shown += (s, e) => { if (form.IsHandleCreated) form.BeginInvoke(new Action(form.Close)); };
-            Application.Run(form);
+            form.ShowDialog(); // as the screens' callers show one: a save that sets DialogResult closes it
             Console.WriteLine(name + " closed: " + form.DialogResult);
             return 0;
         }

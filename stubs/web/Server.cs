@@ -23,6 +23,7 @@ namespace Web
     {
         readonly HttpListener listener = new HttpListener();
         readonly JObject data;
+        readonly int port;
         readonly HashSet<string> alreren_tokens = new HashSet<string>(), orion_tokens = new HashSet<string>();
         readonly Dictionary<string, JObject> invoices = new Dictionary<string, JObject>();
         readonly Dictionary<string, JObject> requests = new Dictionary<string, JObject>(); // organisation -> its stored request form
@@ -32,6 +33,7 @@ namespace Web
         public Server(int port, string dataFile)
         {
             data = JObject.Parse(File.ReadAllText(dataFile));
+            this.port = port;
             listener.Prefixes.Add("http://localhost:" + port + "/");
         }
 
@@ -88,6 +90,9 @@ namespace Web
             try { return auth.StartsWith("Basic ") ? Encoding.UTF8.GetString(Convert.FromBase64String(auth.Substring(6))) : ""; }
             catch { return ""; }
         }
+
+        /// <summary>AlreRen's users, cities, districts, bank accounts, payment types and the host's supplier profile, as data.json holds them.</summary>
+        public JObject Data => data;
 
         static string NewId() => Guid.NewGuid().ToString("N");
 
@@ -148,6 +153,7 @@ namespace Web
                     invoice["invoice_status_date"] = DateTime.Now;
                     invoice["payments"] = new JArray();
                     invoices[(string)invoice["id"]] = invoice;
+                    Console.WriteLine("invoice made: " + invoice["id"] + " (" + invoice["amount"] + ")");
                     return invoice;
                 case "/alreren/checkInvoiceStatus":
                     if (!invoices.TryGetValue((string)body["invoice_id"] ?? "", out JObject found)) { status = 404; return Error("NOT_FOUND", "No such invoice"); }
@@ -168,23 +174,40 @@ namespace Web
                         ["ProvinceCity"] = new JArray(data["cities"].Select(c => new JObject { ["ARG01"] = c["code"], ["ARG02"] = c["name"] })),
                     };
                 case "/orion/webapi":
-                    // The host's web-API calls: each is kept. A check that Orion got an invoice's payment
-                    // callback answers with that invoice's row; every other call with no rows.
+                    // The host's web-API calls: each is kept. The supplier profile and a merchant's pay id
+                    // answer from data.json, a check that Orion got an invoice's payment callback with that
+                    // invoice's row; every other call with no rows.
                     Sent.Add(body);
-                    string org = Org(body["params"]);
-                    if ((string)body["command"] == "FORM_SEND_INSERT_EMD_SYSTEM")
+                    string org = Org(body["params"]), command = (string)body["command"];
+                    if (command == "FORM_SEND_INSERT_EMD_SYSTEM")
                     {
-                        var form = (JObject)body["params"].DeepClone();
-                        form["ARG02"] = form["XNAME"];
-                        form["description"] = form["textbox2"];
+                        var sent = (JObject)body["params"];
+                        var form = (JObject)sent.DeepClone();
+                        // Each box comes back under the name that the screen loads it from.
+                        form["ARG02"] = sent["XNAME"];
+                        form["description"] = sent["textbox2"];
+                        form["state_register"] = sent["mobile_phone"];
+                        form["mobile_phone2"] = sent["email"];
+                        form["mobile_phone"] = sent["mobile_phone1"];
+                        form["mobile_phone1"] = sent["mobile_phone2"];
                         form["changed_org_servcie"] = requests.ContainsKey(org);
                         form["file_content"] = "";
                         requests[org] = form;
                     }
-                    if ((string)body["command"] == "FORM_DELETE_EMD_SYSTEM") requests.Remove(org);
+                    if (command == "FORM_DELETE_EMD_SYSTEM") requests.Remove(org);
+                    var rows = new JArray();
+                    if (command == "Api_supplier-ын TBE дугаар авч SQL-д өгөх хэсэг   ")
+                    {
+                        var profile = (JObject)data["supplier_profile"].DeepClone();
+                        profile["services_url"] = "http://localhost:" + port + "/alreren";
+                        rows.Add(profile);
+                    }
+                    if (command == "Api_AlreRen merchant-р-н merchant-н AlreRen id-г татна   " && data["merchant_pay_ids"][(string)body["params"]["com_regno"] ?? ""] is JObject pay_id)
+                        rows.Add(pay_id);
                     string invoice_id = (string)body["params"]?["invoice_id"] ?? "";
-                    bool got = (string)body["command"] == "api_alreren_checkIsTheTimestampReceived" && received.ContainsKey(invoice_id);
-                    return new JObject { ["rows"] = got ? new JArray(new JObject { ["invoice_id"] = invoice_id, ["callback_url"] = received[invoice_id] }) : new JArray() };
+                    if (command == "api_alreren_checkIsTheTimestampReceived" && received.ContainsKey(invoice_id))
+                        rows.Add(new JObject { ["invoice_id"] = invoice_id, ["callback_url"] = received[invoice_id] });
+                    return new JObject { ["rows"] = rows };
             }
             status = 404;
             return Error("NOT_FOUND", path);
