@@ -59,7 +59,7 @@ public class RequestScreenTests
         screen = Open(DialogResult.OK);
         Services.UI.Invoke(new Action(() =>
         {
-            Assert.Equal("2", Field(screen, "sleEdt_PaymentType").GetType().GetProperty("EditValue").GetValue(Field(screen, "sleEdt_PaymentType")));
+            Assert.Equal("2", ((DevExpress.XtraEditors.LookUpEdit)Field(screen, "sleEdt_PaymentType")).EditValue);
             Assert.Equal(new[] { "99112233", "pay@mail.mn", "88001122", "Дорж" },
                 new[] { "txtStateRegister", "txtEMail", "txtMobilePhone", "txtMobilePhone2" }.Select(box => ((Control)Field(screen, box)).Text));
             Click(screen, "EDOk");
