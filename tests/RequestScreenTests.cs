@@ -66,8 +66,9 @@ public class RequestScreenTests
         }));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
         var again = services.Web.Sent.Last();
-        foreach (var name in new[] { "command", "payment_type_id", "mobile_phone", "email", "mobile_phone1", "mobile_phone2", "paymentee_person_type_id" })
-            Assert.Equal((string)sent["params"][name] ?? (string)sent[name], (string)again["params"][name] ?? (string)again[name]);
+        Assert.Equal("FORM_SEND_INSERT_EMD_SYSTEM", (string)again["command"]);
+        foreach (var name in new[] { "payment_type_id", "mobile_phone", "email", "mobile_phone1", "mobile_phone2", "paymentee_person_type_id" })
+            Assert.Equal((string)sent["params"][name], (string)again["params"][name]);
         Services.UI.Invoke(new Action(() => screen.Close()));
 
         screen = Open(DialogResult.Yes);

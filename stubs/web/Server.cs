@@ -178,10 +178,10 @@ namespace Web
                     // answer from data.json, a check that Orion got an invoice's payment callback with that
                     // invoice's row; every other call with no rows.
                     Sent.Add(body);
-                    string org = Org(body["params"]), command = (string)body["command"];
+                    JToken sent = body["params"];
+                    string org = Org(sent), command = (string)body["command"];
                     if (command == "FORM_SEND_INSERT_EMD_SYSTEM")
                     {
-                        var sent = (JObject)body["params"];
                         var form = (JObject)sent.DeepClone();
                         // Each box comes back under the name that the screen loads it from.
                         form["ARG02"] = sent["XNAME"];
@@ -202,9 +202,9 @@ namespace Web
                         profile["services_url"] = "http://localhost:" + port + "/alreren";
                         rows.Add(profile);
                     }
-                    if (command == "Api_AlreRen merchant-р-н merchant-н AlreRen id-г татна   " && data["merchant_pay_ids"][(string)body["params"]["com_regno"] ?? ""] is JObject pay_id)
+                    if (command == "Api_AlreRen merchant-р-н merchant-н AlreRen id-г татна   " && data["merchant_pay_ids"][(string)sent["com_regno"] ?? ""] is JObject pay_id)
                         rows.Add(pay_id);
-                    string invoice_id = (string)body["params"]?["invoice_id"] ?? "";
+                    string invoice_id = (string)sent?["invoice_id"] ?? "";
                     if (command == "api_alreren_checkIsTheTimestampReceived" && received.ContainsKey(invoice_id))
                         rows.Add(new JObject { ["invoice_id"] = invoice_id, ["callback_url"] = received[invoice_id] });
                     return new JObject { ["rows"] = rows };
