@@ -639,7 +639,7 @@ namespace AlroVik
         {
             AlreRen_BankAccountInfo res_ac_info = new AlreRen_BankAccountInfo();
             res_ac_info.is_succeeded = true;
-            if (FormPlugin.orion_token == string.Empty && FormPlugin.IsTokenValid(FormPlugin.orion_token) == false)
+            if (FormPlugin.orion_token == string.Empty || FormPlugin.IsTokenValid(FormPlugin.orion_token) == false)
             {
                 FormPlugin.Common_Output out_out = FormPlugin.GetOrionSuulgatsToken();
                 if (out_out.is_succeeded == false)
@@ -779,6 +779,7 @@ namespace AlroVik
             cmd.Transaction = tran;
             cmd.Parameters.Add("py_merchant_id", System.Data.SqlDbType.Int).Value = local_merchant_id;
             cmd.Parameters.Add("branch_code", System.Data.SqlDbType.NVarChar, 100).Value = hdd_id;
+            cmd.Parameters.Add("branch_name", System.Data.SqlDbType.NVarChar, 100).Value = hdd_id;
             cmd.Parameters.Add("warehouse_id", System.Data.SqlDbType.Int).Value = warehouse_id;
             if (account_id_shimtgel > 0)
                 cmd.Parameters.Add("@account_id_shimtgel", System.Data.SqlDbType.Int).Value = account_id_shimtgel;
@@ -847,9 +848,9 @@ namespace AlroVik
                     ", @address_other_value=@address_other_value" +
                     ", @alreren_mcc_code=@alreren_mcc_code" +
                     ", @alreren_id=@alreren_id" +
-                    ", @alreren_id=@alreren_password" +
-                    ", @alreren_id=@alreren_terminal_code" +
-                    ", @alreren_id=@alreren_register_no" +
+                    ", @alreren_password=@alreren_password" +
+                    ", @alreren_terminal_code=@alreren_terminal_code" +
+                    ", @alreren_register_no=@alreren_register_no" +
                     ", @alreren_vendor_id=@alreren_vendor_id" +
                     ", @created_by=@created_by;";
             new_py_merchant.add_param("py_merchant_id", "int", 0, local_merchant_id);
@@ -869,6 +870,9 @@ namespace AlroVik
             new_py_merchant.add_param("address_other_value", "nvarchar", 500, address_other);
             new_py_merchant.add_param("alreren_mcc_code", "nvarchar", 50, alreren_mcc_code);
             new_py_merchant.add_param("alreren_id", "nvarchar", 50, alreren_id);
+            new_py_merchant.add_param("alreren_password", "nvarchar", 50, DBNull.Value);
+            new_py_merchant.add_param("alreren_terminal_code", "nvarchar", 50, terminal_id);
+            new_py_merchant.add_param("alreren_register_no", "nvarchar", 50, merchant_regno);
             new_py_merchant.add_param("alreren_vendor_id", "nvarchar", 50, alreren_vendor_id);
             new_py_merchant.add_param("created_by", "int", 0, FormPlugin.UserID);
             string json_string_py_merchant = FormPlugin.GetResultFromWebapi("general/exec_sql", JsonConvert.SerializeObject(new_py_merchant), "grl_AlreRenStaffs_SendMerchantToOrion_Merchant", false);
@@ -930,6 +934,7 @@ namespace AlroVik
             new_py_merchant_ac.add_param("iban_number", "nvarchar", 50, iban_number);
             new_py_merchant_ac.add_param("account_name", "nvarchar", 50, account_name);
             new_py_merchant_ac.add_param("is_default", "bit", 0, is_default);
+            new_py_merchant_ac.add_param("created_by", "int", 0, FormPlugin.UserID);
             string json_string_py_merchant = FormPlugin.GetResultFromWebapi("general/exec_sql", JsonConvert.SerializeObject(new_py_merchant_ac), "grl_AlreRenStaffs_SendMerchantAccountToOrion_Account_oss_save_py_merchant_code_acc", false);
 
             if (new_py_merchant_ac.sql_params != null)
@@ -971,6 +976,9 @@ namespace AlroVik
             new_py_merchant.add_param("branch_code", "nvarchar", 50, branch_code);
             new_py_merchant.add_param("mcc_code", "nvarchar", 50, mcc_code);
             new_py_merchant.add_param("is_for_online_zahialga", "bit", 0, is_for_online_zahialga);
+            new_py_merchant.add_param("hdd_id", "nvarchar", 50, hdd_id);
+            new_py_merchant.add_param("warehouse_id", "int", 0, warehouse_id);
+            new_py_merchant.add_param("created_by", "int", 0, FormPlugin.UserID);
 
             string json_string_py_merchant_code = FormPlugin.GetResultFromWebapi("general/exec_sql", JsonConvert.SerializeObject(new_py_merchant), "grl_AlreRenStaffs_SendBranchToOrion_Merchant_Branch_" + branch_code, false);
 
@@ -1033,7 +1041,7 @@ namespace AlroVik
                 {
                     merchant_ids_from_outsside = py_trans_list[0][0].ToString().Trim();
                 }
-                if (py_trans_list.Count > 0 && py_trans_list[0][1].ToString().Trim() != "null")
+                if (py_trans_list.Count > 0 && py_trans_list[0].Count > 1 && py_trans_list[0][1].ToString().Trim() != "null")
                 {
                     merchant_ids_from_outsside += "," + py_trans_list[0][1].ToString().Trim();
                 }
@@ -1280,6 +1288,9 @@ namespace AlroVik
                 check_q_s.query = "select top 1 b.api_username_value,b.api_password_value from zz_merchants as a left outer join zz_alreren as b on a.id=b.zz_merchant_id where a.com_regno=@com_regno and a.com_server_name=@com_server_name and a.com_db_name=@com_db_name;";
             else
                 check_q_s.query = "select top 1 b.api_username_value,b.api_password_value from zz_merchants as a left outer join py_webonline_little_configs as b on a.id=b.zz_merchant_id where a.com_regno=@com_regno and a.com_server_name=@com_server_name and a.com_db_name=@com_db_name;";
+            check_q_s.add_param("com_regno", "nvarchar", 50, FormPlugin.com_regno);
+            check_q_s.add_param("com_server_name", "nvarchar", 50, FormPlugin.com_server);
+            check_q_s.add_param("com_db_name", "nvarchar", 50, connInner.Database);
             string json_string_checkqpay = FormPlugin.GetResultFromWebapi("general/exec_sql", JsonConvert.SerializeObject(check_q_s), "grl_AlreRenStaffs_Get_AlreRenOrSocialpayConfig", true);
             bool is_succeeded = false;
             if (check_q_s.sql_params != null)

@@ -198,6 +198,7 @@ namespace AlroVik
                             AlreRen_Token = new AlreRen_Token_Class();
                             AlreRen_Token.access_token = DS.Tables["api_alreren"].Rows[0]["token"].ToString();
                             AlreRen_Token.date_started = db_token_saved_date;
+                            AlreRen_Token.expires_in = "86399";
                             AlreRen_Token.terminal_id = terminal_id;
                             AlreRen_Token.token_type = "Basic";
                             AlreRen_Token.scope = "NODE";
@@ -777,7 +778,8 @@ namespace AlroVik
             barCodeWriter.Options.Margin = 0;
             barCodeWriter.Options.Height = 150;
             barCodeWriter.Options.Width = 150;
-            Bitmap bitImage = new Bitmap(barCodeWriter.Write(EncodeData));
+            Bitmap bitImage;
+            using (Bitmap written = barCodeWriter.Write(EncodeData)) bitImage = new Bitmap(written);
 
             return bitImage;
         }
@@ -787,7 +789,7 @@ namespace AlroVik
             AlreRen_BankAccountInfo ret = new AlreRen_BankAccountInfo();
             ret.is_succeeded = true;
             string rpm = "GetDansInfo> ";
-            if (FormPlugin.orion_token == string.Empty && !FormPlugin.IsTokenValid(FormPlugin.orion_token))
+            if (FormPlugin.orion_token == string.Empty || !FormPlugin.IsTokenValid(FormPlugin.orion_token))
             {
                 FormPlugin.Common_Output temp_api_out = FormPlugin.GetOrionSuulgatsToken();
                 if (!temp_api_out.is_succeeded)

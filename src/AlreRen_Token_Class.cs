@@ -1,6 +1,6 @@
 /*
- * Holds an access token with refresh data and a start time; IsActive judges validity only from
- * date_started.
+ * Holds an access token with refresh data and a start time; IsActive judges validity from
+ * date_started and expires_in.
  */
 using AlroVik;
 using System;
@@ -21,9 +21,9 @@ namespace AlroVik
         public bool IsActive()
         {
             // Compares against local DateTime.Now; an unset date_started (DateTime.MinValue) gives
-            // a huge span. 86389 seconds elapsed returns true, 86390 returns false.
+            // a huge span. With expires_in 300, 289 seconds elapsed returns true, 290 returns false.
             var _span = DateTime.Now - this.date_started;
-            if (_span.TotalSeconds >= 24 * 60 * 60 - 10) return false;
+            if (_span.TotalSeconds >= Convert.ToInt64(this.expires_in) - 10) return false;
             else return true;
         }
 

@@ -273,6 +273,7 @@ namespace AlroVik
                     sqlCommand.Dispose();
                     return;
                 }
+                sqlCommand.Dispose();
                 base.IsDBChanged = true;
                 this.loadData();
             }
@@ -292,7 +293,7 @@ namespace AlroVik
         {
             try
             {
-                Convert.ToInt32(this.gridView1.GetFocusedDataRow()[TextCatalog.ca(975673480)]);
+                this.choosed_id = Convert.ToInt32(this.gridView1.GetFocusedDataRow()[TextCatalog.ca(975673480)]);
             }
             catch
             {

@@ -138,7 +138,7 @@ namespace AlroVik
 			string text = string.Empty;
 			// Each missing item appends its own message fragment, so several gaps form one
 			// combined message.
-			if (FormPlugin.NULL.Contains(this.luDesignedShop.EditValue))
+			if (FormPlugin.NULL.Contains(this.luDesignedShop.EditValue) || FormPlugin.NULL.Contains(this.luDesignedWarehouse.EditValue))
 			{
 				text += "Агуулахаа";
 			}
@@ -261,7 +261,7 @@ namespace AlroVik
 			this.luDesignedShop.Properties.Columns.AddRange(new LookUpColumnInfo[]
 			{
 				new LookUpColumnInfo("name", 70, "Дизайндын Нэр"),
-				new LookUpColumnInfo("name", 100, "Хаяг")
+				new LookUpColumnInfo("address", 100, "Хаяг")
 			});
 			this.luDesignedShop.Properties.DisplayMember = "name";
 			this.luDesignedShop.Properties.NullText = string.Empty;
@@ -384,7 +384,7 @@ namespace AlroVik
 				of_id = Convert.ToInt32(this.luOF.EditValue);
 			}
 			this.branch_code = AlreRenStaffs.CreateBranchOnLocal(base.Conn, Convert.ToInt32(this.luDesignedShop.EditValue), FormPlugin.com_hdd_id.ToString(), Convert.ToInt32(this.luDesignedWarehouse.EditValue), of_id);
-			// An empty code skips every remote step.
+			// An empty code skips every remote step and ends the activation as failed.
 			if (this.branch_code != string.Empty)
 			{
 				AlreRenStaffs.SendBranchToOrion(Convert.ToInt32(this.luDesignedShop.EditValue), base.Conn.Database, this.branch_code, FormPlugin.com_hdd_id.ToString(), this.luDesignedShop.GetColumnValue("name").ToString(), Convert.ToInt32(this.luDesignedWarehouse.EditValue), false);
@@ -392,19 +392,23 @@ namespace AlroVik
 				// rebuilds them rather than adding duplicates.
 				if (!AlreRenStaffs.DeleteBranchAccsFromOrion(this.branch_code, base.Conn.Database))
 				{
-					return;
+					throw new Exception("Идэвхижүүлж чадсангүй!");
 				}
 				// The branch code is placed between the procedure text and its parameter suffix.
 				FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_get_all_branch_accs_of_branch + this.branch_code + AlreRenStaffs.sp_get_all_branch_accs_of_branch_params, AlreRenStaffs.QUL);
 				foreach (DataRow dataRow in this.data.Tables[AlreRenStaffs.QUL].Rows)
 				{
 					// Stops at the first account that fails, leaving the accounts after it
-					// uncopied.
+					// uncopied, and ends the activation as failed.
 					if (!AlreRenStaffs.AddBranchAccToOrion(dataRow["username"].ToString(), dataRow["pass"].ToString(), dataRow["name"].ToString(), dataRow["roles"].ToString(), Convert.ToBoolean(dataRow["for_pos"]), this.branch_code, base.Conn.Database))
 					{
-						return;
+						throw new Exception("Идэвхижүүлж чадсангүй!");
 					}
 				}
+			}
+			else
+			{
+				throw new Exception("Салбар үүсгэж чадсангүй!");
 			}
 		}
 		private void CalleLioActivateForSuulgats_Shown_()

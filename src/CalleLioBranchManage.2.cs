@@ -193,6 +193,7 @@ namespace AlroVik
                 command.Dispose();
                 return;
             }
+            command.Dispose();
             base.IsDBChanged = true;
             ShowAcc();
         }
@@ -238,6 +239,7 @@ namespace AlroVik
             {
                 comm.CommandText = "sp_updateWTD001M";
             }
+            comm.CommandType = CommandType.StoredProcedure;
             comm.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = this.tbBranchCode.Text;
             comm.Parameters.Add("order_тооцоолоогүй_дарааллын_цэг", AlroVik.NVarChar, 50).Value = base.ConvertAsciiToUnicode(this.tbOrderPoint.Text.Trim());
             comm.Parameters.Add("account_type", AlroVik.NVarChar, 50).Value = this.luState.EditValue;
@@ -310,8 +312,8 @@ namespace AlroVik
                     "	,r.value('active[1]', 'bit') as [active]\n" +
                     "FROM\n" +
                     "	@data_xml.nodes('/table_data/row') as a(r)\n" +
-                    "declare i_ID INT;\n" +
-                    "declare active bit\n" +
+                    "declare @iID INT;\n" +
+                    "declare @active bit\n" +
                     "\n" +
                     "declare Cur_WTD001M cursor for \n" +
                     "(\n" +
@@ -340,10 +342,10 @@ namespace AlroVik
                 {
                     command.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = DBNull.Value;
                 }
-                command.Parameters.Add(TextCatalog.ca(975682850), AlroVik.Int).Value = row["id"];
+                command.Parameters.Add(TextCatalog.ca(975682850), AlroVik.Int).Value = row["i_id"];
                 command.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
                 command.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
-                command.Parameters.Add("active", AlroVik.Bit).Value = row["dtsNested"];
+                command.Parameters.Add("sValue", SqlDbType.Xml).Value = row["dtsNested"];
                 try
                 {
                     command.ExecuteNonQuery();

@@ -157,12 +157,12 @@ namespace AlroVik
             if (branch_code == string.Empty)
             {
                 this.Text = "Мерчант салбар - Нэмэх";
-                lue_Merchant.EditValue = "Wallet-н Код";
+                lue_Merchant.Properties.NullText = "Wallet-н Код";
 
                 // The first non-null fcom_code among operators with has_direct_zahialga = 1
                 // becomes the new branch code; with no such row the form is cancelled and loading
                 // stops.
-                DBRes.Fill(ds, "SELECT [fcom_code] FROM [CalleLioDB].[dbo].[CalleLioOperatorTable] WHERE [has_direct_zahialga] = 1", "Temp");
+                DBRes.Fill(ds, "SELECT [fcom_code] FROM [CalleLioDB].[dbo].[CalleLioOperatorTable] WHERE [has_direct_zahialga] = 1 AND [fcom_code] IS NOT NULL", "Temp");
                 if (ds.Tables["Temp"].Rows.Count > 0 && !NULL.Contains(ds.Tables["Temp"].Rows[0][0]))
                 {
                     bbe_Code.Text = ds.Tables["Temp"].Rows[0][0].ToString();
@@ -412,7 +412,7 @@ namespace AlroVik
                 return;
             foreach (DataRow row in ds.Tables[CalleLioBranchAccSetting].Rows)
             {
-                if (!AlreRenStaffs.AddBranchAccToOrion(row["currency"].ToString(), row["acc_name"].ToString(), row["acc_number"].ToString(), row["bank_code"].ToString(), Convert.ToBoolean(row["is_acc_pre"]), branch_code, Conn.Database))
+                if (!AlreRenStaffs.AddBranchAccToOrion(row["currency"].ToString(), row["acc_name"].ToString(), row["acc_number"].ToString(), row["bank_code"].ToString(), !NULL.Contains(row["is_acc_pre"]) && Convert.ToBoolean(row["is_acc_pre"]), branch_code, Conn.Database))
                     return;
             }
             DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -30,7 +30,7 @@ namespace AlroVik
         void CalleLioBranchManageAcc_Load(object sender, EventArgs e)
         {
             #region 查找原有的商户账户类型，并绑定数据源
-            DBRes.Fill(DsmAcc, string.Format("SELECT id, type, accountname, accountno FROM {0}", this.TABLENAME), TABLENAME);
+            DBRes.Fill(DsmAcc, string.Format("SELECT id, type, accountname, accountno, isdefault FROM {0}", this.TABLENAME), TABLENAME);
             lkAccount.Properties.DataSource = DsmAcc.Tables[TABLENAME];
             #endregion
             // 赋初始化值
@@ -81,7 +81,7 @@ namespace AlroVik
                     DBRes.AddParam(new SqlParameter("@userid", AlroVik.Int)).Value = UserID;
                     DBRes.AddParam(new SqlParameter("@type", AlroVik.NVarChar, 50)).Value = lkAccount.GetColumnValue("type");
 
-                    DBRes.Fill(DsmAcc, @"SELECT * FROM callelio_branchuseaccount WHERE type = @type  AND lostdate = @lostdate AND userid = @userid AND branch_code = @branch_code", "ds_m_account");
+                    DBRes.Fill(DsmAcc, @"SELECT * FROM callelio_branchuseaccount WHERE type = @type  AND (lostdate = @lostdate OR (@lostdate IS NULL AND lostdate IS NULL)) AND userid = @userid AND (branch_code = @branch_code OR (@branch_code IS NULL AND branch_code IS NULL))", "ds_m_account");
                     if (DsmAcc.Tables["ds_m_account"].Rows.Count > 0)
                     {
                         SetOrShowErrMsg("相应的账户类型已经被选为默认账户，请重新选择");
@@ -109,7 +109,7 @@ namespace AlroVik
                 // 重新查询商户账户类型，并绑定数据源
                 if (frm.IsDBChanged)
                 {
-                    DBRes.Fill(DsmAcc, string.Format("SELECT id, type, accountname, accountno FROM {0}", TABLENAME), TABLENAME);
+                    DBRes.Fill(DsmAcc, string.Format("SELECT id, type, accountname, accountno, isdefault FROM {0}", TABLENAME), TABLENAME);
                     lkAccount.Properties.DataSource = DsmAcc.Tables[TABLENAME];
                 }
                 frm.Dispose();

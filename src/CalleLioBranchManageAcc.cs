@@ -137,7 +137,7 @@ namespace AlroVik
             SqlCommand sqlsave = new SqlCommand(string.Empty, this.Conn);
             if (i_ID == -1)
             {
-                sqlsave.CommandText = ("Insert into t_branch_acc values(@PAYQR_Branch_code,@Account_Id,1,@PAYQR_ApproveDate,@PAYQR_ApproveUser);");
+                sqlsave.CommandText = ("Insert into t_branch_acc values(@PAYQR_Branch_code,@Account_Id,@Active,@PAYQR_ApproveDate,@PAYQR_ApproveUser); SELECT SCOPE_IDENTITY();");
                 if (branch_code != string.Empty)
                 {
                     sqlsave.Parameters.Add("@PAYQR_Branch_code", AlroVik.NVarChar, 50).Value = branch_code;

@@ -234,7 +234,7 @@ namespace AlroVik
             FormPlugin.ShowLoading(
                 delegate()
                 {
-                    this.Save();
+                    if (!this.Save()) throw new Exception(TextCatalog.Get(975675458));
                 },
                 delegate()
                 {
@@ -254,7 +254,7 @@ namespace AlroVik
             FormPlugin.ShowLoading(
                 delegate()
                 {
-                    this.Del();
+                    if (!this.Del()) throw new Exception(TextCatalog.Get(975675458));
                 },
                 delegate()
                 {

@@ -320,7 +320,7 @@ namespace AlroVik
             // 
             this.txtStateRegister.Location = new System.Drawing.Point(243, 210);
             this.txtStateRegister.Name = "textEdit4";
-            this.txtStateRegister.Properties.Mask.EditMask = "00000";
+            this.txtStateRegister.Properties.Mask.EditMask = "[А-ЯЁӨҮа-яёөү0-9]+";
             this.txtStateRegister.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.txtStateRegister.Properties.Mask.UseMaskAsDisplayFormat = true;
             this.txtStateRegister.Properties.NullValuePrompt = "ГЭР-НЫ ҮСЭГ";

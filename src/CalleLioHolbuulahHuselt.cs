@@ -113,9 +113,9 @@ namespace AlroVik
             paymentType.Columns.Add("ARG02", typeof(string));
             ds.Tables.Add(paymentType);
 
-            // One query reads both lookup sets into the TABLE_PAYMENT table, which the three
-            // payer-type combos below then share as their data source.
-            DBRes.Fill(ds, "select * from [dbo].[service_tables] where table_name in ('LookUpService.ProvinceCity', 'LookUpService.PaymentType')", TABLE_PAYMENT);
+            // The payer types are read into the TABLE_PAYMENT table, which the three payer-type
+            // combos below then share as their data source.
+            DBRes.Fill(ds, "select * from [dbo].[service_tables] where table_name = 'LookUpService.PaymentType'", TABLE_PAYMENT);
             luePendingStatus.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
             lblPaymentOrg.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
             LUPayment.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
@@ -213,8 +213,9 @@ namespace AlroVik
                 this.Text = "Процессингний төлбөр төлөгчийн мэдээлэл хүсэлтийн маягт оруулах";
                 btnSave.Text = "Хүсэлт хадгалах";
 
-                // The name and phone fields are prefilled from the first row of SEND_REQUEST_FORM.
-                DBRes.Fill(ds, "SELECT XREGNO, XLABEL, id from org where  id = ", "SEND_REQUEST_FORM");
+                // The name and phone fields are prefilled from the company's row of ORG.
+                DBRes.AddParam(new SqlParameter("@XCODE", AlroVik.NVarChar, 50)).Value = FormPlugin.com_regno;
+                DBRes.Fill(ds, "SELECT XREGNO, XLABEL AS ARG02, telephone_number1, id from org where XCODE = @XCODE", "SEND_REQUEST_FORM");
                 txt2.EditValue = ds.Tables["SEND_REQUEST_FORM"].Rows[0]["ARG02"];
                 txt5.EditValue = ds.Tables["SEND_REQUEST_FORM"].Rows[0]["telephone_number1"];
 

@@ -171,6 +171,7 @@ namespace AlroVik
             // empty MERCHANT table throws at this point.
             drMerhant = this.ds.Tables[tMerchant].Rows[0];
             Current_Status = AlreRen_Status.RUNNING;
+            is_terminate = false;
             bwWorker.RunWorkerAsync();
             tmrTimer_elapsed.Start();
         }
@@ -308,7 +309,7 @@ namespace AlroVik
                 // account.
                 if (AlreRen_BankAccount_Class.iban_number==string.Empty)
                 {
-                    lbLoading.Text = AlreRen_BankAccount_Class.account_number + " данс шалгаж байна";
+                    lbLoading.Invoke(new MethodInvoker(delegate { lbLoading.Text = AlreRen_BankAccount_Class.account_number + " данс шалгаж байна"; }));
 
                     AlreRen_BankAccountInfo = AlreRenStaffs.GetDansInfoFromOrionWebapi(AlreRen_BankAccount_Class.account_bank_code, AlreRen_BankAccount_Class.account_number);
                     if (!AlreRen_BankAccountInfo.is_succeeded)
@@ -337,7 +338,7 @@ namespace AlroVik
 
             if (is_terminate) return;
 
-            lbLoading.Text = "Данс нэг бүрээр зээлийн хүсэлт шалгаж байна";
+            lbLoading.Invoke(new MethodInvoker(delegate { lbLoading.Text = "Данс нэг бүрээр зээлийн хүсэлт шалгаж байна"; }));
             // On success the provider's invoice arrives in alreren_invoice_class through the out
             // parameter.
             if (!AlreRenStaffs.AlreRenCreateInvoie(invoice_AlreRen,out alreren_invoice_class, false) ) return;
@@ -439,6 +440,7 @@ namespace AlroVik
             {
                 // Every creation failure ends here with Cancel, including a failed token, IBAN
                 // lookup, provider call or save.
+                Stop("QR үүсгэж чадсангүй");
                 onFinished(this.is_paid, "QR үүсгэж чадсангүй", DialogResult.Cancel);
             }
         }
@@ -867,7 +869,8 @@ namespace AlroVik
             if (this.alreren_invoice_status != null)
             {
                 // Both PAID and CLOSED stop polling, but only PAID sets is_paid; any other status
-                // leaves the timer running for the next tick.
+                // leaves the timer running for the next tick. A background check then ends the
+                // session on either.
                 if (this.alreren_invoice_status.invoice_status == "PAID" || this.alreren_invoice_status.invoice_status == "CLOSED")
                 {
                     if (this.alreren_invoice_status.invoice_status == "PAID")
@@ -875,7 +878,7 @@ namespace AlroVik
                         this.is_paid = true;
                     }
                     tmrTimer.Stop();
-                    if (this.alreren_invoice_status.payments.Count > 0 && this.alreren_invoice_status.payments[0].transactions.Count > 0)
+                    if (this.alreren_invoice_status.payments != null && this.alreren_invoice_status.payments.Count > 0 && this.alreren_invoice_status.payments[0].transactions != null && this.alreren_invoice_status.payments[0].transactions.Count > 0)
                     {
                         // Example: with a first transaction whose account_bank_name is X, the note
                         // becomes 'VISA Card Notes: X [CARD XXXX] => ' followed by the invoice
@@ -921,7 +924,7 @@ namespace AlroVik
 
         /// <summary>
         /// Decides the outcome after each background check. A payment ends with OK, a flagged
-        /// internet problem ends with Cancel, and otherwise polling continues. Payment wins over an
+        /// internet problem or a closed invoice ends with Cancel, and otherwise polling continues. Payment wins over an
         /// internet flag raised while saving.
         /// </summary>
         private void bwBackground_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -935,6 +938,11 @@ namespace AlroVik
             {
                 Stop("\nИнтернэт холболт\nтогтворгүй байна. Дахин оролдоно уу.\n");
                 onFinished(this.is_paid, "\nИнтернэт холболт\nтогтворгүй байна. Дахин оролдоно уу.\n", DialogResult.Cancel);
+            }
+            else if (this.alreren_invoice_status != null && this.alreren_invoice_status.invoice_status == "CLOSED")
+            {
+                Stop("\nНэхэмжлэх хаагдсан байна.\n");
+                onFinished(this.is_paid, "\nНэхэмжлэх хаагдсан байна.\n", DialogResult.Cancel);
             }
             else
             {

@@ -14,7 +14,7 @@ public class ActivateScreenTests
     public ActivateScreenTests(Services services) { this.services = services; }
 
     [Fact]
-    public void AWrongPasswordIsRefusedAndTheRightOneActivatesTheBranchLocallyThenAtOrion()
+    public void AWrongPasswordOrNoWarehouseIsRefusedAFailedOrionSendIsNoSuccessAndTheRightOneActivatesTheBranchLocallyThenAtOrion()
     {
         long from = new FileInfo("/tmp/alrovik-test-sql.log").Length;
         int sent = services.Web.Sent.Count;
@@ -28,14 +28,25 @@ public class ActivateScreenTests
             Set(screen, "txtPass", "Text", "0000");
             Click(screen, "btnYes_Click");
         }));
-        Assert.Equal("admin-дпасс таарахгүй байна!", FormPlugin.Messages.Single());
+        Assert.Equal("Агуулахааadmin-дпасс таарахгүй байна!", FormPlugin.Messages.Single());
         Assert.Equal(sent, services.Web.Sent.Count);
 
-        Services.UI.Invoke(new Action(() =>
+        string orionUrl = FormPlugin.orion_webapi_url;
+        FormPlugin.orion_webapi_url = "http://localhost:1/orion"; // Orion can't be reached
+        try
         {
-            Set(screen, "txtPass", "Text", "1234");
-            Click(screen, "btnYes_Click");
-        }));
+            Services.UI.Invoke(new Action(() =>
+            {
+                Set(screen, "luDesignedWarehouse", "EditValue", 1);
+                Set(screen, "txtPass", "Text", "1234");
+                Click(screen, "btnYes_Click");
+            }));
+        }
+        finally { FormPlugin.orion_webapi_url = orionUrl; }
+        Assert.NotEqual(DialogResult.OK, screen.DialogResult);
+        Assert.Contains("Идэвхижүүлж чадсангүй!", FormPlugin.Messages);
+
+        Services.UI.Invoke(new Action(() => Click(screen, "btnYes_Click")));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
         Assert.Contains("@local_merchant_id = 1", After(SqlSince(from), "api_alreren_branch_insert_on_local"));
         var orion = services.Web.Sent.Skip(sent).ToList();

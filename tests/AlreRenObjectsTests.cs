@@ -24,4 +24,13 @@ public class AlreRenObjectsTests
         Assert.Equal("1500.00", status.payments[0].amount.ToString());
         Assert.Equal("SUCCESS", status.payments[0].transactions[0].status);
     }
+
+    [Fact]
+    public void ATokenIsActiveForItsOwnLifetimeOnly()
+    {
+        var token = new AlreRen_Token_Class { expires_in = "300", date_started = System.DateTime.Now.AddSeconds(-100) };
+        Assert.True(token.IsActive());
+        token.date_started = System.DateTime.Now.AddSeconds(-600);
+        Assert.False(token.IsActive());
+    }
 }

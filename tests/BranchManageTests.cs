@@ -51,6 +51,9 @@ public class BranchManageTests
         var sql = SqlSince(from);
         Assert.Contains("EXEC dbo.SP_AddBranchAcc", sql);
         Assert.Contains("@Account_Id = 12", sql);
+        var added = After(sql, "Insert into t_branch_acc values(@PAYQR_Branch_code,@Account_Id,"); // its Active is the dialog's unchecked box
+        Assert.StartsWith("@Active,", added);
+        Assert.Contains("@Active = 0", added);
         Assert.Contains("UPDATE t_branch_acc SET Active=@active WHERE ID =21", sql);
         Assert.Contains("DELETE FROM CalleLioBranchAccSetting WHERE setting_id=21", sql);
         Assert.Contains("INSERT INTO CalleLioBranchSetting", sql);

@@ -40,6 +40,8 @@ public class RequestScreenTests
         Services.UI.Invoke(new Action(() =>
         {
             Assert.Equal("Тест ХХК", ((Control)Field(screen, "txt2")).Text);
+            foreach (var payer in new[] { "luePendingStatus", "lblPaymentOrg", "LUPayment" }) // payer types only, no provinces
+                Assert.Equal(new[] { "Хувь хүн", "Байгууллага" }, ((System.Data.DataTable)((DevExpress.XtraEditors.LookUpEdit)Field(screen, payer)).Properties.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["ARG02"]));
             Set(screen, "txt4", "Text", "org@mail.mn");
             Set(screen, "sleEdt_Cure", "EditValue", "11");
             Set(screen, "luePendingStatus", "EditValue", "1");

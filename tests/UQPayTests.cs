@@ -50,6 +50,19 @@ public class UQPayTests
     }
 
     [Fact]
+    public void AStartAfterAStopThatCutCreationShortShowsItsQr()
+    {
+        var (pay, form) = Show(1200m, new ManualResetEvent(false), (is_paid, msg) => { });
+        Services.UI.Invoke(new Action(() => pay.Stop("stopped")));
+        Thread.Sleep(3000); // the cut creation ends
+        Services.UI.Invoke(new Action(() => pay.Start()));
+        var panelQR = pay.Controls.Find("panelQR", true)[0];
+        for (int i = 0; i < 100 && panelQR.BackgroundImage == null; i++) Thread.Sleep(100);
+        Assert.NotNull(panelQR.BackgroundImage);
+        Services.UI.Invoke(new Action(() => { pay.Stop("done"); form.Close(); }));
+    }
+
+    [Fact]
     public void AZeroAmountEndsWithTheControlsOwnMessage()
     {
         var finished = new ManualResetEvent(false);
