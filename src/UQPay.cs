@@ -924,8 +924,8 @@ namespace AlroVik
 
         /// <summary>
         /// Decides the outcome after each background check. A payment ends with OK, a flagged
-        /// internet problem or a closed invoice ends with Cancel, and otherwise polling continues. Payment wins over an
-        /// internet flag raised while saving.
+        /// internet problem or a closed invoice ends with Cancel, and otherwise polling continues.
+        /// Payment wins over an internet flag raised while saving.
         /// </summary>
         private void bwBackground_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
