@@ -146,10 +146,10 @@ namespace AlroVik
                         cmd.CommandText = "update py_merchants set alreren_access_token_value=@alreren_access_token_value,alreren_access_token_date_started=@alreren_access_token_date_started where id=@py_merchant_id and branch_code=@py_branch_code";
                     else
                         cmd.CommandText = "update py_webonline_accs set alreren_access_token_value=@alreren_access_token_value,alreren_access_token_date_started=@alreren_access_token_date_started where py_merchant_id=@py_merchant_id and branch_code=@py_branch_code";
-                    cmd.Parameters.Add("py_merchant_id", AlroVik.Int).Value = local_merchant_id;
-                    cmd.Parameters.Add("py_branch_code", AlroVik.NVarChar, 50).Value = branch_code;
-                    cmd.Parameters.Add("alreren_access_token_value", AlroVik.NVarChar, 1000).Value = AlreRen_Token.access_token;
-                    cmd.Parameters.Add("alreren_access_token_date_started", AlroVik.DateTime).Value = AlreRen_Token.date_started;
+                    cmd.Parameters.Add("py_merchant_id", SqlDbType.Int).Value = local_merchant_id;
+                    cmd.Parameters.Add("py_branch_code", SqlDbType.NVarChar, 50).Value = branch_code;
+                    cmd.Parameters.Add("alreren_access_token_value", SqlDbType.NVarChar, 1000).Value = AlreRen_Token.access_token;
+                    cmd.Parameters.Add("alreren_access_token_date_started", SqlDbType.DateTime).Value = AlreRen_Token.date_started;
                     try
                     {
                         cmd.ExecuteNonQuery();

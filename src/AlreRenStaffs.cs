@@ -119,7 +119,7 @@ namespace AlroVik
 
         private static string WithHddId(string sql)
         {
-            FormPlugin.DBRes.AddParam(new SqlParameter("@hdd_id", AlroVik.NVarChar, 100)).Value = FormPlugin.com_hdd_id.ToString();
+            FormPlugin.DBRes.AddParam(new SqlParameter("@hdd_id", SqlDbType.NVarChar, 100)).Value = FormPlugin.com_hdd_id.ToString();
             return sql;
         }
         #endregion
@@ -162,8 +162,8 @@ namespace AlroVik
                     DataSet DS = new DataSet();
                     if (!is_for_online_zahialga)
                     {
-                        FormPlugin.DBRes.AddParam(new SqlParameter("local_merchant_id", AlroVik.Int)).Value = local_merchant_id;
-                        FormPlugin.DBRes.AddParam(new SqlParameter("branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
+                        FormPlugin.DBRes.AddParam(new SqlParameter("local_merchant_id", SqlDbType.Int)).Value = local_merchant_id;
+                        FormPlugin.DBRes.AddParam(new SqlParameter("branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
                         if (!FormPlugin.DBRes.Fill(DS, "tmp1_alreren_token", "api_alreren", CommandType.Text, false, connInner, null))
                         {
                             if (!is_silent) PluginInterface.FormPlugin.SetOrShowErrMsg("connInner: api_alreren connection алдаа гарлаа.");
@@ -303,10 +303,10 @@ namespace AlroVik
 	                                                    ,@branch_code = @branch_code
 	                                                    ,@token = @token
 	                                                    ,@created_date = @created_date", connInner);
-                cmd.Parameters.Add("local_merchant_id", AlroVik.Int).Value = local_merchant_id;
-                cmd.Parameters.Add("branch_code", AlroVik.NVarChar, 50).Value = branch_code;
-                cmd.Parameters.Add("token", AlroVik.NVarChar, 1000).Value = AlreRen_Token.access_token;
-                cmd.Parameters.Add("created_date", AlroVik.DateTime).Value = AlreRen_Token.date_started;
+                cmd.Parameters.Add("local_merchant_id", SqlDbType.Int).Value = local_merchant_id;
+                cmd.Parameters.Add("branch_code", SqlDbType.NVarChar, 50).Value = branch_code;
+                cmd.Parameters.Add("token", SqlDbType.NVarChar, 1000).Value = AlreRen_Token.access_token;
+                cmd.Parameters.Add("created_date", SqlDbType.DateTime).Value = AlreRen_Token.date_started;
                 try
                 {
                     cmd.ExecuteNonQuery();
@@ -936,18 +936,18 @@ namespace AlroVik
 	                                                ,@created_user_id = @created_user_id", conn_inner);
             SqlTransaction transaction = FormPlugin.StartTransactionWithConnCheck(conn_inner, true, true);
             cmd.Transaction = transaction;
-            cmd.Parameters.Add("local_merchant_id", AlroVik.Int).Value = local_merchant_id;
-            cmd.Parameters.Add("hdd_id", AlroVik.NVarChar, 100).Value = hdd_id;
-            cmd.Parameters.Add("warehouse_id", AlroVik.Int).Value = warehouse_id;
+            cmd.Parameters.Add("local_merchant_id", SqlDbType.Int).Value = local_merchant_id;
+            cmd.Parameters.Add("hdd_id", SqlDbType.NVarChar, 100).Value = hdd_id;
+            cmd.Parameters.Add("warehouse_id", SqlDbType.Int).Value = warehouse_id;
             if (account_id_shimtgel > 0)
             {
-                cmd.Parameters.Add("account_id_shimtgel", AlroVik.Int).Value = account_id_shimtgel;
+                cmd.Parameters.Add("account_id_shimtgel", SqlDbType.Int).Value = account_id_shimtgel;
             }
             else
             {
-                cmd.Parameters.Add("account_id_shimtgel", AlroVik.Int).Value = DBNull.Value;
+                cmd.Parameters.Add("account_id_shimtgel", SqlDbType.Int).Value = DBNull.Value;
             }
-            cmd.Parameters.Add("created_user_id", AlroVik.Int).Value = FormPlugin.UserID;
+            cmd.Parameters.Add("created_user_id", SqlDbType.Int).Value = FormPlugin.UserID;
             string branch_code = string.Empty;
             try
             {

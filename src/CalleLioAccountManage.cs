@@ -27,7 +27,7 @@ namespace AlroVik
         {
             if (i_ID != -1)
             {
-                DBRes.AddParam(new SqlParameter("@attendee_id", AlroVik.Int)).Value = i_ID;
+                DBRes.AddParam(new SqlParameter("@attendee_id", SqlDbType.Int)).Value = i_ID;
                 DBRes.Fill(ds, "SELECT * FROM [t_mcc_attendee] WHERE [attendee_id] = @attendee_id", "account");
                 if (ds.Tables["account"].Rows.Count > 0)
                 {
@@ -93,12 +93,12 @@ namespace AlroVik
             else
             {
                 cmd.CommandText = "UPDATE [t_mcc_attendee] SET [bank_name] = @bank_name, [account_number] = @account_number, [account_name] = @account_name, [is_self] = @is_self WHERE [attendee_id] = @attendee_id";
-                cmd.Parameters.Add("@attendee_id", AlroVik.Int).Value = i_ID;
+                cmd.Parameters.Add("@attendee_id", SqlDbType.Int).Value = i_ID;
             }
-            cmd.Parameters.Add("@bank_name", AlroVik.NVarChar, 50).Value = te_bank.Text.Trim();
-            cmd.Parameters.Add("@account_number", AlroVik.NVarChar, 50).Value = te_number.Text.Trim();
-            cmd.Parameters.Add("@account_name", AlroVik.NVarChar, 100).Value = ConvertAsciiToUnicode(te_name.Text.Trim());
-            cmd.Parameters.Add("@is_self", AlroVik.Bit).Value = ce_self.Checked;
+            cmd.Parameters.Add("@bank_name", SqlDbType.NVarChar, 50).Value = te_bank.Text.Trim();
+            cmd.Parameters.Add("@account_number", SqlDbType.NVarChar, 50).Value = te_number.Text.Trim();
+            cmd.Parameters.Add("@account_name", SqlDbType.NVarChar, 100).Value = ConvertAsciiToUnicode(te_name.Text.Trim());
+            cmd.Parameters.Add("@is_self", SqlDbType.Bit).Value = ce_self.Checked;
             try
             {
                 if (i_ID == -1)

@@ -62,15 +62,15 @@ namespace AlroVik
             int focusedRowHandle = this.gvAcc.FocusedRowHandle;
             if (this.branch_code != string.Empty)
             {
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = this.branch_code;
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", AlroVik.DateTime)).Value = DBNull.Value;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", SqlDbType.NVarChar, 50)).Value = this.branch_code;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", SqlDbType.DateTime)).Value = DBNull.Value;
             }
             else
             {
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = DBNull.Value;
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", AlroVik.DateTime)).Value = this.systemdate;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", SqlDbType.NVarChar, 50)).Value = DBNull.Value;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sDate", SqlDbType.DateTime)).Value = this.systemdate;
             }
-            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("iUser", AlroVik.Int)).Value = PluginInterface.FormPlugin.UserID;
+            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("iUser", SqlDbType.Int)).Value = PluginInterface.FormPlugin.UserID;
             PluginInterface.FormPlugin.DBRes.Fill(this.ds, "sp_getAccs", this.branchAccTableName);
             this.gcAcc.DataSource = this.ds.Tables[this.branchAccTableName];
             if (focusedRowHandle >= 0)
@@ -226,31 +226,31 @@ namespace AlroVik
                 comm.CommandText = "sp_insertWTD001M";
                 if (this.merchant_id > -1)
                 {
-                    comm.Parameters.Add(TextCatalog.ca(975682190), AlroVik.Int).Value = this.merchant_id;
+                    comm.Parameters.Add(TextCatalog.ca(975682190), SqlDbType.Int).Value = this.merchant_id;
                 }
                 else
                 {
-                    comm.Parameters.Add(TextCatalog.ca(975682190), AlroVik.Int).Value = DBNull.Value;
+                    comm.Parameters.Add(TextCatalog.ca(975682190), SqlDbType.Int).Value = DBNull.Value;
                 }
-                comm.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
-                comm.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+                comm.Parameters.Add("sDate", SqlDbType.DateTime).Value = this.systemdate;
+                comm.Parameters.Add("iUser", SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
             }
             else
             {
                 comm.CommandText = "sp_updateWTD001M";
             }
             comm.CommandType = CommandType.StoredProcedure;
-            comm.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = this.tbBranchCode.Text;
-            comm.Parameters.Add("order_тооцоолоогүй_дарааллын_цэг", AlroVik.NVarChar, 50).Value = base.ConvertAsciiToUnicode(this.tbOrderPoint.Text.Trim());
-            comm.Parameters.Add("account_type", AlroVik.NVarChar, 50).Value = this.luState.EditValue;
-            comm.Parameters.Add("active", AlroVik.Bit).Value = this.luActive.EditValue;
+            comm.Parameters.Add("sCode", SqlDbType.NVarChar, 50).Value = this.tbBranchCode.Text;
+            comm.Parameters.Add("order_тооцоолоогүй_дарааллын_цэг", SqlDbType.NVarChar, 50).Value = base.ConvertAsciiToUnicode(this.tbOrderPoint.Text.Trim());
+            comm.Parameters.Add("account_type", SqlDbType.NVarChar, 50).Value = this.luState.EditValue;
+            comm.Parameters.Add("active", SqlDbType.Bit).Value = this.luActive.EditValue;
             if (PluginInterface.FormPlugin.DefaultSettings.is_OF_DB && !PluginInterface.FormPlugin.NULL.Contains(this.luPrintScheme.EditValue))
             {
-                comm.Parameters.Add("pos_terminal_type_id", AlroVik.Int).Value = this.luPrintScheme.EditValue;
+                comm.Parameters.Add("pos_terminal_type_id", SqlDbType.Int).Value = this.luPrintScheme.EditValue;
             }
             else
             {
-                comm.Parameters.Add("pos_terminal_type_id", AlroVik.Int).Value = DBNull.Value;
+                comm.Parameters.Add("pos_terminal_type_id", SqlDbType.Int).Value = DBNull.Value;
             }
             try
             {
@@ -301,7 +301,7 @@ namespace AlroVik
 
         private void btActiveSwitch_Click(object sender, EventArgs e)
         {
-            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", AlroVik.NVarChar, 50)).Value = this.branch_code;
+            PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("sCode", SqlDbType.NVarChar, 50)).Value = this.branch_code;
             PluginInterface.FormPlugin.DBRes.Fill(this.ds, "select i_id, dtsNested from WTD001M where len(isnull(ltrim(rtrim(dtsNested)), '')) > 0  and active = 1 and i_id in (select id from GetAllChildSchemes(@sCode))", "temptable");
             foreach (DataRow row in this.ds.Tables["temptable"].Rows)
             {
@@ -336,15 +336,15 @@ namespace AlroVik
                     string.Empty;
                 if (this.branch_code != string.Empty)
                 {
-                    command.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = this.branch_code;
+                    command.Parameters.Add("sCode", SqlDbType.NVarChar, 50).Value = this.branch_code;
                 }
                 else
                 {
-                    command.Parameters.Add("sCode", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                    command.Parameters.Add("sCode", SqlDbType.NVarChar, 50).Value = DBNull.Value;
                 }
-                command.Parameters.Add(TextCatalog.ca(975682850), AlroVik.Int).Value = row["i_id"];
-                command.Parameters.Add("sDate", AlroVik.DateTime).Value = this.systemdate;
-                command.Parameters.Add("iUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+                command.Parameters.Add(TextCatalog.ca(975682850), SqlDbType.Int).Value = row["i_id"];
+                command.Parameters.Add("sDate", SqlDbType.DateTime).Value = this.systemdate;
+                command.Parameters.Add("iUser", SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
                 command.Parameters.Add("sValue", SqlDbType.Xml).Value = row["dtsNested"];
                 try
                 {

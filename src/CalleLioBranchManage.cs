@@ -186,7 +186,7 @@ namespace AlroVik
 
                 // Rows[0] throws if no row matches branch_code, so the caller must pass an
                 // existing code.
-                DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
+                DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
                 DBRes.Fill(ds, "SELECT * FROM CalleLioBranchSetting WHERE branch_code=@branch_code", "Temp");
                 DataRow dr = ds.Tables["Temp"].Rows[0];
 
@@ -213,7 +213,7 @@ namespace AlroVik
 
                 // The stored def_account_id is preferred; otherwise the first account with
                 // is_default = 1 is preselected; with neither the lookup stays empty.
-                DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
+                DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
                 DBRes.Fill(ds, "SELECT def_account_id FROM CalleLioBranchSetting WHERE branch_code=@branch_code", "Temp");
                 if (ds.Tables["Temp"].Rows.Count > 0 && !NULL.Contains(ds.Tables["Temp"].Rows[0]["def_account_id"]))
                 {
@@ -247,8 +247,8 @@ namespace AlroVik
             if (DialogResult != System.Windows.Forms.DialogResult.OK && branch_code == string.Empty)
             {
                 SqlCommand cmd = new SqlCommand("DELETE FROM CalleLioBranchAccSetting WHERE branch_code IS NULL AND i_time=@i_time AND user_id=@user_id", Conn);
-                cmd.Parameters.Add("@i_time", AlroVik.DateTime).Value = systemdate;
-                cmd.Parameters.Add("@user_id", AlroVik.Int).Value = UserID;
+                cmd.Parameters.Add("@i_time", SqlDbType.DateTime).Value = systemdate;
+                cmd.Parameters.Add("@user_id", SqlDbType.Int).Value = UserID;
                 try
                 {
                     cmd.ExecuteNonQuery();
@@ -269,15 +269,15 @@ namespace AlroVik
 
             if (branch_code != string.Empty)
             {
-                DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
-                DBRes.AddParam(new SqlParameter("@i_time", AlroVik.DateTime)).Value = DBNull.Value;
+                DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
+                DBRes.AddParam(new SqlParameter("@i_time", SqlDbType.DateTime)).Value = DBNull.Value;
             }
             else
             {
-                DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = DBNull.Value;
-                DBRes.AddParam(new SqlParameter("@i_time", AlroVik.DateTime)).Value = systemdate;
+                DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = DBNull.Value;
+                DBRes.AddParam(new SqlParameter("@i_time", SqlDbType.DateTime)).Value = systemdate;
             }
-            DBRes.AddParam(new SqlParameter("@user_id", AlroVik.Int)).Value = UserID;
+            DBRes.AddParam(new SqlParameter("@user_id", SqlDbType.Int)).Value = UserID;
 
             DBRes.Fill(ds, "EXEC dbo.SP_GetBranchAccs @branch_code, @i_time, @user_id", CalleLioBranchAccSetting);
             gridControl1.DataSource = ds.Tables[CalleLioBranchAccSetting];
@@ -350,11 +350,11 @@ namespace AlroVik
             {
                 cmd.CommandText = "INSERT INTO CalleLioBranchSetting (branch_code, phone, merch_code, negative_balance, def_account_id, merchant_id, i_time, user_id) VALUES (@branch_code, @phone, @merch_code, @negative_balance, @def_account_id, @merchant_id, @i_time, @user_id)";
                 if (merchant_id > -1)
-                    cmd.Parameters.Add("@merchant_id", AlroVik.Int).Value = merchant_id;
+                    cmd.Parameters.Add("@merchant_id", SqlDbType.Int).Value = merchant_id;
                 else
-                    cmd.Parameters.Add("@merchant_id", AlroVik.Int).Value = DBNull.Value;
-                cmd.Parameters.Add("@i_time", AlroVik.DateTime).Value = systemdate;
-                cmd.Parameters.Add("@user_id", AlroVik.Int).Value = UserID;
+                    cmd.Parameters.Add("@merchant_id", SqlDbType.Int).Value = DBNull.Value;
+                cmd.Parameters.Add("@i_time", SqlDbType.DateTime).Value = systemdate;
+                cmd.Parameters.Add("@user_id", SqlDbType.Int).Value = UserID;
             }
             else
             {
@@ -362,16 +362,16 @@ namespace AlroVik
             }
             // In edit mode bbe_Code holds the loaded code and is read-only, so it matches the
             // UPDATE's WHERE clause.
-            cmd.Parameters.Add("@branch_code", AlroVik.NVarChar, 50).Value = bbe_Code.Text;
-            cmd.Parameters.Add("@phone", AlroVik.NVarChar, 50).Value = ConvertAsciiToUnicode(bet_Phone.Text.Trim());
-            cmd.Parameters.Add("@merch_code", AlroVik.NVarChar, 50).Value = lue_Merchant.EditValue;
-            cmd.Parameters.Add("@negative_balance", AlroVik.Bit).Value = bet_NegativeBalance.EditValue;
+            cmd.Parameters.Add("@branch_code", SqlDbType.NVarChar, 50).Value = bbe_Code.Text;
+            cmd.Parameters.Add("@phone", SqlDbType.NVarChar, 50).Value = ConvertAsciiToUnicode(bet_Phone.Text.Trim());
+            cmd.Parameters.Add("@merch_code", SqlDbType.NVarChar, 50).Value = lue_Merchant.EditValue;
+            cmd.Parameters.Add("@negative_balance", SqlDbType.Bit).Value = bet_NegativeBalance.EditValue;
             // The default account is written only when the lookup is shown and has a value;
             // otherwise NULL is stored.
             if (DefaultSettings.is_OF_DB && !NULL.Contains(lue_Account.EditValue))
-                cmd.Parameters.Add("@def_account_id", AlroVik.Int).Value = lue_Account.EditValue;
+                cmd.Parameters.Add("@def_account_id", SqlDbType.Int).Value = lue_Account.EditValue;
             else
-                cmd.Parameters.Add("@def_account_id", AlroVik.Int).Value = DBNull.Value;
+                cmd.Parameters.Add("@def_account_id", SqlDbType.Int).Value = DBNull.Value;
 
             // On SqlException the rollback is attempted, the error shown and nothing committed;
             // branch_code stays empty because it is assigned only after ExecuteNonQuery succeeds.
@@ -525,7 +525,7 @@ namespace AlroVik
         /// </summary>
         private void bt_AddCurrAcc_Click(object sender, EventArgs e)
         {
-            DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
+            DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
             DBRes.Fill(ds, "EXEC dbo.SP_GetDefaultBranchAccs @branch_code", "defaultBranchAccs");
             SqlCommand cmd;
             foreach (DataRow row in ds.Tables["defaultBranchAccs"].Rows)
@@ -533,13 +533,13 @@ namespace AlroVik
                 cmd = new SqlCommand(string.Empty, Conn);
                 cmd.CommandText = "EXEC dbo.SP_AddBranchAcc @branch_code, @account_id, @i_time, @user_id, @is_pre";
                 if (branch_code != string.Empty)
-                    cmd.Parameters.Add("@branch_code", AlroVik.NVarChar, 50).Value = branch_code;
+                    cmd.Parameters.Add("@branch_code", SqlDbType.NVarChar, 50).Value = branch_code;
                 else
-                    cmd.Parameters.Add("@branch_code", AlroVik.NVarChar, 50).Value = DBNull.Value;
-                cmd.Parameters.Add("@account_id", AlroVik.Int).Value = row["setting_id"];
-                cmd.Parameters.Add("@i_time", AlroVik.DateTime).Value = systemdate;
-                cmd.Parameters.Add("@user_id", AlroVik.Int).Value = UserID;
-                cmd.Parameters.Add("@is_pre", AlroVik.Bit).Value = row["is_pre"];
+                    cmd.Parameters.Add("@branch_code", SqlDbType.NVarChar, 50).Value = DBNull.Value;
+                cmd.Parameters.Add("@account_id", SqlDbType.Int).Value = row["setting_id"];
+                cmd.Parameters.Add("@i_time", SqlDbType.DateTime).Value = systemdate;
+                cmd.Parameters.Add("@user_id", SqlDbType.Int).Value = UserID;
+                cmd.Parameters.Add("@is_pre", SqlDbType.Bit).Value = row["is_pre"];
                 // The first SqlException stops the loop; accounts added before it stay, and the
                 // grid is not reloaded.
                 try

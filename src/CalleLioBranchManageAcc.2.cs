@@ -69,17 +69,17 @@ namespace AlroVik
                 {
                     if (this.branch_code != string.Empty)
                     {
-                        DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = this.branch_code;
-                        DBRes.AddParam(new SqlParameter("@lostdate", AlroVik.DateTime)).Value = DBNull.Value;
+                        DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = this.branch_code;
+                        DBRes.AddParam(new SqlParameter("@lostdate", SqlDbType.DateTime)).Value = DBNull.Value;
                     }
                     else
                     {
-                        DBRes.AddParam(new SqlParameter("@branch_code", AlroVik.NVarChar, 50)).Value = DBNull.Value;
-                        DBRes.AddParam(new SqlParameter("@lostdate", AlroVik.DateTime)).Value = this.systemdate;
+                        DBRes.AddParam(new SqlParameter("@branch_code", SqlDbType.NVarChar, 50)).Value = DBNull.Value;
+                        DBRes.AddParam(new SqlParameter("@lostdate", SqlDbType.DateTime)).Value = this.systemdate;
                         
                     }
-                    DBRes.AddParam(new SqlParameter("@userid", AlroVik.Int)).Value = UserID;
-                    DBRes.AddParam(new SqlParameter("@type", AlroVik.NVarChar, 50)).Value = lkAccount.GetColumnValue("type");
+                    DBRes.AddParam(new SqlParameter("@userid", SqlDbType.Int)).Value = UserID;
+                    DBRes.AddParam(new SqlParameter("@type", SqlDbType.NVarChar, 50)).Value = lkAccount.GetColumnValue("type");
 
                     DBRes.Fill(DsmAcc, @"SELECT * FROM callelio_branchuseaccount WHERE type = @type  AND (lostdate = @lostdate OR (@lostdate IS NULL AND lostdate IS NULL)) AND userid = @userid AND (branch_code = @branch_code OR (@branch_code IS NULL AND branch_code IS NULL))", "ds_m_account");
                     if (DsmAcc.Tables["ds_m_account"].Rows.Count > 0)
@@ -144,21 +144,21 @@ namespace AlroVik
                 cmd.CommandText = "INSERT INTO callelio_branchuseaccount(branch_code,callelio_accounts_id,lostdate,userid,isdefault) VALUES(@branch_code,@callelio_accounts_id,@lostdate,@userid,@isdefault); SELECT SCOPE_IDENTITY();";
                 if (branch_code != string.Empty)
                 {
-                    cmd.Parameters.Add("@branch_code", AlroVik.NVarChar, 50).Value = branch_code;
+                    cmd.Parameters.Add("@branch_code", SqlDbType.NVarChar, 50).Value = branch_code;
                 }
                 else
                 {
-                    cmd.Parameters.Add("@branch_code", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                    cmd.Parameters.Add("@branch_code", SqlDbType.NVarChar, 50).Value = DBNull.Value;
                 }
-                cmd.Parameters.Add("@callelio_accounts_id", AlroVik.Int).Value = lkAccount.EditValue;
-                cmd.Parameters.Add("@lostdate", AlroVik.DateTime).Value = this.systemdate;
-                cmd.Parameters.Add("@userid", AlroVik.Int).Value = UserID;
+                cmd.Parameters.Add("@callelio_accounts_id", SqlDbType.Int).Value = lkAccount.EditValue;
+                cmd.Parameters.Add("@lostdate", SqlDbType.DateTime).Value = this.systemdate;
+                cmd.Parameters.Add("@userid", SqlDbType.Int).Value = UserID;
             }
             else
             {
                 cmd.CommandText = "UPDATE callelio_branchuseaccount SET isdefault=@isdefault WHERE id=" + BranchId.ToString();
             }
-            cmd.Parameters.Add("@isdefault", AlroVik.Bit).Value = chkIsDefault.Checked;
+            cmd.Parameters.Add("@isdefault", SqlDbType.Bit).Value = chkIsDefault.Checked;
             try
             {
                 if (BranchId == -1)

@@ -104,17 +104,17 @@ namespace AlroVik
                 // gets a null branch and systemdate, matching how the insert stores the pair.
                 if (branch_code != string.Empty)
                 {
-                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Branch_code", AlroVik.NVarChar, 50)).Value = branch_code;
-                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveDate", AlroVik.DateTime)).Value = DBNull.Value;
+                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Branch_code", SqlDbType.NVarChar, 50)).Value = branch_code;
+                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveDate", SqlDbType.DateTime)).Value = DBNull.Value;
                 }
                 else
                 {
-                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Branch_code", AlroVik.NVarChar, 50)).Value = DBNull.Value;
-                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveDate", AlroVik.DateTime)).Value = systemdate;
+                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Branch_code", SqlDbType.NVarChar, 50)).Value = DBNull.Value;
+                    PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveDate", SqlDbType.DateTime)).Value = systemdate;
                 }
 
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveUser", AlroVik.Int)).Value = PluginInterface.FormPlugin.UserID;
-                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Account", AlroVik.NVarChar, 50)).Value = this.lueAccount.GetColumnValue("acc_name");
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_ApproveUser", SqlDbType.Int)).Value = PluginInterface.FormPlugin.UserID;
+                PluginInterface.FormPlugin.DBRes.AddParam(new SqlParameter("@PAYQR_Account", SqlDbType.NVarChar, 50)).Value = this.lueAccount.GetColumnValue("acc_name");
 
                 PluginInterface.FormPlugin.DBRes.Fill(ds, "FQCheckExistingBranchParam", "ds");
 
@@ -140,22 +140,22 @@ namespace AlroVik
                 sqlsave.CommandText = ("Insert into t_branch_acc values(@PAYQR_Branch_code,@Account_Id,@Active,@PAYQR_ApproveDate,@PAYQR_ApproveUser); SELECT SCOPE_IDENTITY();");
                 if (branch_code != string.Empty)
                 {
-                    sqlsave.Parameters.Add("@PAYQR_Branch_code", AlroVik.NVarChar, 50).Value = branch_code;
+                    sqlsave.Parameters.Add("@PAYQR_Branch_code", SqlDbType.NVarChar, 50).Value = branch_code;
                 }
                 else
                 {
-                    sqlsave.Parameters.Add("@PAYQR_Branch_code", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                    sqlsave.Parameters.Add("@PAYQR_Branch_code", SqlDbType.NVarChar, 50).Value = DBNull.Value;
                 }
 
-                sqlsave.Parameters.Add("@Account_Id", AlroVik.Int).Value = this.lueAccount.EditValue;
-                sqlsave.Parameters.Add("@PAYQR_ApproveDate", AlroVik.DateTime).Value = systemdate;
-                sqlsave.Parameters.Add("@PAYQR_ApproveUser", AlroVik.Int).Value = PluginInterface.FormPlugin.UserID;
+                sqlsave.Parameters.Add("@Account_Id", SqlDbType.Int).Value = this.lueAccount.EditValue;
+                sqlsave.Parameters.Add("@PAYQR_ApproveDate", SqlDbType.DateTime).Value = systemdate;
+                sqlsave.Parameters.Add("@PAYQR_ApproveUser", SqlDbType.Int).Value = PluginInterface.FormPlugin.UserID;
 
             }
             else
                 sqlsave.CommandText = ("UPDATE t_branch_acc SET Active=@active WHERE ID =" + i_ID.ToString());
 
-            sqlsave.Parameters.Add("@Active", AlroVik.Bit).Value = chkstatus.Checked;
+            sqlsave.Parameters.Add("@Active", SqlDbType.Bit).Value = chkstatus.Checked;
 
             try
             {

@@ -360,7 +360,7 @@ namespace AlroVik
                 }
             }
 
-            DBRes.AddParam(new SqlParameter(TextCatalog.Get(975676406), AlroVik.NVarChar, 50)).Value = this.txtRegno.Text;
+            DBRes.AddParam(new SqlParameter(TextCatalog.Get(975676406), SqlDbType.NVarChar, 50)).Value = this.txtRegno.Text;
             DBRes.Fill(this.ds, TextCatalog.Get(975688929), TextCatalog.Get(975688760));
 
             if (this.ds.Tables[TextCatalog.Get(975688760)].Rows.Count > 0)

@@ -214,7 +214,7 @@ namespace AlroVik
                 btnSave.Text = "Хүсэлт хадгалах";
 
                 // The name and phone fields are prefilled from the company's row of ORG.
-                DBRes.AddParam(new SqlParameter("@XCODE", AlroVik.NVarChar, 50)).Value = FormPlugin.com_regno;
+                DBRes.AddParam(new SqlParameter("@XCODE", SqlDbType.NVarChar, 50)).Value = FormPlugin.com_regno;
                 DBRes.Fill(ds, "SELECT XREGNO, XLABEL AS ARG02, telephone_number1, id from org where XCODE = @XCODE", "SEND_REQUEST_FORM");
                 txt2.EditValue = ds.Tables["SEND_REQUEST_FORM"].Rows[0]["ARG02"];
                 txt5.EditValue = ds.Tables["SEND_REQUEST_FORM"].Rows[0]["telephone_number1"];
@@ -526,7 +526,7 @@ namespace AlroVik
             // XCODE must be added before the Fill that uses it; any bank row found for this
             // register number is an error, and the listed register numbers are refused only when
             // no bank row was found.
-            DBRes.AddParam(new SqlParameter("XCODE", AlroVik.NVarChar, 50)).Value = txt3.Text;
+            DBRes.AddParam(new SqlParameter("XCODE", SqlDbType.NVarChar, 50)).Value = txt3.Text;
             DBRes.Fill(ds, SQL_CLIENT_BANK_SELECT, TABLE_BANK);
             if (ds.Tables[TABLE_BANK].Rows.Count > 0)
             {

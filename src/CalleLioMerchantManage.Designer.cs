@@ -305,8 +305,8 @@ namespace AlroVik
             if (DialogResult != System.Windows.Forms.DialogResult.OK)
             {
                 SqlCommand cmd = new SqlCommand("DELETE FROM t_jengine_mismatched_bank_account_summaries WHERE [mismatch_status] = 'NOT_FOUND' AND [verified_at] = @verified_at AND [employee_id] = @employee_id", Conn);
-                cmd.Parameters.Add("@verified_at", AlroVik.DateTime).Value = systemdate;
-                cmd.Parameters.Add("@employee_id", AlroVik.Int).Value = FormPlugin.UserID;
+                cmd.Parameters.Add("@verified_at", SqlDbType.DateTime).Value = systemdate;
+                cmd.Parameters.Add("@employee_id", SqlDbType.Int).Value = FormPlugin.UserID;
                 try
                 {
                     cmd.ExecuteNonQuery();
@@ -476,7 +476,7 @@ namespace AlroVik
 
             if (i_ID == -1)
             {
-                DBRes.AddParam(new SqlParameter("@register_number", AlroVik.NVarChar, 50)).Value = te_register_no.Text;
+                DBRes.AddParam(new SqlParameter("@register_number", SqlDbType.NVarChar, 50)).Value = te_register_no.Text;
 
                 DBRes.Fill(__ds, "SELECT [code] FROM t_e_sales_merchants WHERE [register_number] = @register_number", "010452.1");
 
@@ -507,54 +507,54 @@ namespace AlroVik
             if (i_ID == -1)
             {
                 cmd.CommandText = "INSERT INTO t_e_sales_merchants([code], [type], [register_number], [company_name], [owner_last_name], [phone], [email], [city], [district], [business_name], [address], [status], [mcc_code], [merchant_id], [vendor_id], [created_at]) VALUES(@code, @type, @register_number, @company_name, @owner_last_name, @phone, @email, @city, @district, @business_name, @address, 'ACTIVE', @mcc_code, @merchant_id, @vendor_id, @created_at); SELECT CAST(SCOPE_IDENTITY() AS INT) ";
-                cmd.Parameters.Add("@created_at", AlroVik.DateTime).Value = systemdate;
+                cmd.Parameters.Add("@created_at", SqlDbType.DateTime).Value = systemdate;
             }
             else
             {
                 cmd.CommandText = "UPDATE t_e_sales_merchants SET [code] = @code, [type] = @type, [register_number] = @register_number, [company_name] = @company_name, [owner_last_name] = @owner_last_name, [phone] = @phone, [email] = @email, [city] = @city, [district] = @district, [business_name] = @business_name, [address] = @address, [mcc_code] = @mcc_code, [merchant_id] = @merchant_id, [vendor_id] = @vendor_id WHERE [id] = " + i_ID.ToString();
             }
 
-            cmd.Parameters.Add("@code", AlroVik.NVarChar, 50).Value = te_code.Text.Trim();
-            cmd.Parameters.Add("@type", AlroVik.NVarChar, 50).Value = le_type.EditValue;
-            cmd.Parameters.Add("@register_number", AlroVik.NVarChar, 50).Value = ConvertAsciiToUnicode(te_register_no.Text.Trim());
-            cmd.Parameters.Add("@company_name", AlroVik.NVarChar, 50).Value = ConvertAsciiToUnicode(te_name.Text.Trim());
+            cmd.Parameters.Add("@code", SqlDbType.NVarChar, 50).Value = te_code.Text.Trim();
+            cmd.Parameters.Add("@type", SqlDbType.NVarChar, 50).Value = le_type.EditValue;
+            cmd.Parameters.Add("@register_number", SqlDbType.NVarChar, 50).Value = ConvertAsciiToUnicode(te_register_no.Text.Trim());
+            cmd.Parameters.Add("@company_name", SqlDbType.NVarChar, 50).Value = ConvertAsciiToUnicode(te_name.Text.Trim());
 
             if (te_lastname.Text.Trim() != string.Empty)
             {
-                cmd.Parameters.Add("@owner_last_name", AlroVik.NVarChar, 50).Value = ConvertAsciiToUnicode(te_lastname.Text.Trim());
+                cmd.Parameters.Add("@owner_last_name", SqlDbType.NVarChar, 50).Value = ConvertAsciiToUnicode(te_lastname.Text.Trim());
             }
             else
             {
-                cmd.Parameters.Add("@owner_last_name", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                cmd.Parameters.Add("@owner_last_name", SqlDbType.NVarChar, 50).Value = DBNull.Value;
             }
 
-            cmd.Parameters.Add("@phone", AlroVik.NVarChar, 50).Value = te_phone.Text.Trim();
-            cmd.Parameters.Add("@email", AlroVik.NVarChar, 200).Value = te_email.Text.Trim();
-            cmd.Parameters.Add("@city", AlroVik.NVarChar, 50).Value = le_city.EditValue;
-            cmd.Parameters.Add("@district", AlroVik.NVarChar, 50).Value = le_district_code.EditValue;
-            cmd.Parameters.Add("@business_name", AlroVik.NVarChar, 50).Value = ConvertAsciiToUnicode(te_business_name.Text.Trim());
-            cmd.Parameters.Add("@address", AlroVik.NVarChar, 500).Value = ConvertAsciiToUnicode(me_address.Text.Trim());
-            cmd.Parameters.Add("@mcc_code", AlroVik.NVarChar, 50).Value = le_mcc.EditValue;
+            cmd.Parameters.Add("@phone", SqlDbType.NVarChar, 50).Value = te_phone.Text.Trim();
+            cmd.Parameters.Add("@email", SqlDbType.NVarChar, 200).Value = te_email.Text.Trim();
+            cmd.Parameters.Add("@city", SqlDbType.NVarChar, 50).Value = le_city.EditValue;
+            cmd.Parameters.Add("@district", SqlDbType.NVarChar, 50).Value = le_district_code.EditValue;
+            cmd.Parameters.Add("@business_name", SqlDbType.NVarChar, 50).Value = ConvertAsciiToUnicode(te_business_name.Text.Trim());
+            cmd.Parameters.Add("@address", SqlDbType.NVarChar, 500).Value = ConvertAsciiToUnicode(me_address.Text.Trim());
+            cmd.Parameters.Add("@mcc_code", SqlDbType.NVarChar, 50).Value = le_mcc.EditValue;
 
             if (te_merchant_id.Text.Trim() != string.Empty)
             {
-                cmd.Parameters.Add("@merchant_id", AlroVik.NVarChar, 50).Value = te_merchant_id.Text.Trim();
+                cmd.Parameters.Add("@merchant_id", SqlDbType.NVarChar, 50).Value = te_merchant_id.Text.Trim();
             }
             else
             {
-                cmd.Parameters.Add("@merchant_id", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                cmd.Parameters.Add("@merchant_id", SqlDbType.NVarChar, 50).Value = DBNull.Value;
             }
 
             if (te_vendor_id.Text.Trim() != string.Empty)
             {
-                cmd.Parameters.Add("@vendor_id", AlroVik.NVarChar, 50).Value = te_vendor_id.Text.Trim();
+                cmd.Parameters.Add("@vendor_id", SqlDbType.NVarChar, 50).Value = te_vendor_id.Text.Trim();
             }
             else
             {
-                cmd.Parameters.Add("@vendor_id", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                cmd.Parameters.Add("@vendor_id", SqlDbType.NVarChar, 50).Value = DBNull.Value;
             }
 
-            cmd.Parameters.Add("@employee_id", AlroVik.Int).Value = FormPlugin.UserID;
+            cmd.Parameters.Add("@employee_id", SqlDbType.Int).Value = FormPlugin.UserID;
 
             try
             {
@@ -703,12 +703,12 @@ namespace AlroVik
             int has_selected = gv_branch.FocusedRowHandle;
 
             if (i_ID > -1)
-                DBRes.AddParam(new SqlParameter("@t_e_sales_merchant_id", AlroVik.Int)).Value = i_ID;
+                DBRes.AddParam(new SqlParameter("@t_e_sales_merchant_id", SqlDbType.Int)).Value = i_ID;
             else
-                DBRes.AddParam(new SqlParameter("@t_e_sales_merchant_id", AlroVik.Int)).Value = DBNull.Value;
+                DBRes.AddParam(new SqlParameter("@t_e_sales_merchant_id", SqlDbType.Int)).Value = DBNull.Value;
 
-            DBRes.AddParam(new SqlParameter("@systemdate", AlroVik.DateTime)).Value = systemdate;
-            DBRes.AddParam(new SqlParameter("@employee_id", AlroVik.Int)).Value = FormPlugin.UserID;
+            DBRes.AddParam(new SqlParameter("@systemdate", SqlDbType.DateTime)).Value = systemdate;
+            DBRes.AddParam(new SqlParameter("@employee_id", SqlDbType.Int)).Value = FormPlugin.UserID;
 
             DBRes.Fill(__ds, "SELECT * FROM " + branch_table + " WHERE fk_" + branch_table + "_departed = @t_e_sales_merchant_id", this.branch_table);
 
@@ -740,7 +740,7 @@ namespace AlroVik
                 return;
             }
 
-            DBRes.AddParam(new SqlParameter("@merchant_branch", AlroVik.NVarChar, 50)).Value = merchant_branch;
+            DBRes.AddParam(new SqlParameter("@merchant_branch", SqlDbType.NVarChar, 50)).Value = merchant_branch;
 
             DBRes.Fill(__ds, "SELECT * FROM t_e_store_pos_accounts WHERE [merchant_branch] = @merchant_branch ORDER BY [number]", this.merchant_table);
 
@@ -840,7 +840,7 @@ namespace AlroVik
             }
 
             SqlCommand cmd = new SqlCommand("DELETE FROM t_e_sales_merchant_branches WHERE [code] = @code", Conn);
-            cmd.Parameters.Add("@code", AlroVik.NVarChar, 50).Value = merchant_branch;
+            cmd.Parameters.Add("@code", SqlDbType.NVarChar, 50).Value = merchant_branch;
 
             try
             {

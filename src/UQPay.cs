@@ -501,21 +501,21 @@ namespace AlroVik
         {
             int retVal = -1;
             SqlCommand cmd = new SqlCommand("SELECT dbo.fn_add_alreren_invoice(@XUSER_ID1, @SYSTEM_DATE, @GUID, @PRICE_ID, @MERCHANT_ID, @LOCAL_MERCHANT_ID, @BRANCH_CODE, @ORDER_ID_ON_ORION)", this.Conn);
-            cmd.Parameters.Add("@XUSER_ID1", AlroVik.Int).Value = this.UserID;
-            cmd.Parameters.Add("@SYSTEM_DATE", AlroVik.DateTime).Value = this.systemdate;
-            cmd.Parameters.Add("@GUID", AlroVik.NVarChar, 50).Value = this.guid;
-            cmd.Parameters.Add("@PRICE_ID", AlroVik.Int).Value = PluginInterface.FormPlugin.DefaultSettings.suulgats_id;
-            cmd.Parameters.Add("@MERCHANT_ID", AlroVik.NVarChar, 50).Value = this.drMerhant["merchant_id"].ToString();
-            cmd.Parameters.Add("@LOCAL_MERCHANT_ID", AlroVik.Int).Value = AlreRenStaffs.local_merchant_id;
-            cmd.Parameters.Add("@BRANCH_CODE", AlroVik.NVarChar, 50).Value = this.drMerhant["branch_code"].ToString();
+            cmd.Parameters.Add("@XUSER_ID1", SqlDbType.Int).Value = this.UserID;
+            cmd.Parameters.Add("@SYSTEM_DATE", SqlDbType.DateTime).Value = this.systemdate;
+            cmd.Parameters.Add("@GUID", SqlDbType.NVarChar, 50).Value = this.guid;
+            cmd.Parameters.Add("@PRICE_ID", SqlDbType.Int).Value = PluginInterface.FormPlugin.DefaultSettings.suulgats_id;
+            cmd.Parameters.Add("@MERCHANT_ID", SqlDbType.NVarChar, 50).Value = this.drMerhant["merchant_id"].ToString();
+            cmd.Parameters.Add("@LOCAL_MERCHANT_ID", SqlDbType.Int).Value = AlreRenStaffs.local_merchant_id;
+            cmd.Parameters.Add("@BRANCH_CODE", SqlDbType.NVarChar, 50).Value = this.drMerhant["branch_code"].ToString();
             // Any value of -1 or below means no order and is stored as NULL.
             if (order_id_on_orion > -1)
             {
-                cmd.Parameters.Add("@ORDER_ID_ON_ORION", AlroVik.Int).Value = order_id_on_orion;
+                cmd.Parameters.Add("@ORDER_ID_ON_ORION", SqlDbType.Int).Value = order_id_on_orion;
             }
             else
             {
-                cmd.Parameters.Add("@ORDER_ID_ON_ORION", AlroVik.Int).Value = DBNull.Value;
+                cmd.Parameters.Add("@ORDER_ID_ON_ORION", SqlDbType.Int).Value = DBNull.Value;
             }
 
             try
@@ -545,36 +545,36 @@ namespace AlroVik
             SqlCommand cmd = new SqlCommand("UPDATE ALREREN_INVOICE SET FULL_ID = @FULL_ID, INVOICE_ID = @INVOICE_ID, TERMINAL_ID = @TERMINAL_ID, AMOUNT = @AMOUNT, QR_CODE = @QR_CODE, DESCRIPTION = @DESCRIPTION, VENDOR_ID = @VENDOR_ID, PROCESS_CODE_ID = @PROCESS_CODE_ID, PRICE_ID = @PRICE_ID, INVOICE_STATUS = @INVOICE_STATUS, INVOICE_STATUS_DATE= @INVOICE_STATUS_DATE WHERE ID = @ID", this.Conn);
             try
             {
-                cmd.Parameters.Add("@ID", AlroVik.Int).Value = alreren_row_id;
+                cmd.Parameters.Add("@ID", SqlDbType.Int).Value = alreren_row_id;
                 if (full_id != string.Empty)
                 {
-                    cmd.Parameters.Add("@FULL_ID", AlroVik.VarChar, 20).Value = full_id;
+                    cmd.Parameters.Add("@FULL_ID", SqlDbType.VarChar, 20).Value = full_id;
                 }
                 else
                 {
-                    cmd.Parameters.Add("@FULL_ID", AlroVik.VarChar, 20).Value = DBNull.Value;
+                    cmd.Parameters.Add("@FULL_ID", SqlDbType.VarChar, 20).Value = DBNull.Value;
                 }
-                cmd.Parameters.Add("@XUSER_ID1", AlroVik.Int).Value = this.UserID;
-                cmd.Parameters.Add("@SYSTEM_DATE", AlroVik.DateTime).Value = this.systemdate;
-                cmd.Parameters.Add("@GUID", AlroVik.NVarChar, 50).Value = this.guid;
-                cmd.Parameters.Add("@INVOICE_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_class.id;
-                cmd.Parameters.Add("@TERMINAL_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_class.terminal_id;
-                cmd.Parameters.Add("@AMOUNT", AlroVik.Decimal).Value = this.alreren_invoice_class.amount;
-                cmd.Parameters.Add("@QR_CODE", AlroVik.NVarChar, 1000).Value = this.alreren_invoice_class.qr_code;
-                cmd.Parameters.Add("@DESCRIPTION", AlroVik.NVarChar, 500).Value = this.alreren_invoice_class.description;
-                cmd.Parameters.Add("@VENDOR_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_class.vendor_id;
+                cmd.Parameters.Add("@XUSER_ID1", SqlDbType.Int).Value = this.UserID;
+                cmd.Parameters.Add("@SYSTEM_DATE", SqlDbType.DateTime).Value = this.systemdate;
+                cmd.Parameters.Add("@GUID", SqlDbType.NVarChar, 50).Value = this.guid;
+                cmd.Parameters.Add("@INVOICE_ID", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_class.id;
+                cmd.Parameters.Add("@TERMINAL_ID", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_class.terminal_id;
+                cmd.Parameters.Add("@AMOUNT", SqlDbType.Decimal).Value = this.alreren_invoice_class.amount;
+                cmd.Parameters.Add("@QR_CODE", SqlDbType.NVarChar, 1000).Value = this.alreren_invoice_class.qr_code;
+                cmd.Parameters.Add("@DESCRIPTION", SqlDbType.NVarChar, 500).Value = this.alreren_invoice_class.description;
+                cmd.Parameters.Add("@VENDOR_ID", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_class.vendor_id;
                 // A process_code_id found in FormPlugin.NULL is stored as NULL.
                 if (!PluginInterface.FormPlugin.NULL.Contains(this.alreren_invoice_class.process_code_id))
                 {
-                    cmd.Parameters.Add("@PROCESS_CODE_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_class.process_code_id;
+                    cmd.Parameters.Add("@PROCESS_CODE_ID", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_class.process_code_id;
                 }
                 else
                 {
-                    cmd.Parameters.Add("@PROCESS_CODE_ID", AlroVik.NVarChar, 50).Value = DBNull.Value;
+                    cmd.Parameters.Add("@PROCESS_CODE_ID", SqlDbType.NVarChar, 50).Value = DBNull.Value;
                 }
-                cmd.Parameters.Add("@PRICE_ID", AlroVik.Int).Value = PluginInterface.FormPlugin.DefaultSettings.suulgats_id;
-                cmd.Parameters.Add("@INVOICE_STATUS", AlroVik.NVarChar, 50).Value = this.alreren_invoice_class.invoice_status;
-                cmd.Parameters.Add("@INVOICE_STATUS_DATE", AlroVik.DateTime).Value = this.alreren_invoice_class.invoice_status_date;
+                cmd.Parameters.Add("@PRICE_ID", SqlDbType.Int).Value = PluginInterface.FormPlugin.DefaultSettings.suulgats_id;
+                cmd.Parameters.Add("@INVOICE_STATUS", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_class.invoice_status;
+                cmd.Parameters.Add("@INVOICE_STATUS_DATE", SqlDbType.DateTime).Value = this.alreren_invoice_class.invoice_status_date;
             }
             catch (Exception ex)
             {
@@ -609,34 +609,34 @@ namespace AlroVik
             SqlCommand cmd = new SqlCommand("UPDATE ALREREN_INVOICE SET FULL_ID = @FULL_ID, INVOICE_ID = @INVOICE_ID, INVOICE_STATUS = @INVOICE_STATUS, INVOICE_STATUS_DATE = @INVOICE_STATUS_DATE, XUSER_ID1 = @XUSER_ID1, BANK_CODE = @BANK_CODE, ACCOUNT_BANK_CODE = @ACCOUNT_BANK_CODE, ACCOUNT_BANK_NAME = @ACCOUNT_BANK_NAME, ACCOUNT_NUMBER = @ACCOUNT_NUMBER, TRAN_AMOUNT = @AMOUNT, TRANSACTION_ID = @TRANSACTION_ID, TRAN_DESCRIPTION = @TRAN_DESCRIPTION WHERE ID = @ID", this.Conn);
             try
             {
-                cmd.Parameters.Add("@ID", AlroVik.Int).Value = alreren_row_id;
-                cmd.Parameters.Add("@FULL_ID", AlroVik.VarChar, 20).Value = full_id != string.Empty ? (object)full_id : DBNull.Value;
-                cmd.Parameters.Add("@INVOICE_ID", AlroVik.NVarChar, 50).Value = this.alreren_invoice_status.id;
-                cmd.Parameters.Add("@INVOICE_STATUS", AlroVik.NVarChar, 50).Value = this.alreren_invoice_status.invoice_status;
-                cmd.Parameters.Add("@INVOICE_STATUS_DATE", AlroVik.DateTime).Value = this.alreren_invoice_status.invoice_status_date;
-                cmd.Parameters.Add("@XUSER_ID1", AlroVik.Int).Value = this.UserID;
+                cmd.Parameters.Add("@ID", SqlDbType.Int).Value = alreren_row_id;
+                cmd.Parameters.Add("@FULL_ID", SqlDbType.VarChar, 20).Value = full_id != string.Empty ? (object)full_id : DBNull.Value;
+                cmd.Parameters.Add("@INVOICE_ID", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_status.id;
+                cmd.Parameters.Add("@INVOICE_STATUS", SqlDbType.NVarChar, 50).Value = this.alreren_invoice_status.invoice_status;
+                cmd.Parameters.Add("@INVOICE_STATUS_DATE", SqlDbType.DateTime).Value = this.alreren_invoice_status.invoice_status_date;
+                cmd.Parameters.Add("@XUSER_ID1", SqlDbType.Int).Value = this.UserID;
                 // Each level is tested before it is indexed, so an empty payment or transaction
                 // list cannot throw here.
                 if (this.alreren_invoice_status.payments != null && this.alreren_invoice_status.payments.Count > 0 && this.alreren_invoice_status.payments[0].transactions != null && this.alreren_invoice_status.payments[0].transactions.Count > 0)
                 {
                     AlreRen_Invoice_Status_Payment_Tran alreren_invoice_status_payment_tran = this.alreren_invoice_status.payments[0].transactions[0];
-                    cmd.Parameters.Add("@BANK_CODE", AlroVik.NVarChar, 50).Value = alreren_invoice_status_payment_tran.transaction_bank_code;
-                    cmd.Parameters.Add("@ACCOUNT_BANK_CODE", AlroVik.NVarChar, 50).Value = alreren_invoice_status_payment_tran.account_bank_code;
-                    cmd.Parameters.Add("@ACCOUNT_BANK_NAME", AlroVik.NVarChar, 200).Value = alreren_invoice_status_payment_tran.account_bank_name;
-                    cmd.Parameters.Add("@ACCOUNT_NUMBER", AlroVik.NVarChar, 50).Value = alreren_invoice_status_payment_tran.account_number;
-                    cmd.Parameters.Add("@AMOUNT", AlroVik.Decimal).Value = alreren_invoice_status_payment_tran.amount;
-                    cmd.Parameters.Add("@TRANSACTION_ID", AlroVik.NVarChar, 200).Value = alreren_invoice_status_payment_tran.id;
-                    cmd.Parameters.Add("@TRAN_DESCRIPTION", AlroVik.NVarChar, 1000).Value = alreren_invoice_status_payment_tran.description;
+                    cmd.Parameters.Add("@BANK_CODE", SqlDbType.NVarChar, 50).Value = alreren_invoice_status_payment_tran.transaction_bank_code;
+                    cmd.Parameters.Add("@ACCOUNT_BANK_CODE", SqlDbType.NVarChar, 50).Value = alreren_invoice_status_payment_tran.account_bank_code;
+                    cmd.Parameters.Add("@ACCOUNT_BANK_NAME", SqlDbType.NVarChar, 200).Value = alreren_invoice_status_payment_tran.account_bank_name;
+                    cmd.Parameters.Add("@ACCOUNT_NUMBER", SqlDbType.NVarChar, 50).Value = alreren_invoice_status_payment_tran.account_number;
+                    cmd.Parameters.Add("@AMOUNT", SqlDbType.Decimal).Value = alreren_invoice_status_payment_tran.amount;
+                    cmd.Parameters.Add("@TRANSACTION_ID", SqlDbType.NVarChar, 200).Value = alreren_invoice_status_payment_tran.id;
+                    cmd.Parameters.Add("@TRAN_DESCRIPTION", SqlDbType.NVarChar, 1000).Value = alreren_invoice_status_payment_tran.description;
                 }
                 else
                 {
-                    cmd.Parameters.Add("@BANK_CODE", AlroVik.NVarChar, 50).Value = DBNull.Value;
-                    cmd.Parameters.Add("@ACCOUNT_BANK_CODE", AlroVik.NVarChar, 50).Value = DBNull.Value;
-                    cmd.Parameters.Add("@ACCOUNT_BANK_NAME", AlroVik.NVarChar, 200).Value = DBNull.Value;
-                    cmd.Parameters.Add("@ACCOUNT_NUMBER", AlroVik.NVarChar, 50).Value = DBNull.Value;
-                    cmd.Parameters.Add("@AMOUNT", AlroVik.Decimal).Value = DBNull.Value;
-                    cmd.Parameters.Add("@TRANSACTION_ID", AlroVik.NVarChar, 200).Value = DBNull.Value;
-                    cmd.Parameters.Add("@TRAN_DESCRIPTION", AlroVik.NVarChar, 1000).Value = DBNull.Value;
+                    cmd.Parameters.Add("@BANK_CODE", SqlDbType.NVarChar, 50).Value = DBNull.Value;
+                    cmd.Parameters.Add("@ACCOUNT_BANK_CODE", SqlDbType.NVarChar, 50).Value = DBNull.Value;
+                    cmd.Parameters.Add("@ACCOUNT_BANK_NAME", SqlDbType.NVarChar, 200).Value = DBNull.Value;
+                    cmd.Parameters.Add("@ACCOUNT_NUMBER", SqlDbType.NVarChar, 50).Value = DBNull.Value;
+                    cmd.Parameters.Add("@AMOUNT", SqlDbType.Decimal).Value = DBNull.Value;
+                    cmd.Parameters.Add("@TRANSACTION_ID", SqlDbType.NVarChar, 200).Value = DBNull.Value;
+                    cmd.Parameters.Add("@TRAN_DESCRIPTION", SqlDbType.NVarChar, 1000).Value = DBNull.Value;
                 }
             }
             catch (Exception ex)
@@ -670,9 +670,9 @@ namespace AlroVik
         private bool modify_merchant(string account_bank_code, string account_number, string iban)
         {
             SqlCommand cmd = new SqlCommand("UPDATE MERCHANT_ACCOUNTS SET IBAN_NUMBER = @IBAN_NUMBER WHERE ACCOUNT_BANK_CODE = @ACCOUNT_BANK_CODE AND ACCOUNT_NUMBER = @ACCOUNT_NUMBER", this.Conn);
-            cmd.Parameters.Add("@ACCOUNT_BANK_CODE", AlroVik.NVarChar, 50).Value = account_bank_code;
-            cmd.Parameters.Add("@ACCOUNT_NUMBER", AlroVik.NVarChar, 50).Value = account_number;
-            cmd.Parameters.Add("@IBAN_NUMBER", AlroVik.NVarChar, 50).Value = iban;
+            cmd.Parameters.Add("@ACCOUNT_BANK_CODE", SqlDbType.NVarChar, 50).Value = account_bank_code;
+            cmd.Parameters.Add("@ACCOUNT_NUMBER", SqlDbType.NVarChar, 50).Value = account_number;
+            cmd.Parameters.Add("@IBAN_NUMBER", SqlDbType.NVarChar, 50).Value = iban;
             try
             {
                 cmd.ExecuteNonQuery();
