@@ -53,17 +53,17 @@ namespace AlroVik
 
         private Panel panel1;
 
-        private SimpleButton sb_ins0;
+        private SimpleButton sb_del;
 
-        private SimpleButton sb_ins1;
+        private SimpleButton sb_upd;
 
         private SimpleButton sb_ins;
 
         private ContextMenuStrip contextMenuStrip1;
 
-        private ToolStripMenuItem tsmi_ins;
+        private ToolStripMenuItem tsmi_upd;
 
-        private ToolStripMenuItem tsmi_ins0;
+        private ToolStripMenuItem tsmi_del;
 
         private GridColumn gridColumn3;
 
@@ -87,10 +87,10 @@ namespace AlroVik
         {
             InitializeComponent();
             this.sb_ins.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975674980));
-            this.sb_ins1.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975674986));
-            this.sb_ins0.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975675295));
-            this.tsmi_ins.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975674986));
-            this.tsmi_ins0.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975675295));
+            this.sb_upd.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975674986));
+            this.sb_del.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975675295));
+            this.tsmi_upd.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975674986));
+            this.tsmi_del.Image = (Image)_static.rm.GetObject(TextCatalog.ca(975675295));
             this.gridView1.RowCellStyle += new RowCellStyleEventHandler(gridView1_RowCellStyle);
             this.gridView1.KeyDown += new KeyEventHandler(gridView1_KeyDown);
         }
@@ -118,8 +118,8 @@ namespace AlroVik
 
         private string getClipboardTextOnRows(GridView view)
         {
-            string str = TextCatalog.ca(975675298);
-            string str2 = TextCatalog.ca(975675306);
+            string cellSeparator = TextCatalog.ca(975675298);
+            string rowSeparator = TextCatalog.ca(975675306);
             string result = string.Empty;
             for (int i = 0; i < view.SelectedRowsCount; i++)
             {
@@ -127,31 +127,28 @@ namespace AlroVik
                 string text = string.Empty;
                 foreach (GridColumn current in view.GetSelectedCells(rowHandle))
                 {
-                    string text2 = text;
                     text = string.Concat(new string[]
 					{
-						text2, 
-						(text != string.Empty) ? str : string.Empty, 
+						text, 
+						(text != string.Empty) ? cellSeparator : string.Empty, 
 						view.GetRowCellDisplayText(rowHandle, current)
 					});
                 }
-                result = result + ((result != string.Empty) ? str2 : string.Empty) + text;
+                result = result + ((result != string.Empty) ? rowSeparator : string.Empty) + text;
             }
             return result;
         }
 
         private void gridView1_KeyDown(object sender, KeyEventArgs e)
         {
-            bool flag = e.KeyCode == Keys.Escape;
-            if (flag)
+            if (e.KeyCode == Keys.Escape)
             {
                 base.DialogResult = DialogResult.Cancel;
             }
             else
             {
                 GridView gridView = sender as GridView;
-                bool flag2 = e.Control && (e.KeyCode == Keys.C || e.KeyCode == Keys.Insert) && !gridView.IsEditing;
-                if (flag2)
+                if (e.Control && (e.KeyCode == Keys.C || e.KeyCode == Keys.Insert) && !gridView.IsEditing)
                 {
                     string clipboardTextOnRows = this.getClipboardTextOnRows(gridView);
                     Clipboard.SetDataObject(clipboardTextOnRows);
@@ -162,12 +159,11 @@ namespace AlroVik
 
         private void CalleLioAccounts_Load(object sender, EventArgs e)
         {
-            bool flag = !base.isEditable;
-            if (flag)
+            if (!base.isEditable)
             {
                 this.sb_ins.Enabled = false;
-                this.sb_ins0.Enabled = false;
-                this.tsmi_ins0.Enabled = false;
+                this.sb_del.Enabled = false;
+                this.tsmi_del.Enabled = false;
             }
         }
 
@@ -182,11 +178,9 @@ namespace AlroVik
             int focusedRowHandle = this.gridView1.FocusedRowHandle;
             FormPlugin.DBRes.Fill(this.dataSet, TextCatalog.ca(975675345), this.tableName);
             this.gridControl1.DataSource = this.dataSet.Tables[this.tableName];
-            bool flag = focusedRowHandle >= 0;
-            if (flag)
+            if (focusedRowHandle >= 0)
             {
-                bool flag2 = this.gridView1.RowCount > focusedRowHandle;
-                if (flag2)
+                if (this.gridView1.RowCount > focusedRowHandle)
                 {
                     this.gridView1.FocusedRowHandle = focusedRowHandle;
                 }
@@ -199,8 +193,7 @@ namespace AlroVik
 
         private void gridControl1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            bool flag = !_static._MouseCheck(e, this.gridView1);
-            if (!flag)
+            if (_static._MouseCheck(e, this.gridView1))
             {
                 this.choose(null, null);
             }
@@ -208,17 +201,16 @@ namespace AlroVik
 
         private void sb_ins_Click(object sender, EventArgs e)
         {
-            CalleLioAccountManage CalleLioAccountManage = new CalleLioAccountManage();
-            CalleLioAccountManage.Conn = base.Conn;
-            CalleLioAccountManage.isEditable = base.isEditable;
-            bool flag = CalleLioAccountManage.ShowDialog() == DialogResult.OK;
-            if (flag)
+            CalleLioAccountManage accountManage = new CalleLioAccountManage();
+            accountManage.Conn = base.Conn;
+            accountManage.isEditable = base.isEditable;
+            if (accountManage.ShowDialog() == DialogResult.OK)
             {
                 base.IsDBChanged = true;
                 this.loadData();
-                base.SetFocusNewRow_OnGrid(this.gridView1, this.dataSet.Tables[this.tableName], CalleLioAccountManage.i_ID, TextCatalog.ca(975673480));
+                base.SetFocusNewRow_OnGrid(this.gridView1, this.dataSet.Tables[this.tableName], accountManage.i_ID, TextCatalog.ca(975673480));
             }
-            CalleLioAccountManage.Dispose();
+            accountManage.Dispose();
         }
 
         private void sb_upd_Click(object sender, EventArgs e)
@@ -232,37 +224,32 @@ namespace AlroVik
             {
                 return;
             }
-            CalleLioAccountManage CalleLioAccountManage = new CalleLioAccountManage();
-            CalleLioAccountManage.Conn = base.Conn;
-            CalleLioAccountManage.i_ID = id;
-            CalleLioAccountManage.isEditable = base.isEditable;
-            bool flag = CalleLioAccountManage.ShowDialog() == DialogResult.OK;
-            if (flag)
+            CalleLioAccountManage accountManage = new CalleLioAccountManage();
+            accountManage.Conn = base.Conn;
+            accountManage.i_ID = id;
+            accountManage.isEditable = base.isEditable;
+            if (accountManage.ShowDialog() == DialogResult.OK)
             {
                 base.IsDBChanged = true;
                 this.loadData();
             }
-            CalleLioAccountManage.Dispose();
+            accountManage.Dispose();
         }
 
         private void sb_del_Click(object sender, EventArgs e)
         {
-            int num = -1;
+            int id = -1;
             try
             {
-                num = Convert.ToInt32(this.gridView1.GetFocusedDataRow()[TextCatalog.ca(975673480)]);
+                id = Convert.ToInt32(this.gridView1.GetFocusedDataRow()[TextCatalog.ca(975673480)]);
             }
             catch
             {
                 return;
             }
-            bool flag = MessageBox.Show(TextCatalog.ca(975673535), TextCatalog.ca(975673594), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
-            if (!flag)
+            if (MessageBox.Show(TextCatalog.ca(975673535), TextCatalog.ca(975673594), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-            }
-            else
-            {
-                SqlCommand sqlCommand = new SqlCommand(TextCatalog.ca(975673363) + num.ToString(), base.Conn);
+                SqlCommand sqlCommand = new SqlCommand(TextCatalog.ca(975673363) + id.ToString(), base.Conn);
                 try
                 {
                     sqlCommand.ExecuteNonQuery();
@@ -279,12 +266,12 @@ namespace AlroVik
             }
         }
 
-        private void tsmi_ins_Click(object sender, EventArgs e)
+        private void tsmi_upd_Click(object sender, EventArgs e)
         {
             this.sb_upd_Click(null, null);
         }
 
-        private void tsmi_ins0_Click(object sender, EventArgs e)
+        private void tsmi_del_Click(object sender, EventArgs e)
         {
             this.sb_del_Click(null, null);
         }
@@ -316,8 +303,8 @@ namespace AlroVik
             this.components = new Container();
             this.gridControl1 = new GridControl();
             this.contextMenuStrip1 = new ContextMenuStrip(this.components);
-            this.tsmi_ins = new ToolStripMenuItem();
-            this.tsmi_ins0 = new ToolStripMenuItem();
+            this.tsmi_upd = new ToolStripMenuItem();
+            this.tsmi_del = new ToolStripMenuItem();
             this.gridView1 = new GridView();
             this.gridColumn1 = new GridColumn();
             this.gridColumn2 = new GridColumn();
@@ -328,8 +315,8 @@ namespace AlroVik
             this.repositoryItemCheckEdit1 = new RepositoryItemCheckEdit();
             this.panel1 = new Panel();
             this.sb_choose = new SimpleButton();
-            this.sb_ins0 = new SimpleButton();
-            this.sb_ins1 = new SimpleButton();
+            this.sb_del = new SimpleButton();
+            this.sb_upd = new SimpleButton();
             this.sb_ins = new SimpleButton();
             this.gridColumn6 = new GridColumn();
             ((ISupportInitialize)this.gridControl1).BeginInit();
@@ -348,17 +335,17 @@ namespace AlroVik
             this.gridControl1.TabIndex = 90;
             this.gridControl1.ViewCollection.AddRange(new BaseView[] { this.gridView1 });
             this.gridControl1.MouseDoubleClick += new MouseEventHandler(this.gridControl1_MouseDoubleClick);
-            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.tsmi_ins, this.tsmi_ins0 });
+            this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.tsmi_upd, this.tsmi_del });
             this.contextMenuStrip1.Name = TextCatalog.ca(975672321);
             this.contextMenuStrip1.Size = new Size(109, 48);
-            this.tsmi_ins.Name = TextCatalog.ca(975673448);
-            this.tsmi_ins.Size = new Size(108, 22);
-            this.tsmi_ins.Text = TextCatalog.ca(975673731);
-            this.tsmi_ins.Click += new EventHandler(this.tsmi_ins_Click);
-            this.tsmi_ins0.Name = TextCatalog.ca(975673778);
-            this.tsmi_ins0.Size = new Size(108, 22);
-            this.tsmi_ins0.Text = TextCatalog.ca(975673771);
-            this.tsmi_ins0.Click += new EventHandler(this.tsmi_ins0_Click);
+            this.tsmi_upd.Name = TextCatalog.ca(975673448);
+            this.tsmi_upd.Size = new Size(108, 22);
+            this.tsmi_upd.Text = TextCatalog.ca(975673731);
+            this.tsmi_upd.Click += new EventHandler(this.tsmi_upd_Click);
+            this.tsmi_del.Name = TextCatalog.ca(975673778);
+            this.tsmi_del.Size = new Size(108, 22);
+            this.tsmi_del.Text = TextCatalog.ca(975673771);
+            this.tsmi_del.Click += new EventHandler(this.tsmi_del_Click);
             this.gridView1.ColumnPanelRowHeight = 35;
             this.gridView1.Columns.AddRange(new GridColumn[] { this.gridColumn1, this.gridColumn2, this.gridColumn3, this.gridColumn4, this.gridColumn5, this.gridColumn6, this.gridColumn7 });
             this.gridView1.GridControl = this.gridControl1;
@@ -426,8 +413,8 @@ namespace AlroVik
             this.repositoryItemCheckEdit1.AutoHeight = false;
             this.repositoryItemCheckEdit1.Name = TextCatalog.ca(975673865);
             this.panel1.Controls.Add(this.sb_choose);
-            this.panel1.Controls.Add(this.sb_ins0);
-            this.panel1.Controls.Add(this.sb_ins1);
+            this.panel1.Controls.Add(this.sb_del);
+            this.panel1.Controls.Add(this.sb_upd);
             this.panel1.Controls.Add(this.sb_ins);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Location = new Point(0, 0);
@@ -441,18 +428,18 @@ namespace AlroVik
             this.sb_choose.TabIndex = 6;
             this.sb_choose.Text = TextCatalog.ca(975673947);
             this.sb_choose.Click += new EventHandler(this.choose);
-            this.sb_ins0.Location = new Point(189, 11);
-            this.sb_ins0.Name = TextCatalog.ca(975673928);
-            this.sb_ins0.Size = new Size(83, 23);
-            this.sb_ins0.TabIndex = 5;
-            this.sb_ins0.Text = TextCatalog.ca(975673771);
-            this.sb_ins0.Click += new EventHandler(this.sb_del_Click);
-            this.sb_ins1.Location = new Point(100, 11);
-            this.sb_ins1.Name = TextCatalog.ca(975673954);
-            this.sb_ins1.Size = new Size(83, 23);
-            this.sb_ins1.TabIndex = 4;
-            this.sb_ins1.Text = TextCatalog.ca(975673731);
-            this.sb_ins1.Click += new EventHandler(this.sb_upd_Click);
+            this.sb_del.Location = new Point(189, 11);
+            this.sb_del.Name = TextCatalog.ca(975673928);
+            this.sb_del.Size = new Size(83, 23);
+            this.sb_del.TabIndex = 5;
+            this.sb_del.Text = TextCatalog.ca(975673771);
+            this.sb_del.Click += new EventHandler(this.sb_del_Click);
+            this.sb_upd.Location = new Point(100, 11);
+            this.sb_upd.Name = TextCatalog.ca(975673954);
+            this.sb_upd.Size = new Size(83, 23);
+            this.sb_upd.TabIndex = 4;
+            this.sb_upd.Text = TextCatalog.ca(975673731);
+            this.sb_upd.Click += new EventHandler(this.sb_upd_Click);
             this.sb_ins.Location = new Point(11, 11);
             this.sb_ins.Name = TextCatalog.ca(975674270);
             this.sb_ins.Size = new Size(83, 23);
