@@ -107,15 +107,15 @@ namespace AlroVik
         // Each SQL is a procedure of the same name, read by DBRes.Fill into the table that its partner
         // names; the two that depend on this computer queue its hdd_id as @hdd_id first.
         public const string sp_load_storages = "EXEC AlreRen.dbo.sp_load_storages", sp_load_storages_query = "sp_load_storages";
-        public const string sp_load_branches_for_of = "EXEC AlreRen.dbo.sp_load_branches_for_of", GIT = "GIT";
-        public const string sp_get_all_accesses_logs_for_three_permission = "EXEC AlreRen.dbo.sp_get_all_accesses_logs_for_three_permission", zar_cla = "zar_cla";
-        public const string sp_load_ofs = "EXEC AlreRen.dbo.sp_load_ofs", QS = "QS";
+        public const string sp_load_branches_for_of = "EXEC AlreRen.dbo.sp_load_branches_for_of", sp_load_branches_for_of_query = "sp_load_branches_for_of";
+        public const string sp_get_all_accesses_logs_for_three_permission = "EXEC AlreRen.dbo.sp_get_all_accesses_logs_for_three_permission", sp_get_all_accesses_logs_for_three_permission_query = "sp_get_all_accesses_logs_for_three_permission";
+        public const string sp_load_ofs = "EXEC AlreRen.dbo.sp_load_ofs", sp_load_ofs_query = "sp_load_ofs";
         public static string sp_load_users_by_hdd_id => WithHddId("EXEC AlreRen.dbo.sp_load_users_by_hdd_id @hdd_id");
         public const string sp_load_users_by_hdd_id_query = "sp_load_users_by_hdd_id";
         public static string check_from_db_sp => WithHddId("EXEC AlreRen.dbo.check_from_db_sp @hdd_id");
         public const string check_not = "EXEC AlreRen.dbo.check_not", check_from_db_query = "check_from_db";
-        public const string no_need_to_check_query = "Энэ компьютер салбараар идэвхжсэн байна!", need_to_check_query = "Идэвхжүүлэх салбар нэгээс олон байна!";
-        public const string sp_get_all_branch_accs_of_branch = "EXEC AlreRen.dbo.sp_get_all_branch_accs_of_branch @branch_code = N'", sp_get_all_branch_accs_of_branch_params = "'", QUL = "QUL";
+        public const string no_need_to_check_message = "Энэ компьютер салбараар идэвхжсэн байна!", need_to_check_message = "Идэвхжүүлэх салбар нэгээс олон байна!";
+        public const string sp_get_all_branch_accs_of_branch = "EXEC AlreRen.dbo.sp_get_all_branch_accs_of_branch @branch_code = N'", sp_get_all_branch_accs_of_branch_params = "'", sp_get_all_branch_accs_of_branch_query = "sp_get_all_branch_accs_of_branch";
 
         private static string WithHddId(string sql)
         {

@@ -3,8 +3,8 @@
  * with warehouses, shops, access logs, fiscal devices and administrators, and preselects values
  * where only one choice exists. Shown closes the dialog early when the database checks say
  * activation is not needed or not allowed. The confirm button checks the inputs and the admin
- * password, then runs the parameterless CalleLioActivateForSuulgats_Shown in a loading form. On
- * success CalleLioActivateForSuulgats_Shown_ closes the dialog with OK.
+ * password, then runs btnYesClick in a loading form. On success btnYesSucceedClick closes the
+ * dialog with OK.
  */
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
@@ -42,7 +42,7 @@ namespace AlroVik
 		/// string, so repeated fills reuse the same table names.
 		/// </summary>
 		private DataSet data = new DataSet();
-		private string query = AlreRenStaffs.QS;
+		private string sp_load_ofs_query = AlreRenStaffs.sp_load_ofs_query;
 		private string sp_load_users_by_hdd_id_query = AlreRenStaffs.sp_load_users_by_hdd_id_query;
 		/// <summary>
 		/// The caller sets this before showing the dialog; any value above zero selects that
@@ -68,22 +68,21 @@ namespace AlroVik
 				this.luDesignedWarehouse.EditValue = this.designed_warehouse_id;
 				this.luDesignedWarehouse.Properties.ReadOnly = true;
 			}
-			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_load_branches_for_of, AlreRenStaffs.GIT);
-			this.luDesignedShop.Properties.DataSource = this.data.Tables[AlreRenStaffs.GIT];
+			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_load_branches_for_of, AlreRenStaffs.sp_load_branches_for_of_query);
+			this.luDesignedShop.Properties.DataSource = this.data.Tables[AlreRenStaffs.sp_load_branches_for_of_query];
 			// A single shop is chosen and locked; with zero or several shops the user must pick
 			// one.
-			if (this.data.Tables[AlreRenStaffs.GIT].Rows.Count == 1)
+			if (this.data.Tables[AlreRenStaffs.sp_load_branches_for_of_query].Rows.Count == 1)
 			{
-				this.luDesignedShop.EditValue = this.data.Tables[AlreRenStaffs.GIT].Rows[0]["id"];
+				this.luDesignedShop.EditValue = this.data.Tables[AlreRenStaffs.sp_load_branches_for_of_query].Rows[0]["id"];
 				this.luDesignedShop.Properties.ReadOnly = true;
 			}
-			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_get_all_accesses_logs_for_three_permission, AlreRenStaffs.zar_cla);
+			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_get_all_accesses_logs_for_three_permission, AlreRenStaffs.sp_get_all_accesses_logs_for_three_permission_query);
 			// Each row adds a ", " separator before itself, so two rows give ", A, B" before
 			// trimming.
-			foreach (DataRow dataRow in this.data.Tables[AlreRenStaffs.zar_cla].Rows)
+			foreach (DataRow dataRow in this.data.Tables[AlreRenStaffs.sp_get_all_accesses_logs_for_three_permission_query].Rows)
 			{
-				TextEdit logsEdit = this.txtAccessLogs;
-				logsEdit.Text = logsEdit.Text + ", " + dataRow["day_activated"].ToString().Trim() + "-ы огноотой - " + dataRow["pass"].ToString().Trim();
+				this.txtAccessLogs.Text += ", " + dataRow["day_activated"].ToString().Trim() + "-ы огноотой - " + dataRow["pass"].ToString().Trim();
 			}
 			if (this.txtAccessLogs.Text != string.Empty)
 			{
@@ -92,14 +91,14 @@ namespace AlroVik
 			}
 			if (FormPlugin.DefaultSettings.is_OF_DB)
 			{
-				FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_load_ofs, this.query);
-				this.luOF.Properties.DataSource = this.data.Tables[this.query];
+				FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_load_ofs, this.sp_load_ofs_query);
+				this.luOF.Properties.DataSource = this.data.Tables[this.sp_load_ofs_query];
 				this.labelControl2.Visible = true;
 				this.luOF.Visible = true;
 				// Preselects the first fiscal device marked as default, if any.
-				if (this.data.Tables[this.query].Select("is_default = True").Length != 0)
+				if (this.data.Tables[this.sp_load_ofs_query].Select("is_default = True").Length != 0)
 				{
-					this.luOF.EditValue = this.data.Tables[this.query].Select("is_default = True")[0]["id"];
+					this.luOF.EditValue = this.data.Tables[this.sp_load_ofs_query].Select("is_default = True")[0]["id"];
 				}
 			}
 			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_load_users_by_hdd_id, this.sp_load_users_by_hdd_id_query);
@@ -123,13 +122,13 @@ namespace AlroVik
 			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.check_from_db_sp, AlreRenStaffs.check_from_db_query);
 			if (this.data.Tables[AlreRenStaffs.check_from_db_query].Rows.Count > 0)
 			{
-				MessageBox.Show(this, AlreRenStaffs.no_need_to_check_query);
+				MessageBox.Show(this, AlreRenStaffs.no_need_to_check_message);
 				base.DialogResult = DialogResult.Cancel;
 			}
 			FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.check_not, AlreRenStaffs.check_from_db_query);
 			if (this.data.Tables[AlreRenStaffs.check_from_db_query].Rows.Count > 1)
 			{
-				MessageBox.Show(this, AlreRenStaffs.need_to_check_query);
+				MessageBox.Show(this, AlreRenStaffs.need_to_check_message);
 				base.DialogResult = DialogResult.Cancel;
 			}
 		}
@@ -167,7 +166,7 @@ namespace AlroVik
 			}
 			// Any message stops here, so activation never runs with a missing selection or a wrong
 			// password.
-			FormPlugin.ShowLoading(new FLoadingForm.TheProcess(this.CalleLioActivateForSuulgats_Shown), new FLoadingForm.TheActionIfSucceed(this.CalleLioActivateForSuulgats_Shown_), "Идэвхижүүлж байна");
+			FormPlugin.ShowLoading(new FLoadingForm.TheProcess(this.btnYesClick), new FLoadingForm.TheActionIfSucceed(this.btnYesSucceedClick), "Идэвхижүүлж байна");
 		}
 		protected override void Dispose(bool disposing)
 		{
@@ -375,7 +374,7 @@ namespace AlroVik
 			base.ResumeLayout(false);
 			base.PerformLayout();
 		}
-		private void CalleLioActivateForSuulgats_Shown()
+		private void btnYesClick()
 		{
 			// Stays -1 when fiscal devices are not used or none is chosen.
 			int of_id = -1;
@@ -395,8 +394,8 @@ namespace AlroVik
 					throw new Exception("Идэвхижүүлж чадсангүй!");
 				}
 				// The branch code is placed between the procedure text and its parameter suffix.
-				FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_get_all_branch_accs_of_branch + this.branch_code + AlreRenStaffs.sp_get_all_branch_accs_of_branch_params, AlreRenStaffs.QUL);
-				foreach (DataRow dataRow in this.data.Tables[AlreRenStaffs.QUL].Rows)
+				FormPlugin.DBRes.Fill(this.data, AlreRenStaffs.sp_get_all_branch_accs_of_branch + this.branch_code + AlreRenStaffs.sp_get_all_branch_accs_of_branch_params, AlreRenStaffs.sp_get_all_branch_accs_of_branch_query);
+				foreach (DataRow dataRow in this.data.Tables[AlreRenStaffs.sp_get_all_branch_accs_of_branch_query].Rows)
 				{
 					// Stops at the first account that fails, leaving the accounts after it
 					// uncopied, and ends the activation as failed.
@@ -411,7 +410,7 @@ namespace AlroVik
 				throw new Exception("Салбар үүсгэж чадсангүй!");
 			}
 		}
-		private void CalleLioActivateForSuulgats_Shown_()
+		private void btnYesSucceedClick()
 		{
 			// Marks the database as changed so the caller can refresh, then closes the dialog with
 			// OK.
