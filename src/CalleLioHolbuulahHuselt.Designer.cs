@@ -55,7 +55,7 @@ namespace AlroVik
             this.txtStateRegister = new DevExpress.XtraEditors.TextEdit();
             this.txtMobilePhone = new DevExpress.XtraEditors.TextEdit();
             this.lbl13 = new DevExpress.XtraEditors.LabelControl();
-            this.lblPaymentOrg = new DevExpress.XtraEditors.LookUpEdit();
+            this.luPaymentOrg = new DevExpress.XtraEditors.LookUpEdit();
             this.txtMobilePhone1 = new DevExpress.XtraEditors.TextEdit();
             this.lbl14 = new DevExpress.XtraEditors.LabelControl();
             this.LUPayment = new DevExpress.XtraEditors.LookUpEdit();
@@ -75,7 +75,7 @@ namespace AlroVik
             ((System.ComponentModel.ISupportInitialize)(this.luePendingStatus.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtStateRegister.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMobilePhone.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lblPaymentOrg.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.luPaymentOrg.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMobilePhone1.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.LUPayment.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtEMail.Properties)).BeginInit();
@@ -116,7 +116,7 @@ namespace AlroVik
             this.btnOrganizationDel.Size = new System.Drawing.Size(102, 23);
             this.btnOrganizationDel.TabIndex = 2;
             this.btnOrganizationDel.Text = "Маягт устгах";
-            this.btnOrganizationDel.Click += new System.EventHandler(this.EDYou);
+            this.btnOrganizationDel.Click += new System.EventHandler(this.btnOrganizationDel_Click);
             // 
             // btnCancel
             // 
@@ -136,7 +136,7 @@ namespace AlroVik
             this.btnSave.Size = new System.Drawing.Size(134, 23);
             this.btnSave.TabIndex = 0;
             this.btnSave.Text = "Хүсэлт хадгалах";
-            this.btnSave.Click += new System.EventHandler(this.EDOk);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // sleEdt_BankNumber
             // 
@@ -353,22 +353,22 @@ namespace AlroVik
             // 
             // lookUpEdit6
             // 
-            this.lblPaymentOrg.Location = new System.Drawing.Point(99, 255);
-            this.lblPaymentOrg.Name = "lookUpEdit6";
-            this.lblPaymentOrg.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.luPaymentOrg.Location = new System.Drawing.Point(99, 255);
+            this.luPaymentOrg.Name = "lookUpEdit6";
+            this.luPaymentOrg.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)});
-            this.lblPaymentOrg.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
+            this.luPaymentOrg.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("ARG02", "ХАРИЛЦАГЧИЙН ТӨРӨЛ")});
-            this.lblPaymentOrg.Properties.DisplayMember = "ARG02";
-            this.lblPaymentOrg.Properties.NullText = "";
-            this.lblPaymentOrg.Properties.NullValuePrompt = "ХАРИЛЦАГЧИЙН ТӨРӨЛ";
-            this.lblPaymentOrg.Properties.NullValuePromptShowForEmptyValue = true;
-            this.lblPaymentOrg.Properties.ShowNullValuePromptWhenFocused = true;
-            this.lblPaymentOrg.Properties.ValueMember = "ARG01";
-            this.lblPaymentOrg.Size = new System.Drawing.Size(138, 20);
-            this.lblPaymentOrg.TabIndex = 11;
-            this.lblPaymentOrg.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.PaymentI_ButtonClick);
+            this.luPaymentOrg.Properties.DisplayMember = "ARG02";
+            this.luPaymentOrg.Properties.NullText = "";
+            this.luPaymentOrg.Properties.NullValuePrompt = "ХАРИЛЦАГЧИЙН ТӨРӨЛ";
+            this.luPaymentOrg.Properties.NullValuePromptShowForEmptyValue = true;
+            this.luPaymentOrg.Properties.ShowNullValuePromptWhenFocused = true;
+            this.luPaymentOrg.Properties.ValueMember = "ARG01";
+            this.luPaymentOrg.Size = new System.Drawing.Size(138, 20);
+            this.luPaymentOrg.TabIndex = 11;
+            this.luPaymentOrg.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.luPaymentOrg_ButtonClick);
             // 
             // textEdit6
             // 
@@ -409,7 +409,7 @@ namespace AlroVik
             this.LUPayment.Properties.ValueMember = "ARG01";
             this.LUPayment.Size = new System.Drawing.Size(138, 20);
             this.LUPayment.TabIndex = 14;
-            this.LUPayment.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.LookUpEdit7_ButtonClick);
+            this.LUPayment.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.LUPayment_ButtonClick);
             // 
             // lbl15
             // 
@@ -472,7 +472,7 @@ namespace AlroVik
             this.Controls.Add(this.LUPayment);
             this.Controls.Add(this.txtMobilePhone);
             this.Controls.Add(this.lbl13);
-            this.Controls.Add(this.lblPaymentOrg);
+            this.Controls.Add(this.luPaymentOrg);
             this.Controls.Add(this.txtStateRegister);
             this.Controls.Add(this.lbl4);
             this.Controls.Add(this.luePendingStatus);
@@ -514,7 +514,7 @@ namespace AlroVik
             ((System.ComponentModel.ISupportInitialize)(this.luePendingStatus.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtStateRegister.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMobilePhone.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.lblPaymentOrg.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.luPaymentOrg.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMobilePhone1.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.LUPayment.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtEMail.Properties)).EndInit();
@@ -554,7 +554,7 @@ namespace AlroVik
         private DevExpress.XtraEditors.TextEdit txtMobilePhone;
         private DevExpress.XtraEditors.TextEdit txtMobilePhone1;
         private DevExpress.XtraEditors.LabelControl lbl13;
-        private DevExpress.XtraEditors.LookUpEdit lblPaymentOrg;
+        private DevExpress.XtraEditors.LookUpEdit luPaymentOrg;
         private DevExpress.XtraEditors.TextEdit txtMobilePhone2;
         private DevExpress.XtraEditors.LabelControl lbl14;
         private DevExpress.XtraEditors.LookUpEdit LUPayment;

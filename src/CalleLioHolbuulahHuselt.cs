@@ -117,7 +117,7 @@ namespace AlroVik
             // combos below then share as their data source.
             DBRes.Fill(ds, "select * from [dbo].[service_tables] where table_name = 'LookUpService.PaymentType'", TABLE_PAYMENT);
             luePendingStatus.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
-            lblPaymentOrg.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
+            luPaymentOrg.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
             LUPayment.Properties.DataSource = ds.Tables[TABLE_PAYMENT];
 
             // If this lookup returns any row, the dialog tells the user the organization is
@@ -168,7 +168,7 @@ namespace AlroVik
                 luePendingStatus.EditValue = dr["person_type_id"].ToString();
                 this.txtStateRegister.Text = dr["state_register"].ToString();
                 this.txtEMail.Text = dr["mobile_phone2"].ToString();
-                this.lblPaymentOrg.EditValue = dr["person_subtype_id"].ToString();
+                this.luPaymentOrg.EditValue = dr["person_subtype_id"].ToString();
                 this.txtMobilePhone.Text = dr["mobile_phone"].ToString();
                 this.txtMobilePhone2.Text = dr["paymentee_person_type_id"].ToString();
                 this.LUPayment.EditValue = dr["person_subtype_id1"].ToString();
@@ -386,7 +386,7 @@ namespace AlroVik
             });
         }
 
-        private void EDOk(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             // When Validate fails, its errors are already shown and nothing is sent.
             if (!Validate()) { return; }
@@ -398,7 +398,7 @@ namespace AlroVik
             //Server рүү хүсэлт явуулна         
         }
 
-        private void EDYou(object sender, EventArgs e)
+        private void btnOrganizationDel_Click(object sender, EventArgs e)
         {
             // Only a Yes answer continues to the delete call; any other answer leaves the form as
             // it is.
@@ -410,7 +410,7 @@ namespace AlroVik
             ShowLoading(() => KILL_FORM(), () => DELETE_FORM_SUCCEED(), "Устгаж байна.");
         }
 
-        private void LookUpEdit7_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void LUPayment_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             // The Delete button on the third payer combo clears the combo and its two text boxes
             // together, which leaves that row fully empty; Validate accepts a fully empty row.
@@ -545,9 +545,9 @@ namespace AlroVik
             }
             // The second row may be fully empty or fully filled; a partial row fails. Example: a
             // chosen type with empty text boxes adds the error, and nothing at all passes.
-            if (NULL.Contains(lblPaymentOrg.EditValue) || txtMobilePhone.Text.Trim() == string.Empty || txtMobilePhone2.Text.Trim() == string.Empty)
+            if (NULL.Contains(luPaymentOrg.EditValue) || txtMobilePhone.Text.Trim() == string.Empty || txtMobilePhone2.Text.Trim() == string.Empty)
             {
-                if (!(NULL.Contains(lblPaymentOrg.EditValue) && txtMobilePhone.Text.Trim() == string.Empty && txtMobilePhone2.Text.Trim() == string.Empty))
+                if (!(NULL.Contains(luPaymentOrg.EditValue) && txtMobilePhone.Text.Trim() == string.Empty && txtMobilePhone2.Text.Trim() == string.Empty))
                 {
                     errormsg += "Төлбөрийн төрөл 2 хоосон мэдээлэл байна!" + "\n";
                 }
@@ -561,9 +561,9 @@ namespace AlroVik
             }
             // No two chosen payer types may be equal; empty combos are skipped, so two empty rows
             // do not clash.
-            if ((!NULL.Contains(luePendingStatus.EditValue) && !NULL.Contains(lblPaymentOrg.EditValue) && luePendingStatus.EditValue.ToString() == lblPaymentOrg.EditValue.ToString()) ||
+            if ((!NULL.Contains(luePendingStatus.EditValue) && !NULL.Contains(luPaymentOrg.EditValue) && luePendingStatus.EditValue.ToString() == luPaymentOrg.EditValue.ToString()) ||
                 (!NULL.Contains(luePendingStatus.EditValue) && !NULL.Contains(LUPayment.EditValue) && luePendingStatus.EditValue.ToString() == LUPayment.EditValue.ToString()) ||
-                (!NULL.Contains(lblPaymentOrg.EditValue) && !NULL.Contains(LUPayment.EditValue) && lblPaymentOrg.EditValue.ToString() == LUPayment.EditValue.ToString()))
+                (!NULL.Contains(luPaymentOrg.EditValue) && !NULL.Contains(LUPayment.EditValue) && luPaymentOrg.EditValue.ToString() == LUPayment.EditValue.ToString()))
             {
                 errormsg += "Төлбөр төлөгчийн төрөл адилхан байж болохгүй!" + "\n";
             }
@@ -610,7 +610,7 @@ namespace AlroVik
             webapi_add_sql_param("person_type_id", "ORG", 50, luePendingStatus.EditValue);
             webapi_add_sql_param("mobile_phone", "ORG", 50, txtStateRegister.Text.Trim());
             webapi_add_sql_param("email", "ORG", 50, txtEMail.Text.Trim());
-            webapi_add_sql_param("person_subtype_id", "ORG", 50, lblPaymentOrg.EditValue);
+            webapi_add_sql_param("person_subtype_id", "ORG", 50, luPaymentOrg.EditValue);
             webapi_add_sql_param("mobile_phone1", "ORG", 50, txtMobilePhone.Text.Trim());
             webapi_add_sql_param("paymentee_person_type_id", "ORG", 50, txtMobilePhone2.Text.Trim());
             webapi_add_sql_param("person_subtype_id1", "ORG", 50, LUPayment.EditValue);
@@ -647,11 +647,11 @@ namespace AlroVik
         /// The Delete button on the second payer combo clears that row's three fields together, the
         /// same way as the third row.
         /// </summary>
-        private void PaymentI_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void luPaymentOrg_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Delete)
             {
-                lblPaymentOrg.EditValue = DBNull.Value;
+                luPaymentOrg.EditValue = DBNull.Value;
                 txtMobilePhone.EditValue = DBNull.Value;
                 txtMobilePhone2.EditValue = DBNull.Value;
             }

@@ -34,24 +34,24 @@ public class RequestScreenTests
     {
         var screen = Open(DialogResult.OK);
         FormPlugin.Messages.Clear();
-        Services.UI.Invoke(new Action(() => Click(screen, "EDOk")));
+        Services.UI.Invoke(new Action(() => Click(screen, "btnSave_Click")));
         Assert.Contains(FormPlugin.Messages, m => m.Contains("E-mail хаяг бичээгүй байна!"));
 
         Services.UI.Invoke(new Action(() =>
         {
             Assert.Equal("Тест ХХК", ((Control)Field(screen, "txt2")).Text);
-            foreach (var payer in new[] { "luePendingStatus", "lblPaymentOrg", "LUPayment" }) // payer types only, no provinces
+            foreach (var payer in new[] { "luePendingStatus", "luPaymentOrg", "LUPayment" }) // payer types only, no provinces
                 Assert.Equal(new[] { "Хувь хүн", "Байгууллага" }, ((System.Data.DataTable)((DevExpress.XtraEditors.LookUpEdit)Field(screen, payer)).Properties.DataSource).Rows.Cast<System.Data.DataRow>().Select(r => (string)r["ARG02"]));
             Set(screen, "txt4", "Text", "org@mail.mn");
             Set(screen, "sleEdt_Cure", "EditValue", "11");
             Set(screen, "luePendingStatus", "EditValue", "1");
             Set(screen, "txtStateRegister", "Text", "99112233");
             Set(screen, "txtEMail", "Text", "pay@mail.mn");
-            Set(screen, "lblPaymentOrg", "EditValue", "2");
+            Set(screen, "luPaymentOrg", "EditValue", "2");
             Set(screen, "txtMobilePhone", "Text", "88001122");
             Set(screen, "txtMobilePhone2", "Text", "Дорж");
         }));
-        Services.UI.Invoke(new Action(() => { Set(screen, "sleEdt_PaymentType", "EditValue", "2"); Click(screen, "EDOk"); }));
+        Services.UI.Invoke(new Action(() => { Set(screen, "sleEdt_PaymentType", "EditValue", "2"); Click(screen, "btnSave_Click"); }));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
         var sent = services.Web.Sent.Last();
         Assert.Equal("FORM_SEND_INSERT_EMD_SYSTEM", (string)sent["command"]);
@@ -64,7 +64,7 @@ public class RequestScreenTests
             Assert.Equal("2", ((DevExpress.XtraEditors.LookUpEdit)Field(screen, "sleEdt_PaymentType")).EditValue);
             Assert.Equal(new[] { "99112233", "pay@mail.mn", "88001122", "Дорж" },
                 new[] { "txtStateRegister", "txtEMail", "txtMobilePhone", "txtMobilePhone2" }.Select(box => ((Control)Field(screen, box)).Text));
-            Click(screen, "EDOk");
+            Click(screen, "btnSave_Click");
         }));
         Assert.Equal(DialogResult.OK, screen.DialogResult);
         var again = services.Web.Sent.Last();
@@ -75,7 +75,7 @@ public class RequestScreenTests
 
         screen = Open(DialogResult.Yes);
         Assert.Equal("Холбогдох байгууллагын мэдээлэл засварлах", screen.Text);
-        Services.UI.Invoke(new Action(() => { Click(screen, "EDYou"); screen.Close(); }));
+        Services.UI.Invoke(new Action(() => { Click(screen, "btnOrganizationDel_Click"); screen.Close(); }));
         Assert.Equal("FORM_DELETE_EMD_SYSTEM", (string)services.Web.Sent.Last()["command"]);
     }
 }
