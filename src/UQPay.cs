@@ -4,7 +4,7 @@
  * fills any missing IBANs, creates the provider invoice, and records it through the web service
  * and then locally, while tmrTimer_elapsed counts toward a 30-second limit. When bwWorker
  * completes with an image, the QR is shown and tmrTimer starts polling through bwBackground, one
- * check at a time; BtnSimulate runs the same check on demand. Common_Methods is the shared check:
+ * check at a time; BtnSimulate runs the same check on demand. check_status is the shared check:
  * on PAID or CLOSED it stops polling and saves the payment locally and remotely. Every ending goes
  * through Stop and then the onFinished event.
  */
@@ -99,7 +99,7 @@ namespace AlroVik
         public string alreren_note = string.Empty;
         public AlreRen_Status Current_Status = AlreRen_Status.STOPPED;
         /// <summary>
-        /// Set by Stop only while bwWorker is busy. bwWorker_DoWork and Common_Methods test it
+        /// Set by Stop only while bwWorker is busy. bwWorker_DoWork and check_status test it
         /// between steps, because CancelAsync alone does not stop work that never reads
         /// CancellationPending.
         /// </summary>
@@ -115,10 +115,10 @@ namespace AlroVik
         /// </summary>
         private AlreRen_Invoice_Class alreren_invoice_class;
         /// <summary>
-        /// Result of the latest status query, cleared before each query in Common_Methods.
+        /// Result of the latest status query, cleared before each query in check_status.
         /// </summary>
         private AlreRen_Invoice_Status alreren_invoice_status;
-        private DataRow drMerhant;
+        private DataRow drMerchant;
         /// <summary>
         /// Set only when a status check returns PAID and never cleared here; once true it also
         /// stops the polling timer.
@@ -169,7 +169,7 @@ namespace AlroVik
             lbLoading.Select();
             // Read here on the UI thread so the worker and all later checks use the same row; an
             // empty MERCHANT table throws at this point.
-            drMerhant = this.ds.Tables[tMerchant].Rows[0];
+            drMerchant = this.ds.Tables[tMerchant].Rows[0];
             Current_Status = AlreRen_Status.RUNNING;
             is_terminate = false;
             bwWorker.RunWorkerAsync();
@@ -253,7 +253,7 @@ namespace AlroVik
             }
             // On failure a connection message appears only when FormPlugin has flagged an internet
             // problem; otherwise creation ends silently and the completion handler reports it.
-            if (!AlreRenStaffs.AlreRen_Get_Token(drMerhant["merchant_id"].ToString(),false))
+            if (!AlreRenStaffs.AlreRen_Get_Token(drMerchant["merchant_id"].ToString(),false))
             {
                 if (PluginInterface.FormPlugin.is_internet_has_problem)
                 {
@@ -269,11 +269,11 @@ namespace AlroVik
             if (alreren_row_id == -1) return;
 
             AlreRen_Invoice_Class invoice_AlreRen = new AlreRen_Invoice_Class();
-            invoice_AlreRen.merchant_id = this.drMerhant["merchant_id"].ToString();
-            invoice_AlreRen.branch_code= this.drMerhant["branch_code"].ToString();
+            invoice_AlreRen.merchant_id = this.drMerchant["merchant_id"].ToString();
+            invoice_AlreRen.branch_code= this.drMerchant["branch_code"].ToString();
             invoice_AlreRen.amount = alreren_amount;
             invoice_AlreRen.currency = "MNT";
-            invoice_AlreRen.customer_name = this.drMerhant["name"].ToString();
+            invoice_AlreRen.customer_name = this.drMerchant["name"].ToString();
             // Example: registration 1234567, suulgats_id 5 and row 42 give 'Reg No: 1234567,
             // Suulgah price ID: 5, ALREREN Record ID: 42'.
             invoice_AlreRen.description = "Reg No: " + PluginInterface.FormPlugin.com_regno + ", Suulgah price ID: " + PluginInterface.FormPlugin.DefaultSettings.suulgats_id.ToString() + ", ALREREN Record ID: " + alreren_row_id.ToString();
@@ -402,7 +402,7 @@ namespace AlroVik
                 return;
             }
 
-            if (!fill_alreren_payment_to_mysql_local())
+            if (!fill_alreren_payment_to_local())
             {
                 if (qrCodeImage != null)
                 {
@@ -505,9 +505,9 @@ namespace AlroVik
             cmd.Parameters.Add("@SYSTEM_DATE", SqlDbType.DateTime).Value = this.systemdate;
             cmd.Parameters.Add("@GUID", SqlDbType.NVarChar, 50).Value = this.guid;
             cmd.Parameters.Add("@PRICE_ID", SqlDbType.Int).Value = PluginInterface.FormPlugin.DefaultSettings.suulgats_id;
-            cmd.Parameters.Add("@MERCHANT_ID", SqlDbType.NVarChar, 50).Value = this.drMerhant["merchant_id"].ToString();
+            cmd.Parameters.Add("@MERCHANT_ID", SqlDbType.NVarChar, 50).Value = this.drMerchant["merchant_id"].ToString();
             cmd.Parameters.Add("@LOCAL_MERCHANT_ID", SqlDbType.Int).Value = AlreRenStaffs.local_merchant_id;
-            cmd.Parameters.Add("@BRANCH_CODE", SqlDbType.NVarChar, 50).Value = this.drMerhant["branch_code"].ToString();
+            cmd.Parameters.Add("@BRANCH_CODE", SqlDbType.NVarChar, 50).Value = this.drMerchant["branch_code"].ToString();
             // Any value of -1 or below means no order and is stored as NULL.
             if (order_id_on_orion > -1)
             {
@@ -540,7 +540,7 @@ namespace AlroVik
         /// while reading the invoice fields, not only a SqlException, is reported and returns false
         /// before the database is touched.
         /// </summary>
-        private bool fill_alreren_payment_to_mysql_local()
+        private bool fill_alreren_payment_to_local()
         {
             SqlCommand cmd = new SqlCommand("UPDATE ALREREN_INVOICE SET FULL_ID = @FULL_ID, INVOICE_ID = @INVOICE_ID, TERMINAL_ID = @TERMINAL_ID, AMOUNT = @AMOUNT, QR_CODE = @QR_CODE, DESCRIPTION = @DESCRIPTION, VENDOR_ID = @VENDOR_ID, PROCESS_CODE_ID = @PROCESS_CODE_ID, PRICE_ID = @PRICE_ID, INVOICE_STATUS = @INVOICE_STATUS, INVOICE_STATUS_DATE= @INVOICE_STATUS_DATE WHERE ID = @ID", this.Conn);
             try
@@ -701,8 +701,8 @@ namespace AlroVik
             frm.webapi_add_sql_param("@ALREREN_ROW_ID", "int", 0, alreren_row_id);
             frm.webapi_add_sql_param("@INVOICE_ID", "nvarchar", 50, this.alreren_invoice_class.id);
             frm.webapi_add_sql_param("@TERMINAL_ID", "nvarchar", 50, this.alreren_invoice_class.terminal_id);
-            frm.webapi_add_sql_param("@MERCHANT_ID", "nvarchar", 50, this.drMerhant["merchant_id"].ToString());
-            frm.webapi_add_sql_param("@BRANCH_CODE", "nvarchar", 50, this.drMerhant["branch_code"].ToString());
+            frm.webapi_add_sql_param("@MERCHANT_ID", "nvarchar", 50, this.drMerchant["merchant_id"].ToString());
+            frm.webapi_add_sql_param("@BRANCH_CODE", "nvarchar", 50, this.drMerchant["branch_code"].ToString());
             // The QR text is always sent as NULL here; only the local row gets it.
             frm.webapi_add_sql_param("@QR_CODE", "nvarchar", 1000, DBNull.Value);
             frm.webapi_add_sql_param("@VENDOR_ID", "nvarchar", 50, this.alreren_invoice_class.vendor_id);
@@ -751,8 +751,8 @@ namespace AlroVik
             frm.webapi_add_sql_param("@HDD_ID", "nvarchar", 50, PluginInterface.FormPlugin.com_hdd_id);
             // This takes local_merchant_id from the merchant row, while add_alreren_invoice takes
             // AlreRenStaffs.local_merchant_id.
-            frm.webapi_add_sql_param("@LOCAL_MERCHANT_ID", "int", 0, this.drMerhant["local_merchant_id"]);
-            frm.webapi_add_sql_param("@MERCHANT_NAME", "ntext", 0, this.drMerhant["name"]);
+            frm.webapi_add_sql_param("@LOCAL_MERCHANT_ID", "int", 0, this.drMerchant["local_merchant_id"]);
+            frm.webapi_add_sql_param("@MERCHANT_NAME", "ntext", 0, this.drMerchant["name"]);
             frm.webapi_add_sql_param("@XUSER_ID1", "int", 0, this.UserID);
             frm.webapi_add_sql_param("@ND_USERNAME", "nvarchar", 50, PluginInterface.FormPlugin.DefaultSettings.nd_username);
             frm.webapi_add_sql_param("@ND_PASSWORD", "nvarchar", 50, PluginInterface.FormPlugin.DefaultSettings.nd_password);
@@ -817,7 +817,7 @@ namespace AlroVik
         /// AlreRenCheckInvoieStatusFromORIONQPay, a token refresh when needed, the provider status
         /// query, and on PAID or CLOSED the saving of the result.
         /// </summary>
-        private void Common_Methods(bool is_background)
+        private void check_status(bool is_background)
         {
             bool is_requested = false;
 
@@ -845,7 +845,7 @@ namespace AlroVik
             if (AlreRenStaffs.AlreRen_Token==null || (AlreRenStaffs.AlreRen_Token != null && (!AlreRenStaffs.AlreRen_Token.IsActive() || AlreRenStaffs.AlreRen_Token.access_token == string.Empty )))
             {
                 if (!is_background) FormPlugin.SetProcessMsg("Төлөв шалгалт хийх AlreRen хүсэлт болон холболт хийж байна ...");
-                if (!AlreRenStaffs.AlreRen_Get_Token(drMerhant["merchant_id"].ToString(), false))
+                if (!AlreRenStaffs.AlreRen_Get_Token(drMerchant["merchant_id"].ToString(), false))
                 {
                     if (PluginInterface.FormPlugin.is_internet_has_problem)
                     {
@@ -919,7 +919,7 @@ namespace AlroVik
         /// </summary>
         private void bwBackground_DoWork(object sender, DoWorkEventArgs e)
         {
-            Common_Methods(true);
+            check_status(true);
         }
 
         /// <summary>
@@ -997,9 +997,9 @@ namespace AlroVik
                 tmrTimer.Stop();
             }
 
-            // nd_Login runs the shared check and show_if_succeed reports its result; both are
-            // handed to FormPlugin.ShowLoading.
-            FormPlugin.ShowLoading(nd_Login, show_if_succeed);
+            // check_status_now runs the shared check and show_if_succeed reports its result; both
+            // are handed to FormPlugin.ShowLoading.
+            FormPlugin.ShowLoading(check_status_now, show_if_succeed);
             if (!is_paid)
             {
                 if (!tmrTimer.Enabled) tmrTimer.Start();
@@ -1007,9 +1007,9 @@ namespace AlroVik
             return;
         }
 
-        private void nd_Login()
+        private void check_status_now()
         {
-            Common_Methods(false);
+            check_status(false);
         }
 
         /// <summary>
