@@ -24,7 +24,7 @@ namespace AlroVik
 {
     public partial class CalleLioMerchantManage : FormPlugin
     {
-        bool addne = false;
+        bool addNew = false;
         bool beenModified = false;
         IContainer components;
 
@@ -119,14 +119,14 @@ namespace AlroVik
         {
             InitializeComponent();
             this.saveBtn.Image = (System.Drawing.Image)_static.rm.GetObject("Button");
-            this.gv_branch.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ActiveCell_1);
-            this.gv_branch.KeyDown += new System.Windows.Forms.KeyEventHandler(GV_Father_KeyDown);
+            this.gv_branch.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridView_RowCellStyle);
+            this.gv_branch.KeyDown += new System.Windows.Forms.KeyEventHandler(gridView_KeyDown);
 
-            this.gv_account1.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.ActiveCell_1);
-            this.gv_account1.KeyDown += new System.Windows.Forms.KeyEventHandler(GV_Father_KeyDown);
+            this.gv_account1.RowCellStyle += new DevExpress.XtraGrid.Views.Grid.RowCellStyleEventHandler(this.gridView_RowCellStyle);
+            this.gv_account1.KeyDown += new System.Windows.Forms.KeyEventHandler(gridView_KeyDown);
         }
 
-        void ActiveCell_1(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
+        void gridView_RowCellStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowCellStyleEventArgs e)
         {
             GridView gvsender = sender as GridView;
             if (gvsender.IsCellSelected(e.RowHandle, e.Column))
@@ -170,7 +170,7 @@ namespace AlroVik
             return rowData;
         }
 
-        void GV_Father_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        void gridView_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
@@ -218,7 +218,7 @@ namespace AlroVik
             if (i_ID == -1) //шинээр хийж байгаа бол
             {
                 Text = "Merchant Нэмэх";
-                addne = true;
+                addNew = true;
                 beenModified = true;
 
                 DBRes.Fill(__ds, "SELECT * FROM [t_e_mcc] WHERE [mcc_id] = (SELECT TOP (1) [mcc_id] FROM [t_e_config])", "get_active_mcc_code");
@@ -569,7 +569,7 @@ namespace AlroVik
             }
             catch (SqlException ex)
             {
-                if (addne == true)
+                if (addNew == true)
                 {
                     i_ID = -1;
                 }
