@@ -134,34 +134,34 @@ namespace AlroVik
 		}
 		private void btnYes_Click(object sender, EventArgs e)
 		{
-			string text = string.Empty;
+			string strMsgErr = string.Empty;
 			// Each missing item appends its own message fragment, so several gaps form one
 			// combined message.
 			if (FormPlugin.NULL.Contains(this.luDesignedShop.EditValue) || FormPlugin.NULL.Contains(this.luDesignedWarehouse.EditValue))
 			{
-				text += "Агуулахаа";
+				strMsgErr += "Агуулахаа";
 			}
 			if (FormPlugin.DefaultSettings.is_OF_DB && FormPlugin.NULL.Contains(this.luOF.EditValue))
 			{
-				text += "Бүртгэлтэй ХНБ-аа";
+				strMsgErr += "Бүртгэлтэй ХНБ-аа";
 			}
 			if (FormPlugin.NULL.Contains(this.luAdmin.EditValue))
 			{
-				text += "Админыг";
+				strMsgErr += "Админыг";
 			}
 			if (this.txtPass.Text == string.Empty)
 			{
-				text = text + this.luAdmin.Text + "-д пасс оруулна уу!";
+				strMsgErr += this.luAdmin.Text + "-д пасс оруулна уу!";
 			}
 			// Runs only when an admin is chosen and a password is typed. It compares the SHA-256
 			// hash of the input with that admin's stored "pass" column.
 			if (!FormPlugin.NULL.Contains(this.luAdmin.EditValue) && this.txtPass.Text != string.Empty && this.luAdmin.GetColumnValue("pass").ToString() != FormPlugin.getHashSha256(this.txtPass.Text))
 			{
-				text = text + this.luAdmin.Text + "-дпасс таарахгүй байна!";
+				strMsgErr += this.luAdmin.Text + "-дпасс таарахгүй байна!";
 			}
-			if (text != string.Empty)
+			if (strMsgErr != string.Empty)
 			{
-				FormPlugin.SetOrShowErrMsg(text);
+				FormPlugin.SetOrShowErrMsg(strMsgErr);
 				return;
 			}
 			// Any message stops here, so activation never runs with a missing selection or a wrong
